@@ -1,0 +1,21 @@
+using Talrenix.Utilities;
+using Talrenix.Threading.Messaging;
+using Talrenix.Cfm.Library.Properties;
+using Talrenix.Cfm.Protocol;
+using Talrenix.Numerics;
+
+namespace Talrenix.Cfm.Library
+{
+    /// <summary>
+    /// Holds the version strings reported for the software, firmware and protocol, and the product
+    /// identifier.
+    /// </summary>
+    public class VersionInfo
+    {
+        public string SoftwareVer { get; set; }
+        public string FirmwareVer { get; set; }
+        public string ProtocolVer { get; set; }
+        public string ProductID { get; set; }
+
+    } 
+}
