@@ -65,7 +65,7 @@ namespace Talrenix.Cfm.Protocol
                 _data[index + bufferPosition] = bytes[bufferPosition];
         }
 
-        protected override void Set(bool value, int index)
+        protected void Set(bool value, int index)
         {
             char newval = value ? '1' : '0';
             // Booleans are stored as the ASCII characters '1' and '0'. The modified flag is only

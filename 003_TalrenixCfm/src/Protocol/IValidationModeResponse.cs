@@ -1,0 +1,6 @@
+namespace Talrenix.Cfm.Protocol
+{
+    public interface IValidationModeResponse : IResponse
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace Talrenix.Communications
+{
+    /// <summary>
+    /// Outcome of sending one instruction and waiting for its reply.
+    /// </summary>
+    public enum ProcessError
+    {
+        NoError,
+        OtherError,
+        Cancelled,
+        Disconnect,
+        FatalException,
+        TimeOut,
+    }
+}
