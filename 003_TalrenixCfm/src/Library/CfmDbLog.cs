@@ -8,6 +8,7 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using Talrenix.Communications;
+using Talrenix.Communications.Logging;
 using Talrenix.Database;
 using Talrenix.Utilities;
 
