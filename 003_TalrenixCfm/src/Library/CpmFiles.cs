@@ -218,7 +218,8 @@ namespace Talrenix.Cfm.Library
         /// <returns></returns>
         private static Shell32.Folder GetShell32NameSpace(object folder)
         {
-            var shellAppType = Type.GetTypeFromProgID("Shell.Application");
+            // Mono has no COM activation; there the Shell32 stand-in's Shell takes the shell's place.
+            var shellAppType = Type.GetType("Mono.Runtime") != null ? typeof(Shell32.Shell) : Type.GetTypeFromProgID("Shell.Application");
             var shell = Activator.CreateInstance(shellAppType);
 
             return (Shell32.Folder)shellAppType.InvokeMember("NameSpace",
