@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace Talrenix.Utilities
@@ -21,6 +22,14 @@ namespace Talrenix.Utilities
         public static ResourceManager Singleton { get; set; }
 
         /// <summary>
+        /// The languages rm has texts for.
+        /// </summary>
+        public static IEnumerable<CultureInfo> GetCultures(ResourceManager rm)
+        {
+            return rm.ListCultures();
+        }
+
+        /// <summary>
         /// The text of key in the current culture; never null.
         /// </summary>
         public string GetString(string key)
@@ -32,5 +41,7 @@ namespace Talrenix.Utilities
         /// The text of key in culture; never null.
         /// </summary>
         public abstract string GetString(string key, CultureInfo culture);
+
+        protected abstract IEnumerable<CultureInfo> ListCultures();
     }
 }
