@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using Talrenix.Tool.Library;
 
 using Win32 = Microsoft.Win32;
 
