@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 
 namespace Talrenix.Communications
@@ -8,6 +9,14 @@ namespace Talrenix.Communications
     public static class CommOps
     {
         private static readonly Encoding _enc = Encoding.GetEncoding(1252);
+
+        /// <summary>
+        /// The encoding of the wire text and of the files written beside it.
+        /// </summary>
+        public static Encoding Encoding
+        {
+            get { return _enc; }
+        }
 
         public static byte[] GetBytes(string s)
         {
@@ -22,6 +31,15 @@ namespace Talrenix.Communications
         public static string GetString(byte[] data, int index, int count)
         {
             return _enc.GetString(data, index, count);
+        }
+
+        /// <summary>
+        /// True when every bit of flag is set in value.
+        /// </summary>
+        public static bool Contains<T>(T flag, T value) where T : struct, IConvertible
+        {
+            long f = Convert.ToInt64(flag);
+            return (Convert.ToInt64(value) & f) == f;
         }
     }
 }

@@ -92,7 +92,7 @@ namespace Talrenix.Communications
                 try
                 {
                     if (!Send(i.Command))
-                        return ProcessError.Disconnect;
+                        return ProcessError.SendFailure;
                     lock (_waitLock)
                     {
                         DateTime end = DateTime.UtcNow.AddMilliseconds(ReceiveTimeout);

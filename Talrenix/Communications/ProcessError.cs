@@ -11,5 +11,10 @@ namespace Talrenix.Communications
         Disconnect,
         FatalException,
         TimeOut,
+        SendFailure,
+        CfmNotConnected,
+        None = NoError,
+        Ok = NoError,
+        Timeout = TimeOut,
     }
 }
