@@ -62,13 +62,12 @@ namespace Talrenix.Communications
         /// <summary>
         /// The frame checksum: the sum of the character codes modulo 95, shifted into the printable
         /// range 0x20..0x7E, so it is never a carriage return and is one byte in code page 1252.
+        /// The text is summed as the code page 1252 bytes that go on the wire.
         /// </summary>
         public static char GetChecksum(string message)
         {
-            int sum = 0;
-            foreach (char c in message)
-                sum += c & 0xFF;
-            return (char)(0x20 + sum % 95);
+            byte[] bytes = CommOps.GetBytes(message);
+            return (char)GetChecksum(bytes, 0, bytes.Length);
         }
 
         /// <summary>

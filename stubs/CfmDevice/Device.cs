@@ -1,0 +1,562 @@
+// The CFM device stand-in: the only CFM here, a plain stand-in and not a rebuilt device. It speaks the
+// project's wire protocol on 127.0.0.1 (frames and checksums through the project's own Protocol and
+// Communications classes), keeps every settings block written to it, and every few seconds pushes a
+// run curve per channel computed from its state.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Talrenix.Cfm.Protocol;
+using Talrenix.Communications;
+
+namespace CfmDeviceStandIn
+{
+    public class Device : IDisposable
+    {
+        public const int DefaultPort = 2101;
+        private const byte STX = 0x02;
+        private const byte DLE = 0x10;
+        private const byte CR = 0x0D;
+        private const int Inputs = 4;
+        private const int Outputs = 4;
+        private const int Samples = 300;
+        private const int RealtimePacket = 32;
+
+        private readonly TcpListener _listener;
+        private readonly int _channels;
+        private readonly object _sendLock = new object();
+        private readonly Random _random = new Random();
+        private readonly string[] _channelSettings;
+        private readonly string[] _interface;
+        private readonly string[] _qpmLink;
+        private readonly string[] _calibration;
+        private readonly uint[] _pass;
+        private readonly uint[] _failSigma;
+        private readonly uint[] _failGross;
+        private readonly ushort[] _target;
+        private readonly byte[][] _runCurve;
+        private readonly byte[][] _learnCurve;
+        private string _outputs;
+        private string _inputs;
+        private string _ip;
+        private string _keyControl = new string('0', 38);
+        private Stream _client;
+        private Timer _push;
+        private Timer _status;
+        private ushort[] _realtime;
+        private int _realtimeSent;
+        private volatile bool _stopped;
+
+        public Device(int port, int channels)
+        {
+            _listener = new TcpListener(IPAddress.Loopback, port);
+            _channels = channels;
+            _channelSettings = new string[channels + 1];
+            _interface = new string[channels + 1];
+            _qpmLink = new string[channels + 1];
+            _calibration = new string[channels + 1];
+            _pass = new uint[channels + 1];
+            _failSigma = new uint[channels + 1];
+            _failGross = new uint[channels + 1];
+            _target = new ushort[channels + 1];
+            _runCurve = new byte[channels + 1][];
+            _learnCurve = new byte[channels + 1][];
+            PushInterval = 3000;
+            FactoryDefaults();
+            for (int ch = 1; ch <= channels; ch++)
+            {
+                _qpmLink[ch] = "000000000";
+                _calibration[ch] = "0" + 10000.ToString("X8") + 0.ToString("X8")
+                    + DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + 335.ToString("X4");
+            }
+        }
+
+        /// <summary>
+        /// The port listened on, known after Start (port 0 picks a free one).
+        /// </summary>
+        public int Port
+        {
+            get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
+        }
+
+        /// <summary>
+        /// Milliseconds between pushed run curves.
+        /// </summary>
+        public int PushInterval { get; set; }
+
+        public void Start()
+        {
+            _listener.Start();
+            new Thread(Serve) { IsBackground = true, Name = "CfmDevice" }.Start();
+            _push = new Timer(state => Cycle(), null, PushInterval, PushInterval);
+        }
+
+        public void Dispose()
+        {
+            _stopped = true;
+            if (_push != null)
+                _push.Dispose();
+            if (_status != null)
+                _status.Dispose();
+            _listener.Stop();
+            Stream c = _client;
+            if (c != null)
+                c.Close();
+        }
+
+        /// <summary>
+        /// Factory settings of every block: the project's own defaults, channels in Run mode (range 2000) with a learned target.
+        /// </summary>
+        private void FactoryDefaults()
+        {
+            for (int ch = 1; ch <= _channels; ch++)
+            {
+                ChannelSettings cs = new ChannelSettings(ChannelSettings.Default.ToString());
+                cs.Mode = Mode.Run;
+                cs.SensorRange = 2000;
+                _channelSettings[ch] = cs.ToString();
+                _interface[ch] = InterfaceSettings.Default.ToString();
+                _target[ch] = (ushort)(1000 + 200 * ch);
+            }
+            _outputs = OutputSettings.Default.ToString();
+            _inputs = InputSettings.Default.ToString();
+            // Its own address is the one it listens on.
+            ICfmIPSettings ip = CfmIPSettings.Default.Clone();
+            ip.IpState = IpSate.Static;
+            ip.IpOctet1 = 127;
+            ip.IpOctet4 = 1;
+            ip.SubMaskOctet1 = 255;
+            _ip = ip.ToString();
+        }
+
+        /// <summary>
+        /// One client at a time; its requests are answered in order.
+        /// </summary>
+        private void Serve()
+        {
+            while (!_stopped)
+            {
+                TcpClient client;
+                try
+                {
+                    client = _listener.AcceptTcpClient();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                using (client)
+                {
+                    _client = client.GetStream();
+                    try
+                    {
+                        Receive(_client);
+                    }
+                    catch (IOException)
+                    {
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                    }
+                    _client = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Splits the byte stream into requests: STX ... CR, or DLE frames whose length field sits at offsets 6-7.
+        /// </summary>
+        private void Receive(Stream s)
+        {
+            byte[] buf = new byte[16384];
+            int len = 0;
+            while (true)
+            {
+                int n = s.Read(buf, len, buf.Length - len);
+                if (n <= 0)
+                    return;
+                len += n;
+                while (len > 0)
+                {
+                    int start = 0;
+                    while (start < len && buf[start] != STX && buf[start] != DLE)
+                        start++;
+                    int end = -1;
+                    if (start < len && buf[start] == DLE)
+                    {
+                        if (len - start >= 8)
+                            end = Math.Min(start + 8 + (buf[start + 6] | buf[start + 7] << 8) + 1, buf.Length - 1);
+                        if (end >= len)
+                            end = -1;
+                    }
+                    else
+                    {
+                        end = Array.IndexOf(buf, CR, start, len - start);
+                    }
+                    if (end < 0)
+                    {
+                        Buffer.BlockCopy(buf, start, buf, 0, len - start);
+                        len -= start;
+                        break;
+                    }
+                    byte[] frame = new byte[end - start + 1];
+                    Buffer.BlockCopy(buf, start, frame, 0, frame.Length);
+                    Buffer.BlockCopy(buf, end + 1, buf, 0, len - end - 1);
+                    len -= end + 1;
+                    if (!Connection.DefaultTextChecksum(frame))
+                        continue;
+                    try
+                    {
+                        Handle(frame);
+                    }
+                    catch (FormatException)
+                    {
+                        // A request it cannot read goes unanswered, as on a device.
+                    }
+                    catch (ArgumentOutOfRangeException)
+                    {
+                    }
+                }
+            }
+        }
+
+        private void Handle(byte[] frame)
+        {
+            string s = CommOps.GetString(frame);
+            string cmd = s.Substring(1, 2);
+            string body = s.Substring(3, s.Length - 5);
+            if (frame[0] == DLE)
+            {
+                Playback(frame);
+                return;
+            }
+            switch (cmd)
+            {
+                case "PF":
+                    Settings(body[0] == '1', body[1], int.Parse(body.Substring(2, 1)), body.Substring(3));
+                    break;
+                case "CF":
+                    int ch = int.Parse(body.Substring(2, 1));
+                    if (ch < 1 || ch > _channels)
+                        break;
+                    byte[] curve = body[1] == '5' ? _learnCurve[ch] : _runCurve[ch];
+                    Send(curve ?? Curve(ch, body[1], Shape(_target[ch]), TestResult.None));
+                    break;
+                case "P5":
+                    Calibration(body.Substring(2));
+                    break;
+                case "KC":
+                    if (body[0] == '1')
+                        _keyControl = body.Substring(3);
+                    Reply("KC", body[0], '0', 1, _keyControl);
+                    break;
+                case "QL":
+                    ch = int.Parse(body.Substring(2, 1));
+                    if (body[0] == '1')
+                        _qpmLink[ch] = body.Substring(3);
+                    Reply("QL", body[0], '0', ch, _qpmLink[ch]);
+                    break;
+                case "DB":
+                    // No debug commands here: the command comes back with its payload, acknowledged.
+                    Reply("DB", '1', '0', int.Parse(body.Substring(2, 1)), body.Substring(3));
+                    break;
+                case "RS":
+                    StartRealtime(body.Substring(2));
+                    break;
+                case "RA":
+                    SendRealtimePacket();
+                    break;
+                case "RX":
+                    _realtime = null;
+                    Send(CommOps.GetBytes(new CommandStructure("WS", ProtocolStyle.Network, "0").Message));
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The PF blocks: a write stores the block, and every request is answered with the block held.
+        /// </summary>
+        private void Settings(bool write, char index, int ch, string data)
+        {
+            bool channelOk = ch >= 1 && ch <= _channels;
+            switch (index)
+            {
+                case '0':
+                    Reply("PF", write, '0', _channels, DeviceRecord());
+                    if (data == "1" || data == "0")
+                        HardwareStatus(data == "1");
+                    break;
+                case '1':
+                    if (!channelOk)
+                        break;
+                    if (write)
+                        _channelSettings[ch] = data;
+                    Reply("PF", write, '1', ch, _channelSettings[ch]);
+                    break;
+                case '2':
+                    if (write)
+                        _outputs = data;
+                    Reply("PF", write, '2', Outputs, _outputs);
+                    break;
+                case '3':
+                    if (write)
+                        _inputs = data;
+                    Reply("PF", write, '3', Inputs, _inputs);
+                    break;
+                case '7':
+                    if (!channelOk)
+                        break;
+                    if (write)
+                        _interface[ch] = data;
+                    Reply("PF", write, '7', ch, _interface[ch]);
+                    break;
+                case '8':
+                    if (write)
+                        _ip = data;
+                    Reply("PF", write, '8', 1, _ip);
+                    break;
+                case '6':
+                    SpecialFunction(ch, data);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// "100" clears a channel's counters, "010"/"020" restore the factory settings, "001"/"002" run auto-gain.
+        /// </summary>
+        private void SpecialFunction(int ch, string data)
+        {
+            lock (_sendLock)
+            {
+                if (data == "100" && ch >= 1 && ch <= _channels)
+                    _pass[ch] = _failSigma[ch] = _failGross[ch] = 0;
+                else if (data == "010" || data == "020")
+                    FactoryDefaults();
+            }
+            Reply("PF", '2', '6', ch, "0OK");
+        }
+
+        /// <summary>
+        /// Firmware text (12), protocol 0x2F, product, inputs, outputs, input and output bits, sensor status,
+        /// hardware channels, flags.
+        /// </summary>
+        private string DeviceRecord()
+        {
+            ProductId product = _channels > 2 ? ProductId.CFM4103 : ProductId.CFM2103;
+            return "3.0.0".PadRight(12) + "2F" + ((int)product).ToString("X") + Inputs.ToString("X") + Outputs.ToString("X")
+                + "00" + "00" + "1" + _channels.ToString("X") + "0";
+        }
+
+        /// <summary>
+        /// The hardware-status window: device records every 200 ms until told to stop.
+        /// </summary>
+        private void HardwareStatus(bool on)
+        {
+            if (_status != null)
+                _status.Dispose();
+            _status = on ? new Timer(state => Reply("PF", '0', '0', _channels, DeviceRecord()), null, 200, 200) : null;
+        }
+
+        /// <summary>
+        /// P5: channel (hex), read/write flag, slope, intercept, date, days to expiry; a write is kept.
+        /// </summary>
+        private void Calibration(string data)
+        {
+            int ch = int.Parse(data.Substring(0, 1), NumberStyles.HexNumber);
+            if (ch < 1 || ch > _channels)
+                return;
+            if (data[1] == '1')
+                _calibration[ch] = data.Substring(1, 31);
+            Send(CommOps.GetBytes(new CommandStructure("P5", ProtocolStyle.Network, ch + _calibration[ch]).Message));
+        }
+
+        /// <summary>
+        /// One crimp per channel in Run or Learn mode: the peak varies a little around the learned target, and a peak
+        /// off the target by more than the learn tolerance (tenths of a percent) counts as a gross failure.
+        /// A Learn cycle learns its peak as the target and returns the channel to Run.
+        /// </summary>
+        private void Cycle()
+        {
+            if (_client == null)
+                return;
+            for (int ch = 1; ch <= _channels; ch++)
+            {
+                ChannelSettings cs = new ChannelSettings(_channelSettings[ch]);
+                if (cs.Mode != Mode.Run && cs.Mode != Mode.Learn && cs.Mode != Mode.NoLearn)
+                    continue;
+                double deviation = (_random.NextDouble() - 0.5) * 0.08;
+                ushort peak = (ushort)(_target[ch] * (1 + deviation));
+                byte[] frame;
+                lock (_sendLock)
+                {
+                    if (cs.Mode == Mode.Learn)
+                    {
+                        _target[ch] = peak;
+                        cs.Mode = Mode.Run;
+                        _channelSettings[ch] = cs.ToString();
+                        frame = _learnCurve[ch] = Curve(ch, '5', Shape(peak), TestResult.None);
+                        Send(frame);
+                        continue;
+                    }
+                    bool fail = cs.Mode == Mode.Run && Math.Abs(deviation) * 1000 > cs.LearnTolerance;
+                    if (fail)
+                        _failGross[ch]++;
+                    else
+                        _pass[ch]++;
+                    frame = _runCurve[ch] = Curve(ch, '4', Shape(peak), fail ? TestResult.GrossCDA : TestResult.None);
+                }
+                Send(frame);
+            }
+        }
+
+        /// <summary>
+        /// A crimp force curve: a smooth rise and fall to peak in the middle of the samples, with a little noise.
+        /// </summary>
+        private ushort[] Shape(ushort peak)
+        {
+            ushort[] samples = new ushort[Samples];
+            for (int i = 0; i < Samples; i++)
+            {
+                double x = (i - Samples * 0.2) / (Samples * 0.6);
+                double v = x <= 0 || x >= 1 ? 0 : Math.Pow(Math.Sin(Math.PI * x), 2) * peak;
+                samples[i] = (ushort)Math.Max(0, v + _random.Next(-3, 4));
+            }
+            samples[Samples / 2] = peak;
+            return samples;
+        }
+
+        /// <summary>
+        /// The binary curve frame (BinaryCurveResponse's layout, big-endian), checksummed like every frame.
+        /// </summary>
+        private byte[] Curve(int ch, char index, ushort[] samples, TestResult result)
+        {
+            ChannelSettings cs = new ChannelSettings(_channelSettings[ch]);
+            int n = samples.Length;
+            byte[] f = new byte[70 + 2 * n];
+            f[0] = STX;
+            f[1] = (byte)'C';
+            f[2] = (byte)'F';
+            f[3] = (byte)'0';
+            f[4] = (byte)index;
+            f[5] = (byte)('0' + ch);
+            Put16(f, 6, f.Length);
+            f[8] = (byte)cs.Mode;
+            ushort peak = 0;
+            foreach (ushort v in samples)
+                peak = Math.Max(peak, v);
+            Put16(f, 9, peak);
+            Put16(f, 11, _target[ch]);
+            Put16(f, 13, _target[ch]);
+            Put16(f, 15, (int)(Math.Abs(peak - _target[ch]) * 1000.0 / Math.Max(1, (int)_target[ch])));
+            Put16(f, 17, (int)result);
+            Put32(f, 21, _pass[ch]);
+            Put32(f, 25, _failSigma[ch]);
+            Put32(f, 29, _failGross[ch]);
+            int vr0 = n / 5, vr100 = n - n / 5;
+            ushort[] regions = { cs.VRegion1, cs.VRegion2, cs.VRegion3, cs.VRegion4 };
+            for (int i = 0; i < 4; i++)
+                Put16(f, 34 + 2 * i, vr0 + (vr100 - vr0) * regions[i] / 100);
+            Put16(f, 42, vr0);
+            Put16(f, 44, vr100);
+            Put16(f, 48, cs.AlignmentHeight);
+            Put16(f, 62, n);
+            f[64] = 1;
+            Put16(f, 65, (int)Math.Min(cs.SensorRange, ushort.MaxValue));
+            Put16(f, 67, 100);
+            for (int i = 0; i < n; i++)
+                Put16(f, 69 + 2 * i, samples[i]);
+            f[f.Length - 1] = Instruction.GetChecksum(f, 0, f.Length - 1);
+            return f;
+        }
+
+        /// <summary>
+        /// A curve played back to the device (DLE "CR"): it is answered as a curve of its own samples.
+        /// </summary>
+        private void Playback(byte[] frame)
+        {
+            int ch = frame[5] - '0';
+            int count = (frame[6] | frame[7] << 8) - 1;
+            if (ch < 1 || ch > _channels || count < 0)
+                return;
+            ushort[] samples = new ushort[count / 2];
+            for (int i = 0; i < samples.Length; i++)
+                samples[i] = (ushort)(frame[9 + 2 * i] | frame[10 + 2 * i] << 8);
+            Send(Curve(ch, (char)frame[4], samples, TestResult.None));
+        }
+
+        /// <summary>
+        /// RS: confirms the capture settings, then sends one crimp's samples in RD packets, one per RA.
+        /// </summary>
+        private void StartRealtime(string data)
+        {
+            int ch = int.Parse(data.Substring(0, 1), NumberStyles.HexNumber);
+            if (ch < 1 || ch > _channels)
+                return;
+            Send(CommOps.GetBytes(new CommandStructure("RS", ProtocolStyle.Network, ch + data.Substring(1, 21)).Message));
+            _realtime = Shape(_target[ch]);
+            _realtimeSent = 0;
+            SendRealtimePacket();
+        }
+
+        private void SendRealtimePacket()
+        {
+            ushort[] samples = _realtime;
+            if (samples == null || _realtimeSent >= samples.Length)
+                return;
+            int n = Math.Min(RealtimePacket, samples.Length - _realtimeSent);
+            string packet = "0" + (samples.Length - _realtimeSent - n).ToString("X4");
+            for (int i = 0; i < n; i++)
+                packet += Math.Min(samples[_realtimeSent + i], (ushort)0x3FFF).ToString("X4");
+            _realtimeSent += n;
+            Send(CommOps.GetBytes(new CommandStructure("RD", ProtocolStyle.Network, packet).Message));
+        }
+
+        private void Reply(string cmd, bool write, char index, int ch, string data)
+        {
+            Reply(cmd, write ? '1' : '0', index, ch, data);
+        }
+
+        /// <summary>
+        /// A text reply: type '0' answers a read, '2' a write.
+        /// </summary>
+        private void Reply(string cmd, char requestType, char index, int ch, string data)
+        {
+            char type = requestType == '0' ? '0' : '2';
+            Send(CommOps.GetBytes(new CommandStructure(new MessageHeader(cmd, type, index, ch), data).Message));
+        }
+
+        private void Send(byte[] frame)
+        {
+            lock (_sendLock)
+            {
+                Stream c = _client;
+                if (c == null)
+                    return;
+                try
+                {
+                    c.Write(frame, 0, frame.Length);
+                }
+                catch (IOException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }
+        }
+
+        private static void Put16(byte[] f, int offset, int value)
+        {
+            f[offset] = (byte)(value >> 8);
+            f[offset + 1] = (byte)value;
+        }
+
+        private static void Put32(byte[] f, int offset, uint value)
+        {
+            Put16(f, offset, (int)(value >> 16));
+            Put16(f, offset + 2, (int)value);
+        }
+    }
+}
