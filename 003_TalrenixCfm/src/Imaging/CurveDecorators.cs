@@ -292,7 +292,7 @@ namespace Talrenix.Cfm.Imaging
                     state.Graphics.DrawLine(state.Pens.Alignment, x1, alignmentHeight, x2, 0);
                     return;
                 }
-                if (state.AlignmentSlope == AlignmentSlope.SlopeLeft)
+                if (state.AlignmentSlope == AlignmentSlope.RisingEdge)
                 {
                     // For the left slope, the line runs from the left edge to the first point that
                     // rises above the level (a smaller Y is higher). If no point rises above it,
@@ -864,7 +864,7 @@ namespace Talrenix.Cfm.Imaging
             CurveImage curveImage = sender as CurveImage;
             if (curveImage != null)
             {
-                CfmSettings toolSettings = curveImage.CfmChannel.Memory.ChannelSettings;
+                IChannelSettings toolSettings = curveImage.CfmChannel.Memory.ChannelSettings;
             }
 
             CurveImageState state = e.State as CurveImageState;
