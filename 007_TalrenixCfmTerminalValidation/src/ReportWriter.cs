@@ -6,8 +6,6 @@ using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 
-using Transitions;
-
 using Talrenix.Cfm.Library;
 using Talrenix.Cfm.Protocol;
 
