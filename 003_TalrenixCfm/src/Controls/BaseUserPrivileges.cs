@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 using Talrenix.Cfm.Library;
 using Talrenix.Utilities;
-using Talrenix.Utilities.Extensions;
 
 namespace Talrenix.Cfm.Controls
 {

@@ -289,7 +289,7 @@ namespace Talrenix.Cfm.Imaging
             {
                 using (Brush band = new SolidBrush(Color.FromArgb(60, pen.Color)))
                 {
-                    g.FillPolygon(band, upper.Concat(lower.Reverse()).ToArray());
+                    g.FillPolygon(band, upper.Concat(Enumerable.Reverse(lower)).ToArray());
                 }
             }
             if (length > 1)

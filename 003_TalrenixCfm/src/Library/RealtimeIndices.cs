@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Talrenix.Library.Base.TalrenixSystem;
 
 namespace Talrenix.Cfm.Library
 {

@@ -1,8 +1,5 @@
 using Talrenix.Utilities;
-using Talrenix.Threading.Messaging;
-using Talrenix.Cfm.Library.Properties;
 using Talrenix.Cfm.Protocol;
-using Talrenix.Numerics;
 
 namespace Talrenix.Cfm.Library
 {
