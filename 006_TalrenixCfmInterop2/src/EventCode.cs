@@ -28,6 +28,15 @@ namespace Talrenix.Cfm.Interop2
         ProcessDeviation,
         UserChanged,
         UserSignedOut,
+        AuthorizationRefused = UnAuthorizeAccess,
+        AuthRefuseRT = UnAuthorizeAccess,
+        UsernameBlock = UnAuthorizeAccess,
+        SystemAlert = UnAuthorizeAccess,
+        AuthLearnFail = LearnFailed,
+        ConnIndication = DeviceAdded,
+        PopupClosed = ExitPopupMode,
+        POPUP_MODE_TOGGLE = EnterPopupMode,
+        FORCEVIEW_SHUTDOWN = Shutdown,
 
         /// <summary>
         /// Kept well apart from the sequential codes so that new events cannot collide with it.

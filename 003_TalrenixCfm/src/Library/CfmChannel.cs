@@ -297,7 +297,7 @@ public class CfmChannel : IDisposable, ITranslatable, INotifyPropertyChanged
     /// <summary>
     /// With a null curve the channel creates its own 100x100 image, for use without a host control.
     /// </summary>
-    public CfmChannel(byte number, bool isLogAnalysisMode, CurveImage curve)
+    public CfmChannel(byte number, bool isLogAnalysisMode, CurveImage curve = null)
 	{
         _number = number;
         IsLogAnalysis = isLogAnalysisMode;
@@ -318,7 +318,7 @@ public class CfmChannel : IDisposable, ITranslatable, INotifyPropertyChanged
 	    }
 	}
     
-	internal void SetConnection(object o, EventArgs e)
+	internal void SetConnection(object o, EventArgs e = null)
 	{
        
 	}
@@ -1390,7 +1390,7 @@ public class CfmChannel : IDisposable, ITranslatable, INotifyPropertyChanged
 							// NoResult counts as a pass.
 							if (_curveImg.RunCurve.ActCda > 0)
 							{
-								if (_curveImg.RunCurve.TestResult == Result.NoResult)
+								if (_curveImg.RunCurve.TestResult == TestResult.None)
 								{
 									Run?.Invoke(this, null);
 								}

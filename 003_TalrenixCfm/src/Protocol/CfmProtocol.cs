@@ -897,7 +897,23 @@ namespace Talrenix.Cfm.Protocol
 		LearnFail = 4,
 		ProcessDev = 5,
 		CriticalFail = 6,
-		QPMFail = 7
+		QPMFail = 7,
+		ModeLB = 8,
+		Learn2 = 9,
+		Calibrate = 10,
+		OutOfTol = 11,
+		TimedOut = 12,
+		TooWeak = 13,
+		AnalysisAirRun = 14,
+		AnalysisHighInsulRun = 15,
+		Waiting = 16,
+		Left = 17,
+		Auto = 18,
+		Setup = Run,
+		Use = Run,
+		ModeSB = NoLearn,
+		NonLearn = NoLearn,
+		ProcessDeviation = ProcessDev
 	};
 
 	public enum MultiReferenceMode : byte
@@ -916,7 +932,9 @@ namespace Talrenix.Cfm.Protocol
 		Ready = 1,
 		Close = 2,
 		Refresh = 3,
-		Invalid = 4
+		Invalid = 4,
+		Disabled = 5,
+		NoIp = 6
 	};
 
 	/// <summary>
@@ -951,7 +969,9 @@ namespace Talrenix.Cfm.Protocol
 		Load = 3,
 		Create = 4,
 		Delete = 5,
-		Rename = 6
+		Rename = 6,
+		Part_Exists_All = 7,
+		Read = ReadAll
 	};
 
 	public enum ProductId : byte {
@@ -962,7 +982,20 @@ namespace Talrenix.Cfm.Protocol
 		CFM2103 = 4,
 		CFM2203 = 5,
 		CFM21S3 = 6,
-		CFM22S3 = 7
+		CFM22S3 = 7,
+		CFM_2103_WiFi = 8,
+		MPS_2103 = 9,
+		MPS_2203 = 10,
+		CFMHydraulic = 11,
+		CFMPneumatic = 12,
+		ColorPro = 13,
+		PCM2020 = 14,
+		PCMxp = 15,
+		Undefined = Unknown,
+		CFM_4103 = CFM4103,
+		CFM_4203 = CFM4203,
+		CFM_2103 = CFM2103,
+		CFM_2203 = CFM2203
 	};
 
 	public enum ProtocolStyle { Both, Serial, Network };

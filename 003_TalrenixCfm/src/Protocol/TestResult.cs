@@ -41,6 +41,11 @@ namespace Talrenix.Cfm.Protocol
         /// Sigma CMM failure.
         /// </summary>
         [Key("TR_CMM_Sigma_Failure")]
-        SigmaCMM = 0x20
+        SigmaCMM = 0x20,
+
+        Warning = 0x40,
+        PlError = 0x80,
+        Pass = None,
+        Passed = None
     }
 }
