@@ -495,7 +495,7 @@ namespace Talrenix.Cfm.TerminalValidation
                 int respPeakIdx;
                 switch (weights.AlignType)
                 {
-                    case AlignmentSlope.Peak:
+                    case AlignmentSlope.SlopePeak:
                         refPeakIdx = 0;
                         respPeakIdx = 0;
                         peakVal = 0;
@@ -526,7 +526,7 @@ namespace Talrenix.Cfm.TerminalValidation
                             bFound = true;
                         }
                         break;
-                    case AlignmentSlope.Rising:
+                    case AlignmentSlope.RisingEdge:
                         refPeakIdx = -1;
                         // The threshold is AlignVal percent of the reference's actual peak and is
                         // applied to both curves. Example: ActPeak 3000 and AlignVal 50 give 1500.
@@ -557,7 +557,7 @@ namespace Talrenix.Cfm.TerminalValidation
                             bFound = true;
                         }
                         break;
-                    case AlignmentSlope.Falling:
+                    case AlignmentSlope.FallingEdge:
                         refPeakIdx = -1;
                         loc = Convert.ToUInt16((refCurve.ActPeak * weights.AlignVal) / 100f);
                         for (int i = refCurve.Data.Length - 1; i >= 0; i--)

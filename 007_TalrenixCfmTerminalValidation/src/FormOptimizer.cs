@@ -78,13 +78,13 @@ namespace Talrenix.Cfm.TerminalValidation
 
 				#region burst window alignment
 
-				_radAlignPeak.Checked = validInfo.Alignment == AlignmentSlope.Nonlinear;
-				_radAlignRise.Checked = validInfo.Alignment == AlignmentSlope.Rising;
-				_radAlignFall.Checked = validInfo.Alignment == AlignmentSlope.Falling;
+				_radAlignPeak.Checked = validInfo.Alignment == AlignmentSlope.SlopePeak;
+				_radAlignRise.Checked = validInfo.Alignment == AlignmentSlope.RisingEdge;
+				_radAlignFall.Checked = validInfo.Alignment == AlignmentSlope.FallingEdge;
 
 				// The radio handler is hooked to Click, which setting Checked in code does not
 				// raise, so Enabled is set here directly.
-				_numAlignment.Enabled = (validInfo.Alignment != AlignmentSlope.Nonlinear);
+				_numAlignment.Enabled = (validInfo.Alignment != AlignmentSlope.SlopePeak);
 				// The range must be set before SetValue, which clamps into it: a stored 0 shows as
 				// 1, and 120 shows as 95.
 				_numAlignment.Minimum = 1;
@@ -123,15 +123,15 @@ namespace Talrenix.Cfm.TerminalValidation
 				// With neither Peak nor Rising checked, Falling is stored.
 				if (_radAlignPeak.Checked)
 				{
-					validInfo.Alignment = AlignmentSlope.Nonlinear;
+					validInfo.Alignment = AlignmentSlope.SlopePeak;
 				}
 				else if (_radAlignRise.Checked)
 				{
-					validInfo.Alignment = AlignmentSlope.Rising;
+					validInfo.Alignment = AlignmentSlope.RisingEdge;
 				}
 				else
 				{
-					validInfo.Alignment = AlignmentSlope.Falling;
+					validInfo.Alignment = AlignmentSlope.FallingEdge;
 				}
 				validInfo.AlignmentValue = (ushort)_numAlignment.Value;
 

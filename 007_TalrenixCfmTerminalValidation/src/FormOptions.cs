@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Talrenix.Cfm.Library;
 using Talrenix.Cfm.TerminalValidation.Properties;
 using Talrenix.Utilities;
-using Validation;
+using static Talrenix.Cfm.TerminalValidation.Validation;
 
 namespace Talrenix.Cfm.TerminalValidation
 {

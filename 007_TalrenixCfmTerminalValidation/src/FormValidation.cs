@@ -20,6 +20,7 @@ using Talrenix.Cfm.TerminalValidation.Properties;
 using Talrenix.Cfm.TerminalValidation.UserCtrls;
 using Talrenix.Communications;
 using Talrenix.Communications.Logging;
+using Talrenix.PcControls;
 using Talrenix.Utilities;
 using Info = Talrenix.Cfm.TerminalValidation.Validation.Information;
 
@@ -1196,7 +1197,7 @@ namespace Talrenix.Cfm.TerminalValidation
             {
                 // Recalculate headroom
                 float learnPeak = _listTermProcess[(int)Process.LearnCFM].LearnPeak;
-                float meanPeakEmpty = _listTermProcess[(int)Process.MakeEmptyCrimps].GetMean(ValueType.Peak);
+                float meanPeakEmpty = _listTermProcess[(int)Process.MakeEmptyCrimps].GetMean(ValueType.Peak, false);
                 // Headroom is the percentage by which the mean empty-crimp peak sits below the
                 // learned peak. For example, a learn peak of 2000 and an empty mean of 1500 give
                 // (1 - 1500/2000) * 100 = 25%. A zero learn peak yields 0 rather than dividing by
@@ -1340,10 +1341,10 @@ namespace Talrenix.Cfm.TerminalValidation
                 {
                     List<CfmLogEntry> results = new List<CfmLogEntry>();
                     if (Path.GetExtension(path) == ".csv")
-                        results = CpmFiles.ProcessCPMLogfile(path, null, ".csv", default(OpenLogFlags), out int mxVersion, out _logHeader);
+                        results = CpmFiles.ProcessCPMLogfile(path, null, ".csv", -1, out int mxVersion, out _logHeader);
 
                     else
-                        results = CfmLogger.Read(path, loadCurves: true, header: out _logHeader, supportedVersion: out int version);
+                        results = CfmLogger.Read(path, true, out _logHeader, out int version);
 
                     return results;
                 }
@@ -1508,7 +1509,7 @@ namespace Talrenix.Cfm.TerminalValidation
 
                     List<Weights> listWeights = new List<Weights>();
 
-                    if (this._formProgress != null)
+                    if (_formProgress != null)
                     {
                         // Invoke blocks the worker until the progress bar is set up on the UI
                         // thread, so the first progress report does not arrive before the bar
@@ -2425,7 +2426,7 @@ namespace Talrenix.Cfm.TerminalValidation
                 var left = Color.White;
                 var right = Util.LogoBlue(255);
                 var rc = pnl.ClientRectangle;
-                using (var b = new LinearGradientBrush(rc, left, right, 0))
+                using (var b = new LinearGradientBrush(rc, left, right, 0f))
                 {
                     e.Graphics.FillRectangle(b, rc);
                 }

@@ -6,7 +6,7 @@ using ChartDirector;
 using System.Globalization;
 using System.Linq;
 
-using TermProcess;
+using static Talrenix.Cfm.TerminalValidation.TermProcess;
 using Talrenix.Cfm.TerminalValidation.UserCtrls;
 using System.Collections.Generic;
 

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Talrenix.Common.Util;
-using Talrenix.Cfm.Util;
 using Talrenix.Cfm.Protocol;
 using Talrenix.Cfm.TerminalValidation;
 using System.IO;
-using ChartDirector;
-using Talrenix.Cfm.Analytics;
 
 namespace Talrenix.Cfm.TerminalValidation
 {     

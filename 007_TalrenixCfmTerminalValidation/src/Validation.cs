@@ -180,7 +180,7 @@ namespace Talrenix.Cfm.TerminalValidation
             public string CFM_CPM5000Ver { get; set; }
             public string CFM_LogExportVer { get; set; }
             public string CFM_ValidationVer { get; set; }
-            public AlignmentSlope Alignment { get; set; } = AlignmentSlope.UserEntry;
+            public AlignmentSlope Alignment { get; set; } = AlignmentSlope.RisingEdge;
             /// <summary>
             /// Default alignment value, also restored by ResetToDefaults.
             /// </summary>
@@ -249,7 +249,7 @@ namespace Talrenix.Cfm.TerminalValidation
                 HeadroomTolMin = 35;
                 PeakDistMax = 1.0F;
                 PeakTolerance = 5;
-                Alignment = AlignmentSlope.UserEntry;
+                Alignment = AlignmentSlope.RisingEdge;
                 AlignmentValue = 20;
             }
             #endregion
