@@ -642,8 +642,9 @@ namespace Talrenix.Cfm.TerminalValidation
         private void OnPanelResize(object sender, EventArgs e)
         {
             // Only Panel senders resize the controls. The handler is called with _pnlParent from
-            // the constructor and by that panel's Resize event.
-            if (sender is Panel panel)
+            // the constructor and by that panel's Resize event (under Mono also during
+            // InitializeComponent, before the constructor has made the three controls).
+            if (sender is Panel panel && _ctrlMachData != null)
             {
                 _ctrlCableData.Width = panel.Width;
                 _ctrlCrimpMon.Width = panel.Width;

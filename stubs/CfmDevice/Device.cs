@@ -38,6 +38,7 @@ namespace CfmDeviceStandIn
         private readonly ushort[] _target;
         private readonly byte[][] _runCurve;
         private readonly byte[][] _learnCurve;
+        private readonly bool[] _waiting;
         private string _outputs;
         private string _inputs;
         private string _ip;
@@ -63,6 +64,7 @@ namespace CfmDeviceStandIn
             _target = new ushort[channels + 1];
             _runCurve = new byte[channels + 1][];
             _learnCurve = new byte[channels + 1][];
+            _waiting = new bool[channels + 1];
             PushInterval = 3000;
             FactoryDefaults();
             for (int ch = 1; ch <= channels; ch++)
@@ -375,7 +377,8 @@ namespace CfmDeviceStandIn
         /// <summary>
         /// One crimp per channel in Run or Learn mode: the peak varies a little around the learned target, and a peak
         /// off the target by more than the learn tolerance (tenths of a percent) counts as a gross failure.
-        /// A Learn cycle learns its peak as the target and returns the channel to Run.
+        /// A Learn cycle learns its peak as the target and leaves the channel Waiting: its next crimp is reported in
+        /// that mode (not counted), and the channel is back in Run.
         /// </summary>
         private void Cycle()
         {
@@ -398,6 +401,13 @@ namespace CfmDeviceStandIn
                         _channelSettings[ch] = cs.ToString();
                         frame = _learnCurve[ch] = Curve(ch, '5', Shape(peak), TestResult.None);
                         Send(frame);
+                        _waiting[ch] = true;
+                        continue;
+                    }
+                    if (_waiting[ch])
+                    {
+                        _waiting[ch] = false;
+                        Send(WaitingCurve(ch, Shape(peak)));
                         continue;
                     }
                     bool fail = cs.Mode == Mode.Run && Math.Abs(deviation) * 1000 > cs.LearnTolerance;
@@ -409,6 +419,17 @@ namespace CfmDeviceStandIn
                 }
                 Send(frame);
             }
+        }
+
+        /// <summary>
+        /// The crimp after a learn: reported in Waiting mode (the settings block has no digit for it) and not counted.
+        /// </summary>
+        private byte[] WaitingCurve(int ch, ushort[] samples)
+        {
+            byte[] f = Curve(ch, '4', samples, TestResult.None);
+            f[8] = (byte)Mode.Waiting;
+            f[f.Length - 1] = Instruction.GetChecksum(f, 0, f.Length - 1);
+            return f;
         }
 
         /// <summary>
