@@ -776,6 +776,7 @@ namespace Talrenix.Cfm.Calibration
             this._cmdCancel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this._cmdCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this._cmdCancel.UseVisualStyleBackColor = true;
+            this._cmdCancel.Click += new System.EventHandler(OnCalInfoClose);
             // 
             // _cmdReset
             // 

@@ -97,7 +97,7 @@ namespace Talrenix.Cfm.Calibration
 			}
 			else
 			{
-				_cboUnits.SelectedItem = SensorUnits.EN;
+				_cboUnits.SelectedItem = SensorUnits.Lbs;
 			}
 
 			_listRange.Add(_lblRange1);
@@ -157,19 +157,19 @@ namespace Talrenix.Cfm.Calibration
 		{
 			switch (selectedUnits)
 			{
-				case SensorUnits.EU:
+				case SensorUnits.eu:
 					return ReportWrapper.ConvFactor.EU;
 
-				case SensorUnits.KG:
+				case SensorUnits.Kg:
 					return ReportWrapper.ConvFactor.KGF;
 
-				case SensorUnits.KN:
+				case SensorUnits.kN:
 					return ReportWrapper.ConvFactor.KNW;
 
-				case SensorUnits.MV:
+				case SensorUnits.mV:
 					return ReportWrapper.ConvFactor.MV;
 
-				case SensorUnits.NT:
+				case SensorUnits.N:
 					return ReportWrapper.ConvFactor.NWT;
 
 				default:
@@ -294,12 +294,12 @@ namespace Talrenix.Cfm.Calibration
 						var calData = new Calibrate.Information.CalibrationData();
 						calData.Channel = _cfmChannel.Number;
 
-						// For EN, NT and KN the raw device and instrument peaks are stored. For
+						// For Lbs, N and kN the raw device and instrument peaks are stored. For
 						// every other unit both are multiplied by the same factor, so they stay
 						// comparable.
-						if ((SensorUnits)_cboUnits.SelectedItem == SensorUnits.EN ||
-							(SensorUnits)_cboUnits.SelectedItem == SensorUnits.NT ||
-							(SensorUnits)_cboUnits.SelectedItem == SensorUnits.KN)
+						if ((SensorUnits)_cboUnits.SelectedItem == SensorUnits.Lbs ||
+							(SensorUnits)_cboUnits.SelectedItem == SensorUnits.N ||
+							(SensorUnits)_cboUnits.SelectedItem == SensorUnits.kN)
 						{
 							calData.DevPeak = devicePeak;
 							calData.CfmPeak = _actPeak;
@@ -440,9 +440,9 @@ namespace Talrenix.Cfm.Calibration
 
 		private void RescaleRanges(SensorUnits units)
 		{
-			// NT readings use the KN range labels, so selUnits, not units, appears in the range
+			// N readings use the kN range labels, so selUnits, not units, appears in the range
 			// text.
-			var selUnits = (units == SensorUnits.NT ? SensorUnits.KN : units);
+			var selUnits = (units == SensorUnits.N ? SensorUnits.kN : units);
 			var factor = (float)ReportWrapper.ConvertToLBs(GetWrapperConversionFactor(selUnits));
 			_sensUnits = units.ToString();
 

@@ -23,6 +23,18 @@ namespace CfmDeviceStandIn
         private const int Outputs = 4;
         private const int Samples = 300;
         private const int RealtimePacket = 32;
+        /// <summary>
+        /// The sensor reads this share of the true force, plus SensorOffset: a drifted sensor that the
+        /// factory calibration (FactorySlope, FactoryIntercept) corrects.
+        /// </summary>
+        private const double SensorGain = 0.96;
+        private const double SensorOffset = 15;
+        private static readonly int FactorySlope = (int)Math.Round(10000 / SensorGain);
+        private static readonly int FactoryIntercept = (int)Math.Round(-SensorOffset / SensorGain);
+        /// <summary>
+        /// The loads of a sweep, one in each of the eight calibration ranges (lbf).
+        /// </summary>
+        private static readonly double[] SweepLoads = { 400, 750, 1250, 1750, 2250, 2750, 3250, 3750 };
 
         private readonly TcpListener _listener;
         private readonly int _channels;
@@ -36,6 +48,8 @@ namespace CfmDeviceStandIn
         private readonly uint[] _failSigma;
         private readonly uint[] _failGross;
         private readonly ushort[] _target;
+        private readonly double[] _force;
+        private readonly int[] _sweepStep;
         private readonly byte[][] _runCurve;
         private readonly byte[][] _learnCurve;
         private string _outputs;
@@ -61,6 +75,8 @@ namespace CfmDeviceStandIn
             _failSigma = new uint[channels + 1];
             _failGross = new uint[channels + 1];
             _target = new ushort[channels + 1];
+            _force = new double[channels + 1];
+            _sweepStep = new int[channels + 1];
             _runCurve = new byte[channels + 1][];
             _learnCurve = new byte[channels + 1][];
             PushInterval = 3000;
@@ -68,7 +84,7 @@ namespace CfmDeviceStandIn
             for (int ch = 1; ch <= channels; ch++)
             {
                 _qpmLink[ch] = "000000000";
-                _calibration[ch] = "0" + 10000.ToString("X8") + 0.ToString("X8")
+                _calibration[ch] = "0" + FactorySlope.ToString("X8") + FactoryIntercept.ToString("X8")
                     + DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + 335.ToString("X4");
             }
         }
@@ -82,9 +98,28 @@ namespace CfmDeviceStandIn
         }
 
         /// <summary>
-        /// Milliseconds between pushed run curves.
+        /// Milliseconds between pushed run curves (Timeout.Infinite: only when Cycle is called).
         /// </summary>
         public int PushInterval { get; set; }
+
+        /// <summary>
+        /// When set, each crimp's force steps through one load in each calibration range instead of the learned
+        /// target: a reference load cell under the press for calibrating.
+        /// </summary>
+        public bool Sweep { get; set; }
+
+        /// <summary>
+        /// Raised for every crimp with its channel and true force (lbf), what a reference load cell would read.
+        /// </summary>
+        public event Action<int, double> Crimped;
+
+        /// <summary>
+        /// The true force (lbf) of the last crimp on a channel.
+        /// </summary>
+        public double ReferenceForce(int ch)
+        {
+            return _force[ch];
+        }
 
         public void Start()
         {
@@ -373,11 +408,12 @@ namespace CfmDeviceStandIn
         }
 
         /// <summary>
-        /// One crimp per channel in Run or Learn mode: the peak varies a little around the learned target, and a peak
-        /// off the target by more than the learn tolerance (tenths of a percent) counts as a gross failure.
-        /// A Learn cycle learns its peak as the target and returns the channel to Run.
+        /// One crimp per channel in Run or Learn mode: the force varies a little around the learned target (or the
+        /// sweep load), and a force off it by more than the learn tolerance (tenths of a percent) counts as a gross
+        /// failure. The peak is what the calibrated sensor reads. A Learn cycle learns its peak as the target and
+        /// returns the channel to Run.
         /// </summary>
-        private void Cycle()
+        public void Cycle()
         {
             if (_client == null)
                 return;
@@ -387,7 +423,11 @@ namespace CfmDeviceStandIn
                 if (cs.Mode != Mode.Run && cs.Mode != Mode.Learn && cs.Mode != Mode.NoLearn)
                     continue;
                 double deviation = (_random.NextDouble() - 0.5) * 0.08;
-                ushort peak = (ushort)(_target[ch] * (1 + deviation));
+                double load = Sweep ? SweepLoads[_sweepStep[ch]++ % SweepLoads.Length] : _target[ch];
+                _force[ch] = load * (1 + deviation);
+                ushort peak = Reading(ch, _force[ch]);
+                if (Crimped != null)
+                    Crimped(ch, _force[ch]);
                 byte[] frame;
                 lock (_sendLock)
                 {
@@ -409,6 +449,19 @@ namespace CfmDeviceStandIn
                 }
                 Send(frame);
             }
+        }
+
+        /// <summary>
+        /// The peak the channel reports for a force: the sensor's reading through the calibration held (slope in
+        /// ten-thousandths, intercept); slope 0 (a cleared calibration) reports the sensor's reading as it is.
+        /// </summary>
+        private ushort Reading(int ch, double force)
+        {
+            double raw = force * SensorGain + SensorOffset;
+            int slope = int.Parse(_calibration[ch].Substring(1, 8), NumberStyles.HexNumber);
+            int intercept = int.Parse(_calibration[ch].Substring(9, 8), NumberStyles.HexNumber);
+            double reading = slope == 0 ? raw : raw * slope / 10000 + intercept;
+            return (ushort)Math.Max(0, Math.Min(ushort.MaxValue, Math.Round(reading)));
         }
 
         /// <summary>

@@ -1,4 +1,6 @@
-// The CFM device stand-in: the only CFM here. Usage: CfmDevice.exe [port] [--channels N]
+// The CFM device stand-in: the only CFM here. Usage: CfmDevice.exe [port] [--channels N] [--sweep]
+// --sweep: crimps step through one load in each calibration range; each crimp's true force is printed (the
+// reading of the reference load cell, to enter when calibrating).
 using System;
 using System.Threading;
 
@@ -10,10 +12,13 @@ namespace CfmDeviceStandIn
         {
             int port = Device.DefaultPort;
             int channels = 4;
+            bool sweep = false;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--channels" && i + 1 < args.Length)
                     channels = int.Parse(args[++i]);
+                else if (args[i] == "--sweep")
+                    sweep = true;
                 else
                     port = int.Parse(args[i]);
             }
@@ -22,8 +27,10 @@ namespace CfmDeviceStandIn
                 Console.Error.WriteLine("--channels must be 1 to 9");
                 return 2;
             }
-            using (Device device = new Device(port, channels))
+            using (Device device = new Device(port, channels) { Sweep = sweep })
             {
+                if (sweep)
+                    device.Crimped += (ch, force) => Console.WriteLine("channel {0}: reference force {1:0.0} lbf", ch, force);
                 device.Start();
                 Console.WriteLine("CFM device stand-in, {0} channels, listening on 127.0.0.1:{1}", channels, device.Port);
                 Thread.Sleep(Timeout.Infinite);
