@@ -27,8 +27,8 @@ namespace CfmDeviceStandIn
         /// The sensor reads this share of the true force, plus SensorOffset: a drifted sensor that the
         /// factory calibration (FactorySlope, FactoryIntercept) corrects.
         /// </summary>
-        private const double SensorGain = 0.96;
-        private const double SensorOffset = 15;
+        private const double SensorGain = 0.95;
+        private const double SensorOffset = -10;
         private static readonly int FactorySlope = (int)Math.Round(10000 / SensorGain);
         private static readonly int FactoryIntercept = (int)Math.Round(-SensorOffset / SensorGain);
         /// <summary>
