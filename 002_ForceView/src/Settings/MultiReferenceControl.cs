@@ -22,5 +22,11 @@ namespace ForceView.Settings
         {
             _c.LoadValues(cs);
         }
+
+        public void GetRefChanValues(out ushort numRefChans, out MultiReferenceMode refMode)
+        {
+            numRefChans = _c.NumberRefChannels;
+            refMode = _c.MultiRefMode;
+        }
     }
 }

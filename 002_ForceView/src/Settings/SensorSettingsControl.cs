@@ -47,6 +47,20 @@ namespace ForceView.Settings
             _c.LoadValues(cs);
         }
 
+        public void GetSensorValues(out SensorMode sensorMode, out SensorUnits sensorUnits, out uint sensorRange, out ushort scaleMode, out uint scaledRange,
+            out uint inputScale, out InputScaledUnits inputScaleUnits, out uint outputScale, out SensorUnits outputScaleUnits)
+        {
+            sensorMode = _c.SensorModeSetting;
+            sensorUnits = _c.RangeUnitsSetting;
+            sensorRange = _c.SensorRangeSetting;
+            scaleMode = _c.ScaleMode;
+            scaledRange = _c.ScaledRange;
+            inputScale = _c.InputScale;
+            inputScaleUnits = _c.InputUnits;
+            outputScale = _c.OutputScale;
+            outputScaleUnits = _c.OutputUnits;
+        }
+
         /// <summary>
         /// Shows the calibration date and expiry, and locks the sensor group when isCalibrated is
         /// true. Does nothing to the UI until the handle exists.
