@@ -32,6 +32,10 @@ namespace ForceView
         private Button _btnCancel;
         private UserPrivileges _privileges;
         private Entry _current;
+        private string _password;
+        private Control _usernameBox;
+        private Control _passwordBox;
+        private string _hiddenPassword;
         private bool _refreshing;
 
         /// <summary>
@@ -56,6 +60,8 @@ namespace ForceView
             _btnOK.Text = rm.GetString("RD_OK");
             _btnCancel.Text = rm.GetString("CP_Cancel");
             _privileges.Translate(rm, ResourceManager.CultureInfo);
+            _usernameBox = _privileges.Controls.Find("txtUsername", true)[0];
+            _passwordBox = _privileges.Controls.Find("txtPassword", true)[0];
 
             foreach (string name in database.GetUserNames())
                 _lstUsers.Items.Add(new Entry { StoredName = name, User = database.GetUser(name) });
@@ -74,8 +80,10 @@ namespace ForceView
                 return;
 
             // The built-in names stay as they are; only their password and privileges can change.
+            _password = _current.User.Password;
             _privileges.SetUser(_current.User);
             _privileges.Set(CfmUser.Privilege.Username, !BuiltIn.Contains(_current.StoredName));
+            _hiddenPassword = _passwordBox.Text;
         }
 
         /// <summary>
@@ -83,11 +91,15 @@ namespace ForceView
         /// </summary>
         private void KeepEdits()
         {
-            int index = _lstUsers.Items.IndexOf(_current);
+            int index = _current == null ? -1 : _lstUsers.Items.IndexOf(_current);
             if (index < 0)
                 return;
 
             _privileges.Commit();
+            // The panel takes its text boxes only when they are left, and it shows a stand-in text for
+            // the password: the boxes are read here, and the stand-in is no new password.
+            _current.User.Username = _usernameBox.Text;
+            _current.User.Password = _passwordBox.Text == _hiddenPassword ? _password : _passwordBox.Text;
             _refreshing = true;
             _lstUsers.Items[index] = _current;
             _refreshing = false;
@@ -119,7 +131,6 @@ namespace ForceView
 
         private void OnOK(object sender, EventArgs e)
         {
-            ValidateChildren();
             KeepEdits();
 
             List<Entry> entries = _lstUsers.Items.Cast<Entry>().ToList();
