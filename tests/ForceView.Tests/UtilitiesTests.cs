@@ -25,7 +25,7 @@ namespace ForceView.Tests
 
         private static DbResourceManager ShippedCatalogue()
         {
-            return new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+            return new DbResourceManager(Path.Combine(Path.GetDirectoryName(typeof(UtilitiesTests).Assembly.Location), "language.db"));
         }
 
         [Fact]
