@@ -19,9 +19,18 @@ using Xunit;
 namespace ForceView.Tests
 {
     /// <summary>
+    /// The calibration jobs drive modal dialogs and time their crimps: they run alone, after the parallel tests.
+    /// </summary>
+    [CollectionDefinition("Calibration", DisableParallelization = true)]
+    public class CalibrationCollection
+    {
+    }
+
+    /// <summary>
     /// The calibration jobs of 004 against a 2-channel device stand-in whose crimps sweep the calibration loads
     /// (one crimp per Cycle call); the dialogs the forms open are answered by a timer on the test thread.
     /// </summary>
+    [Collection("Calibration")]
     public class CalibrationTests : IDisposable
     {
         private readonly Device _device = new Device(0, 2) { PushInterval = Timeout.Infinite, Sweep = true };
@@ -33,7 +42,7 @@ namespace ForceView.Tests
         public CalibrationTests()
         {
             ResourceManager.CultureInfo = CultureInfo.GetCultureInfo(9);
-            ResourceManager.Singleton = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+            ResourceManager.Singleton = new DbResourceManager(Path.Combine(Path.GetDirectoryName(typeof(CalibrationTests).Assembly.Location), "language.db"));
             CfmOps.RM = ResourceManager.Singleton;
             CfmUser.CurrentUser = CfmUser.GenerateUser(new object[] { CfmUser.CalibUsername, CfmUser.CalibPassword, "" });
             _device.Start();
