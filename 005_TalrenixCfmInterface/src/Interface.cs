@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Text;
+using System.Threading;
 
 namespace Talrenix.Cfm.Interface
 {
@@ -65,6 +66,8 @@ namespace Talrenix.Cfm.Interface
                 // The handler is attached only after Open succeeds, so a failed start leaves no
                 // handler behind.
                 _port.DataReceived += OnDataReceived;
+                // Mono's SerialPort never raises DataReceived: there a thread polls the port instead.
+                if (Type.GetType("Mono.Runtime") != null) new Thread(Poll) { IsBackground = true }.Start(_port);
                 return true;
             }
             catch { }
@@ -154,6 +157,22 @@ namespace Talrenix.Cfm.Interface
             {
                 SendError(0);
             }
+        }
+
+        /// <summary>
+        /// Hands waiting input to OnDataReceived until Stop closes or replaces the port.
+        /// </summary>
+        private static void Poll(object port)
+        {
+            try
+            {
+                while (port == _port)
+                {
+                    if (((SerialPort)port).BytesToRead > 0) OnDataReceived(port, null);
+                    else Thread.Sleep(10);
+                }
+            }
+            catch { } // Stop closed the port while it was read.
         }
 
         private static void SendError(int device)
