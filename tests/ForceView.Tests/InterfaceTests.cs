@@ -74,6 +74,15 @@ namespace ForceView.Tests
         }
     }
 
+    /// <summary>
+    /// The interface and interop2 tests share ForceView's statics (switches, AutoProfiler, the
+    /// published managers) and a device; they run alone, after the other tests.
+    /// </summary>
+    [CollectionDefinition("ForceView statics", DisableParallelization = true)]
+    public class ForceViewStatics
+    {
+    }
+
     [Collection("ForceView statics")]
     public class InterfaceTests : IClassFixture<InterfaceFixture>
     {
@@ -117,16 +126,7 @@ namespace ForceView.Tests
             IChannelSettings cs = _f.Model.Channels[0].ReadChannelSettings();
             cs.LearnCyclesMax = learnCyclesMax;
             string path = Path.Combine(_f.Dir, "part" + learnCyclesMax + ".settings");
-            // As CfmFiles.SaveSettings writes it; that needs the entry assembly, which a test host lacks.
-            using (var w = new System.Xml.XmlTextWriter(path, CommOps.Encoding))
-            {
-                byte[] data = CommOps.GetBytes(cs.ToString());
-                w.WriteStartElement("Settings");
-                w.WriteStartElement("channel");
-                w.WriteBinHex(data, 0, data.Length);
-                w.WriteEndElement();
-                w.WriteEndElement();
-            }
+            Assert.True(CfmFiles.SaveSettings(path, _f.Model.Memory.DeviceSettings.ProductID, new[] { cs }, _f.Model.Memory.DeviceSettings, new VersionInfo()));
             return path;
         }
 
