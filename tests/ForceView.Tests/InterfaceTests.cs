@@ -31,7 +31,7 @@ namespace ForceView.Tests
         {
             Directory.CreateDirectory(Dir);
             if (CfmOps.RM == null)
-                CfmOps.RM = new Talrenix.Utilities.DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+                CfmOps.RM = new Talrenix.Utilities.DbResourceManager(Path.Combine(Path.GetDirectoryName(typeof(InterfaceFixture).Assembly.Location), "language.db"));
             if (CfmUser.CurrentUser == null)
                 CfmUser.CurrentUser = new CfmUser("operator");
             Device.Start();
