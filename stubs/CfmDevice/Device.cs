@@ -8,6 +8,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Talrenix.Autogen;
 using Talrenix.Cfm.Protocol;
 using Talrenix.Communications;
 
@@ -23,6 +24,8 @@ namespace CfmDeviceStandIn
         private const int Outputs = 4;
         private const int Samples = 300;
         private const int RealtimePacket = 32;
+        private const byte ACK = 0x06;
+        private const byte NAK = 0x15;
 
         private readonly TcpListener _listener;
         private readonly int _channels;
@@ -48,6 +51,9 @@ namespace CfmDeviceStandIn
         private ushort[] _realtime;
         private int _realtimeSent;
         private volatile bool _stopped;
+        private string _firmware = "3.0.0";
+        private bool _autogen;
+        private string _newFirmware;
 
         public Device(int port, int channels)
         {
@@ -85,6 +91,11 @@ namespace CfmDeviceStandIn
         /// Milliseconds between pushed run curves.
         /// </summary>
         public int PushInterval { get; set; }
+
+        /// <summary>
+        /// The product the device reports; by default a CFM4103 (more than 2 channels) or CFM2103.
+        /// </summary>
+        public ProductId Product { get; set; }
 
         public void Start()
         {
@@ -180,6 +191,18 @@ namespace CfmDeviceStandIn
                 len += n;
                 while (len > 0)
                 {
+                    if (_autogen && buf[0] != STX)
+                    {
+                        // In AutoGen mode the firmware comes as S-record lines.
+                        int eol = Array.IndexOf(buf, CR, 0, len);
+                        if (eol < 0)
+                            break;
+                        string line = CommOps.GetString(buf, 0, eol);
+                        Buffer.BlockCopy(buf, eol + 1, buf, 0, len - eol - 1);
+                        len -= eol + 1;
+                        AutogenRecord(line);
+                        continue;
+                    }
                     int start = 0;
                     while (start < len && buf[start] != STX && buf[start] != DLE)
                         start++;
@@ -234,6 +257,13 @@ namespace CfmDeviceStandIn
             }
             switch (cmd)
             {
+                case "UG":
+                case "UX":
+                    // The start command (and the expert command) of the firmware programmer.
+                    _autogen = true;
+                    _newFirmware = null;
+                    Send(new[] { ACK });
+                    break;
                 case "PF":
                     Settings(body[0] == '1', body[1], int.Parse(body.Substring(2, 1)), body.Substring(3));
                     break;
@@ -273,6 +303,33 @@ namespace CfmDeviceStandIn
                     Send(CommOps.GetBytes(new CommandStructure("WS", ProtocolStyle.Network, "0").Message));
                     break;
             }
+        }
+
+        /// <summary>
+        /// One S record in AutoGen mode: a valid one is taken (ACK), any other refused (NAK). The header
+        /// record names the new firmware; after the end record the device runs it and leaves AutoGen mode.
+        /// </summary>
+        private void AutogenRecord(string line)
+        {
+            SRecord record;
+            try
+            {
+                record = SRecord.Parse(line);
+            }
+            catch (FormatException)
+            {
+                Send(new[] { NAK });
+                return;
+            }
+            if (record.Type == '0')
+                _newFirmware = CommOps.GetString(record.Data).Trim();
+            if (record.IsEnd)
+            {
+                if (!string.IsNullOrEmpty(_newFirmware))
+                    _firmware = _newFirmware;
+                _autogen = false;
+            }
+            Send(new[] { ACK });
         }
 
         /// <summary>
@@ -344,8 +401,8 @@ namespace CfmDeviceStandIn
         /// </summary>
         private string DeviceRecord()
         {
-            ProductId product = _channels > 2 ? ProductId.CFM4103 : ProductId.CFM2103;
-            return "3.0.0".PadRight(12) + "2F" + ((int)product).ToString("X") + Inputs.ToString("X") + Outputs.ToString("X")
+            ProductId product = Product != ProductId.Unknown ? Product : _channels > 2 ? ProductId.CFM4103 : ProductId.CFM2103;
+            return _firmware.PadRight(12).Substring(0, 12) + "2F" + ((int)product).ToString("X") + Inputs.ToString("X") + Outputs.ToString("X")
                 + "00" + "00" + "1" + _channels.ToString("X") + "0";
         }
 
@@ -379,7 +436,8 @@ namespace CfmDeviceStandIn
         /// </summary>
         private void Cycle()
         {
-            if (_client == null)
+            // No crimps while the firmware is being programmed.
+            if (_client == null || _autogen)
                 return;
             for (int ch = 1; ch <= _channels; ch++)
             {

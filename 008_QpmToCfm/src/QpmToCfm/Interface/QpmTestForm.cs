@@ -121,16 +121,16 @@ namespace QpmToCfm.Interface {
       // Buttons are told apart by Tag; a Tag matching no case still writes the current settings.
       Button b = sender as Button;
       if (b != null) {
-        if (b.Tag.ToString().Equals("modeon")) _linkSettings.Mode = QPMMode.QPM_MODE_ON;
-        else if (b.Tag.ToString().Equals("modeoff")) _linkSettings.Mode = QPMMode.QPM_MODE_OFF;
-        else if (b.Tag.ToString().Equals("statenochange")) _linkSettings.State = QPMState.QPM_STATE_NOCHNG;
-        else if (b.Tag.ToString().Equals("staterelease")) _linkSettings.State = QPMState.QPM_STATE_UNLOCKED;
-        else if (b.Tag.ToString().Equals("statelock")) _linkSettings.State = QPMState.QPM_STATE_LOCKED;
-        else if (b.Tag.ToString().Equals("statemeasure")) _linkSettings.State = QPMState.QPM_STATE_MEAS;
-        else if (b.Tag.ToString().Equals("resetshutdown")) _linkSettings.FailReset = QPMFailReset.QPM_FAILRESET_SHUTDOWN;
-        else if (b.Tag.ToString().Equals("resetnone")) _linkSettings.FailReset = QPMFailReset.QPM_FAILRESET_NONE;
-        else if (b.Tag.ToString().Equals("reseton")) _linkSettings.ResetMethod = QPMResetMethod.QPM_RESETMETHOD_AUTO;
-        else if (b.Tag.ToString().Equals("resetoff")) _linkSettings.ResetMethod = QPMResetMethod.QPM_RESETMETHOD_MANUAL;
+        if (b.Tag.ToString().Equals("modeon")) _linkSettings.Mode = QPMMode.ON;
+        else if (b.Tag.ToString().Equals("modeoff")) _linkSettings.Mode = QPMMode.OFF;
+        else if (b.Tag.ToString().Equals("statenochange")) _linkSettings.State = QPMState.NoChange;
+        else if (b.Tag.ToString().Equals("staterelease")) _linkSettings.State = QPMState.Release;
+        else if (b.Tag.ToString().Equals("statelock")) _linkSettings.State = QPMState.Lock;
+        else if (b.Tag.ToString().Equals("statemeasure")) _linkSettings.State = QPMState.Measure;
+        else if (b.Tag.ToString().Equals("resetshutdown")) _linkSettings.FailReset = QPMFailReset.ResetShutdown;
+        else if (b.Tag.ToString().Equals("resetnone")) _linkSettings.FailReset = QPMFailReset.None;
+        else if (b.Tag.ToString().Equals("reseton")) _linkSettings.ResetMethod = QPMResetMethod.ON;
+        else if (b.Tag.ToString().Equals("resetoff")) _linkSettings.ResetMethod = QPMResetMethod.OFF;
         _cmdApply.PerformClick();  // set to hardware
         return;
       }

@@ -180,7 +180,7 @@ namespace Talrenix.QpmToCfm.Interface
                 // channel 1 becomes index 0.
                 int chanIndx = resp.Channel - 1;
                 _prodCnt.IsPassed = (resp.TestResult == TestResult.Pass);
-                _prodCnt.IsLearning = (resp.Mode == Protocol.Mode.Learn);
+                _prodCnt.IsLearning = (resp.Mode == Mode.Learn);
 
                 // The learn-mode event fires only when the mode flips. _prevMode starts false, so
                 // the first response raises it only if that response is already in learn mode.
@@ -473,7 +473,7 @@ namespace Talrenix.QpmToCfm.Interface
             {
                 // Switching to production clears the device and local counters, but only after the
                 // mode write succeeds. The mode is passed as the sender of QPMModeChange.
-                if (state == QPMMode.Production)
+                if (state == QPMMode.ON)
                     ClearCounters(channelIndex);
                 QPMModeChange?.Invoke(state, null);
                 return true;
@@ -541,8 +541,8 @@ namespace Talrenix.QpmToCfm.Interface
                 return false;
 
             IQpmLinkControl set = QpmCfmLinkSettings.Clone();
-            // Locking sets Lockout. Unlocking sets Offline, not the state the device had before.
-            set.State = (lockPress) ? QPMState.Lockout : QPMState.Offline;
+            // Locking sets Lock. Unlocking sets Release, not the state the device had before.
+            set.State = (lockPress) ? QPMState.Lock : QPMState.Release;
             WriteQpmCfmCtrlSettings(set, channelIndex, out pe);
             return (pe == ProcessError.Ok);
         }
@@ -554,11 +554,11 @@ namespace Talrenix.QpmToCfm.Interface
 
             ProcessError pe = ProcessError.Ok;
             IQpmLinkControl set = QpmCfmLinkSettings.Clone();
-            // If the channel is Offline, nothing is written and the method returns true, because
+            // If the channel is released, nothing is written and the method returns true, because
             // pe is still Ok.
-            if (set.State != QPMState.Offline)
+            if (set.State != QPMState.Release)
             {
-                set.State = QPMState.Sample;
+                set.State = QPMState.Measure;
                 // A negative sample count wraps to a very large uint target.
                 set.ProdCountTarget = (uint)numSamples;
                 WriteQpmCfmCtrlSettings(set, channelIndex, out pe);
