@@ -24,7 +24,11 @@ namespace Talrenix.Utilities
             if (!File.Exists(_path))
                 return;
 
-            XElement root = XDocument.Load(_path).Root;
+            // Read as a file, like the check above: XDocument.Load(string) takes a URI, which reads a
+            // backslash as a folder separator.
+            XElement root;
+            using (Stream s = File.OpenRead(_path))
+                root = XDocument.Load(s).Root;
             foreach (FieldInfo f in GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
                 XElement e = root.Element(f.Name);
