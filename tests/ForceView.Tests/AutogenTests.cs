@@ -25,7 +25,7 @@ namespace ForceView.Tests
         {
             ResourceManager.CultureInfo = CultureInfo.GetCultureInfo(9);
             if (CfmOps.RM == null)
-                CfmOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+                CfmOps.RM = new DbResourceManager(Path.Combine(Path.GetDirectoryName(typeof(AutogenTests).Assembly.Location), "language.db"));
             _device.Start();
         }
 

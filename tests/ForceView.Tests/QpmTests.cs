@@ -48,7 +48,7 @@ namespace ForceView.Tests
             _host = host;
             ResourceManager.CultureInfo = CultureInfo.GetCultureInfo(9);
             if (CfmOps.RM == null)
-                CfmOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+                CfmOps.RM = new DbResourceManager(Path.Combine(Path.GetDirectoryName(typeof(QpmTests).Assembly.Location), "language.db"));
             if (CfmUser.CurrentUser == null)
                 CfmUser.CurrentUser = new CfmUser();
         }
