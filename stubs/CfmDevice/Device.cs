@@ -8,6 +8,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Talrenix.Autogen;
 using Talrenix.Cfm.Protocol;
 using Talrenix.Communications;
 
@@ -23,6 +24,20 @@ namespace CfmDeviceStandIn
         private const int Outputs = 4;
         private const int Samples = 300;
         private const int RealtimePacket = 32;
+        /// <summary>
+        /// The sensor reads this share of the true force, plus SensorOffset: a drifted sensor that the
+        /// factory calibration (FactorySlope, FactoryIntercept) corrects.
+        /// </summary>
+        private const double SensorGain = 0.95;
+        private const double SensorOffset = -10;
+        private static readonly int FactorySlope = (int)Math.Round(10000 / SensorGain);
+        private static readonly int FactoryIntercept = (int)Math.Round(-SensorOffset / SensorGain);
+        /// <summary>
+        /// The loads of a sweep, one in each of the eight calibration ranges (lbf).
+        /// </summary>
+        private static readonly double[] SweepLoads = { 400, 750, 1250, 1750, 2250, 2750, 3250, 3750 };
+        private const byte ACK = 0x06;
+        private const byte NAK = 0x15;
 
         private readonly TcpListener _listener;
         private readonly int _channels;
@@ -36,6 +51,8 @@ namespace CfmDeviceStandIn
         private readonly uint[] _failSigma;
         private readonly uint[] _failGross;
         private readonly ushort[] _target;
+        private readonly double[] _force;
+        private readonly int[] _sweepStep;
         private readonly byte[][] _runCurve;
         private readonly byte[][] _learnCurve;
         private readonly bool[] _waiting;
@@ -49,6 +66,9 @@ namespace CfmDeviceStandIn
         private ushort[] _realtime;
         private int _realtimeSent;
         private volatile bool _stopped;
+        private string _firmware = "3.0.0";
+        private bool _autogen;
+        private string _newFirmware;
 
         public Device(int port, int channels)
         {
@@ -62,6 +82,8 @@ namespace CfmDeviceStandIn
             _failSigma = new uint[channels + 1];
             _failGross = new uint[channels + 1];
             _target = new ushort[channels + 1];
+            _force = new double[channels + 1];
+            _sweepStep = new int[channels + 1];
             _runCurve = new byte[channels + 1][];
             _learnCurve = new byte[channels + 1][];
             _waiting = new bool[channels + 1];
@@ -70,7 +92,7 @@ namespace CfmDeviceStandIn
             for (int ch = 1; ch <= channels; ch++)
             {
                 _qpmLink[ch] = "000000000";
-                _calibration[ch] = "0" + 10000.ToString("X8") + 0.ToString("X8")
+                _calibration[ch] = "0" + FactorySlope.ToString("X8") + FactoryIntercept.ToString("X8")
                     + DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + 335.ToString("X4");
             }
         }
@@ -84,9 +106,31 @@ namespace CfmDeviceStandIn
         }
 
         /// <summary>
-        /// Milliseconds between pushed run curves.
+        /// Milliseconds between pushed run curves (Timeout.Infinite: only when Cycle is called).
         /// </summary>
         public int PushInterval { get; set; }
+
+        /// <summary>
+        /// When set, each crimp's force steps through one load in each calibration range instead of the learned
+        /// target: a reference load cell under the press for calibrating.
+        /// </summary>
+        public bool Sweep { get; set; }
+
+        /// <summary>
+        /// Raised for every crimp with its channel and true force (lbf), what a reference load cell would read.
+        /// </summary>
+        public event Action<int, double> Crimped;
+
+        /// <summary>
+        /// The true force (lbf) of the last crimp on a channel.
+        /// </summary>
+        public double ReferenceForce(int ch)
+        {
+            return _force[ch];
+        }
+        /// The product the device reports; by default a CFM4103 (more than 2 channels) or CFM2103.
+        /// </summary>
+        public ProductId Product { get; set; }
 
         public void Start()
         {
@@ -182,6 +226,18 @@ namespace CfmDeviceStandIn
                 len += n;
                 while (len > 0)
                 {
+                    if (_autogen && buf[0] != STX)
+                    {
+                        // In AutoGen mode the firmware comes as S-record lines.
+                        int eol = Array.IndexOf(buf, CR, 0, len);
+                        if (eol < 0)
+                            break;
+                        string line = CommOps.GetString(buf, 0, eol);
+                        Buffer.BlockCopy(buf, eol + 1, buf, 0, len - eol - 1);
+                        len -= eol + 1;
+                        AutogenRecord(line);
+                        continue;
+                    }
                     int start = 0;
                     while (start < len && buf[start] != STX && buf[start] != DLE)
                         start++;
@@ -236,6 +292,13 @@ namespace CfmDeviceStandIn
             }
             switch (cmd)
             {
+                case "UG":
+                case "UX":
+                    // The start command (and the expert command) of the firmware programmer.
+                    _autogen = true;
+                    _newFirmware = null;
+                    Send(new[] { ACK });
+                    break;
                 case "PF":
                     Settings(body[0] == '1', body[1], int.Parse(body.Substring(2, 1)), body.Substring(3));
                     break;
@@ -275,6 +338,33 @@ namespace CfmDeviceStandIn
                     Send(CommOps.GetBytes(new CommandStructure("WS", ProtocolStyle.Network, "0").Message));
                     break;
             }
+        }
+
+        /// <summary>
+        /// One S record in AutoGen mode: a valid one is taken (ACK), any other refused (NAK). The header
+        /// record names the new firmware; after the end record the device runs it and leaves AutoGen mode.
+        /// </summary>
+        private void AutogenRecord(string line)
+        {
+            SRecord record;
+            try
+            {
+                record = SRecord.Parse(line);
+            }
+            catch (FormatException)
+            {
+                Send(new[] { NAK });
+                return;
+            }
+            if (record.Type == '0')
+                _newFirmware = CommOps.GetString(record.Data).Trim();
+            if (record.IsEnd)
+            {
+                if (!string.IsNullOrEmpty(_newFirmware))
+                    _firmware = _newFirmware;
+                _autogen = false;
+            }
+            Send(new[] { ACK });
         }
 
         /// <summary>
@@ -346,8 +436,8 @@ namespace CfmDeviceStandIn
         /// </summary>
         private string DeviceRecord()
         {
-            ProductId product = _channels > 2 ? ProductId.CFM4103 : ProductId.CFM2103;
-            return "3.0.0".PadRight(12) + "2F" + ((int)product).ToString("X") + Inputs.ToString("X") + Outputs.ToString("X")
+            ProductId product = Product != ProductId.Unknown ? Product : _channels > 2 ? ProductId.CFM4103 : ProductId.CFM2103;
+            return _firmware.PadRight(12).Substring(0, 12) + "2F" + ((int)product).ToString("X") + Inputs.ToString("X") + Outputs.ToString("X")
                 + "00" + "00" + "1" + _channels.ToString("X") + "0";
         }
 
@@ -375,14 +465,16 @@ namespace CfmDeviceStandIn
         }
 
         /// <summary>
-        /// One crimp per channel in Run or Learn mode: the peak varies a little around the learned target, and a peak
-        /// off the target by more than the learn tolerance (tenths of a percent) counts as a gross failure.
-        /// A Learn cycle learns its peak as the target and leaves the channel Waiting: its next crimp is reported in
-        /// that mode (not counted), and the channel is back in Run.
+        /// One crimp per channel in Run or Learn mode: the force varies a little around the learned target (or the
+        /// sweep load), and a force off it by more than the learn tolerance (tenths of a percent) counts as a gross
+        /// failure. The peak is what the calibrated sensor reads. A Learn cycle learns its peak as the target and
+        /// leaves the channel Waiting: its next crimp is reported in that mode (not counted), and the channel is back
+        /// in Run.
         /// </summary>
-        private void Cycle()
+        public void Cycle()
         {
-            if (_client == null)
+            // No crimps while the firmware is being programmed.
+            if (_client == null || _autogen)
                 return;
             for (int ch = 1; ch <= _channels; ch++)
             {
@@ -390,7 +482,11 @@ namespace CfmDeviceStandIn
                 if (cs.Mode != Mode.Run && cs.Mode != Mode.Learn && cs.Mode != Mode.NoLearn)
                     continue;
                 double deviation = (_random.NextDouble() - 0.5) * 0.08;
-                ushort peak = (ushort)(_target[ch] * (1 + deviation));
+                double load = Sweep ? SweepLoads[_sweepStep[ch]++ % SweepLoads.Length] : _target[ch];
+                _force[ch] = load * (1 + deviation);
+                ushort peak = Reading(ch, _force[ch]);
+                if (Crimped != null)
+                    Crimped(ch, _force[ch]);
                 byte[] frame;
                 lock (_sendLock)
                 {
@@ -419,6 +515,19 @@ namespace CfmDeviceStandIn
                 }
                 Send(frame);
             }
+        }
+
+        /// <summary>
+        /// The peak the channel reports for a force: the sensor's reading through the calibration held (slope in
+        /// ten-thousandths, intercept); slope 0 (a cleared calibration) reports the sensor's reading as it is.
+        /// </summary>
+        private ushort Reading(int ch, double force)
+        {
+            double raw = force * SensorGain + SensorOffset;
+            int slope = int.Parse(_calibration[ch].Substring(1, 8), NumberStyles.HexNumber);
+            int intercept = int.Parse(_calibration[ch].Substring(9, 8), NumberStyles.HexNumber);
+            double reading = slope == 0 ? raw : raw * slope / 10000 + intercept;
+            return (ushort)Math.Max(0, Math.Min(ushort.MaxValue, Math.Round(reading)));
         }
 
         /// <summary>

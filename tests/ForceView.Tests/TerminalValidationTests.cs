@@ -39,11 +39,12 @@ namespace ForceView.Tests
         static RecordedStudy()
         {
             ResourceManager.CultureInfo = CultureInfo.GetCultureInfo(9);
-            CfmOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+            CfmOps.RM = new DbResourceManager(Path.Combine(Path.GetDirectoryName(typeof(RecordedStudy).Assembly.Location), "language.db"));
             Directory.CreateDirectory(StartupDir);
             File.WriteAllText(Path.Combine(StartupDir, "colors.ini"), "[Colors]\n");
             ForceViewRegistry.Initialize(new string[0], StartupDir);
             CfmUser.CurrentUser = new CfmUser();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(StartupDir, true);
             // The last study's application information: small sample counts.
             var last = new Validation();
             last.ApplicationInfo.CountsEmpty = 2;
@@ -347,7 +348,7 @@ namespace ForceView.Tests
         static TerminalValidationStatisticsTests()
         {
             if (CfmOps.RM == null)
-                CfmOps.RM = new DbResourceManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language.db"));
+                CfmOps.RM = new DbResourceManager(Path.Combine(Path.GetDirectoryName(typeof(RecordedStudy).Assembly.Location), "language.db"));
         }
 
         /// <summary>
