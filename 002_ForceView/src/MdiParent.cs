@@ -999,11 +999,11 @@ namespace ForceView
                     cms.Items.Add(tsm);
 
                     tsm = new ToolStripMenuItem("Open Configuration Folder ...");
-                    tsm.Click += delegate { Process.Start("explorer", CfmRegistry.DirPath); };
+                    tsm.Click += delegate { System.Diagnostics.Process.Start("explorer", CfmRegistry.DirPath); };
                     cms.Items.Add(tsm);
 
                     tsm = new ToolStripMenuItem("Open Installation Folder ...");
-                    tsm.Click += delegate { string path = Application.StartupPath; Process.Start("explorer", path); };
+                    tsm.Click += delegate { string path = Application.StartupPath; System.Diagnostics.Process.Start("explorer", path); };
                     cms.Items.Add(tsm);
 
                     _statusStrip.ContextMenuStrip = cms;
