@@ -686,7 +686,7 @@ namespace ForceView
         {
             // In multi-reference mode every channel of the device gets the part object, whichever
             // channel sent it.
-            if (_channel.Memory.ChannelSettings != null && _channel.Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.Off)
+            if (_channel.Memory.ChannelSettings != null && _channel.Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.MultiRefDisabled)
             {
                 foreach (CfmChannel channel in _channel.CfmModel.Channels)
                 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using Talrenix.Cfm;
 using Talrenix.Cfm.Imaging;
 using Talrenix.Cfm.Library;
-using Talrenix.Cfm.Library.Base;
 using Talrenix.Utilities;
 
 using ForceView.Properties;

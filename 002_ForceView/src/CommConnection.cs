@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Talrenix.Common;
 using Talrenix.Communications;
 
 namespace ForceView

@@ -6,14 +6,10 @@ using System.Windows.Forms;
 
 using ForceView.Controls;
 
-using Talrenix.Cfm.FeatureKeyControl;
 using Talrenix.Cfm.Interface;
 using Talrenix.Cfm.Library;
 using Talrenix.Cfm.Protocol;
-using Talrenix.Cfm.Serial;
-using Talrenix.Cfm.Usb;
 using Talrenix.Communications;
-using Talrenix.Messaging;
 
 namespace ForceView
 {

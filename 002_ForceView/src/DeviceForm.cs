@@ -1,8 +1,6 @@
 using Talrenix.Cfm.Imaging;
 using Talrenix.Cfm.Library;
-using Talrenix.Cfm.Library.CfmConversions;
 using Talrenix.Cfm.Protocol;
-using Talrenix.Cfm.Protocol.Responses;
 using Talrenix.Communications;
 using Talrenix.Imaging;
 using Talrenix.Cfm.PcControls;
@@ -876,7 +874,7 @@ namespace ForceView
                         // with MultiRefChannels 2 leave 2.
                         if (model.Channels[0].Memory.ChannelSettings != null &&
                             (model.Memory.DeviceSettings.HardwareChannels == 1 &&
-                            model.Channels[0].Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.Disable))
+                            model.Channels[0].Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.MultiRefDisabled))
                         {
                             // device is single channel and multi-ref is enabled -> this overrides IsMulti
                             while (model.ChannelCount > model.Channels[0].Memory.ChannelSettings.MultiRefChannels)
@@ -1842,7 +1840,7 @@ namespace ForceView
                         if (_currentChannel.CfmModel.Memory.DeviceSettings != null
                             && _currentChannel.CfmModel.Memory.DeviceSettings.MultiRefSupport > 0
                             && _currentChannel.Memory.ChannelSettings != null 
-                            && _currentChannel.Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.Disable)
+                            && _currentChannel.Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.MultiRefDisabled)
                         {
                             // In multi-reference mode every channel takes channel 1's profile path
                             // and part object.
@@ -2918,7 +2916,7 @@ namespace ForceView
                         // In multi-reference mode all channels share the chosen profile path.
                         if (channel.CfmModel.Memory.DeviceSettings != null
                             && channel.CfmModel.Memory.DeviceSettings.MultiRefSupport > 0
-                            && channel.Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.Disable)
+                            && channel.Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.MultiRefDisabled)
                         {
                             // device is multi-ref, apply settings to all channels so Config menu can be accessed
                             foreach (var c in channel.CfmModel.Channels)

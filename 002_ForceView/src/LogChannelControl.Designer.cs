@@ -16,7 +16,7 @@ namespace ForceView
             _counterGraphicsCtrl1.Dispose();
             _channel.CurveImage.Decorators -= Talrenix.Cfm.Imaging.CurveDecorators.DrawGraphBoundary;
             DisposeBackgroundWorker();
-            CfmOps.DisposeProgressForm();
+            Talrenix.Cfm.Library.CfmOps.DisposeProgressForm();
 
             if (disposing && (components != null))
             {

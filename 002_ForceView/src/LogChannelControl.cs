@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Talrenix.Cfm.Library;
-using Talrenix.Cfm.Data;
 using Talrenix.Cfm.Imaging;
 using Talrenix.Utilities;
 using Talrenix.Imaging;

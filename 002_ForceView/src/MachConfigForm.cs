@@ -7,8 +7,8 @@ using System.IO;
 using Talrenix.Cfm.Library;
 using Talrenix.Cfm.Protocol;
 using Talrenix.Cfm.Controller;
-using Interop=Talrenix.Cfm.Interop;
-using Interop2 = Talrenix.Cfm.Interop2;
+using Interop = Talrenix.Cfm.Library.Interop;
+using Interop2 = Talrenix.Cfm.Library.Interop2;
 using Talrenix.Communications;
 using Talrenix.Security.Sentinel;
 using Talrenix.Utilities;
@@ -661,7 +661,7 @@ namespace ForceView
             // The Interop2 user block is checked before the general authorization prompt.
             if (!Program.User.Configuration && ForceViewRegistry.Interop2 && !ForceViewRegistry.IsUserCaltavik())
             {
-                Interop2.TriggerEvent(Interop2.EventCode.UsernameBlock, Program.RM.GetString("AuthNoLoadConfig"));
+                Interop2.TriggerEvent(Talrenix.Cfm.Interop2.EventCode.UsernameBlock, Program.RM.GetString("AuthNoLoadConfig"));
                 return;
             }
             if (!Program.CheckAuthorization(Program.User.Configuration))
@@ -736,7 +736,7 @@ namespace ForceView
         {
             if (!Program.User.Configuration && ForceViewRegistry.Interop2 && !ForceViewRegistry.IsUserCaltavik())
             {
-                Interop2.TriggerEvent(Interop2.EventCode.UsernameBlock, Program.RM.GetString("AuthNoSaveConfig"));
+                Interop2.TriggerEvent(Talrenix.Cfm.Interop2.EventCode.UsernameBlock, Program.RM.GetString("AuthNoSaveConfig"));
                 return;
             }
             if (_model.Memory.DeviceSettings == null)

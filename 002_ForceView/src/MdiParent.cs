@@ -242,7 +242,7 @@ namespace ForceView
             if (ForceViewRegistry.Interop)
                 Talrenix.Cfm.Interop.Interop.TriggerEvent(Talrenix.Cfm.Interop.EventCode.FORCEVIEW_SHUTDOWN);
             else if (ForceViewRegistry.Interop2)
-                Talrenix.Cfm.Interop2.Interop2.TriggerEvent(Talrenix.Cfm.Interop2.EventCode.FORCEVIEW_SHUTDOWN, "");
+                Talrenix.Cfm.Library.Interop2.TriggerEvent(Talrenix.Cfm.Interop2.EventCode.FORCEVIEW_SHUTDOWN, "");
         }
 
         bool IsPromptToAppendLogs()
@@ -671,7 +671,7 @@ namespace ForceView
             if (ForceViewRegistry.Interop)
                 Talrenix.Cfm.Interop.Interop.TriggerEvent(Talrenix.Cfm.Interop.EventCode.POPUP_MODE_TOGGLE);
             else if (ForceViewRegistry.Interop2)
-                Talrenix.Cfm.Interop2.Interop2.TriggerEvent(Talrenix.Cfm.Interop2.EventCode.POPUP_MODE_TOGGLE, "");
+                Talrenix.Cfm.Library.Interop2.TriggerEvent(Talrenix.Cfm.Interop2.EventCode.POPUP_MODE_TOGGLE, "");
         }
         #endregion
 

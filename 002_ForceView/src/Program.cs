@@ -32,6 +32,11 @@ namespace ForceView
         private static CfmUser _user;
 
         /// <summary>
+        /// Id of the models that hold opened logs: no device configuration has it.
+        /// </summary>
+        private const int LogModelId = -1;
+
+        /// <summary>
         /// Caption of the program's message boxes.
         /// </summary>
         internal static readonly string Name = "ForceView 3";
@@ -710,16 +715,46 @@ namespace ForceView
                 Settings.PrevLogFolderPath = Path.GetDirectoryName(path);
             Settings.Save();
 
-            string ext = Path.GetExtension(path).ToLowerInvariant();
-            CfmOps.LogOpen(MdiParent, path, ext == ".fvdb" ? null : ext, default(OpenLogFlags));
+            ShowLogViewer(path, null, null, FormWindowState.Maximized);
         }
 
         /// <summary>
-        /// Shows a loaded log in a new log viewer.
+        /// Shows a log that CfmOps.LogOpen has loaded in a new log viewer.
         /// </summary>
         internal static void OnCallLogViewer(List<CfmLogEntry> entries, string logPath, LogHeader header, FormWindowState windowState)
         {
-            // TODO(S7): depends on CfmOps.LogOpen / CallLogViewer as the integrator writes them
+            if (entries.Count == 0)
+                CfmMessages.NoEntries();
+            else
+                ShowLogViewer(logPath, entries, header, windowState);
+        }
+
+        /// <summary>
+        /// Loads the log into a read-only model, one channel per logged channel, and shows it in
+        /// a log viewer inside the main window; entries and header, when given, are the log as
+        /// already read.
+        /// </summary>
+        internal static LogViewForm ShowLogViewer(string path, List<CfmLogEntry> entries, LogHeader header, FormWindowState windowState)
+        {
+            string ext = Path.GetExtension(path).ToLowerInvariant();
+            CfmDeviceModel model = new CfmDeviceModel(LogModelId, true, false);
+            CfmChannel[] channels;
+            LogHeader loadedHeader;
+            int maxRecs;
+            List<CfmLogEntry> loaded = model.LogOpen(path, MdiParent, ext == ".fvdb" ? null : ext, -1, out maxRecs, out channels, out loadedHeader);
+            if (loaded == null || loaded.Count == 0)
+            {
+                model.Dispose();
+                CfmMessages.NoEntries();
+                return null;
+            }
+
+            LogViewForm viewer = new LogViewForm(model, entries ?? loaded, header ?? loadedHeader, path);
+            viewer.MdiParent = MdiParent;
+            viewer.LoadLog(channels, path, header ?? loadedHeader);
+            viewer.WindowState = windowState;
+            viewer.Show();
+            return viewer;
         }
 
         /// <summary>

@@ -15,9 +15,7 @@ namespace ForceView
   using Talrenix.Cfm.Protocol;
   using Talrenix.Communications;
   using Talrenix.Utilities;
-  using Talrenix.Utilities.Xml;
   using ForceView.Forms;
-  using ForceView.Reports;
   using ForceView.Settings;
 
   /// <summary>
@@ -246,7 +244,7 @@ namespace ForceView
             {
               // Single hardware channel: all channels are marked only when multi-reference is on;
               // otherwise none are, but the method still returns true.
-              if (_model.Channels[0].Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.Disabled)
+              if (_model.Channels[0].Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.MultiRefDisabled)
               {
                 foreach (CfmChannel chan in _model.Channels)
                 {
@@ -969,10 +967,10 @@ namespace ForceView
       // to disabled as well.
       for (int i = 0; i < _cs.Length; i++)
       {
-        if (_cs[i].MultiRefMode == MultiReferenceMode.Disabled)
+        if (_cs[i].MultiRefMode == MultiReferenceMode.MultiRefDisabled)
         {
           refModeDisabled = true;
-          _cs[0].MultiRefMode = MultiReferenceMode.Disabled;
+          _cs[0].MultiRefMode = MultiReferenceMode.MultiRefDisabled;
           break;
         }
       }
@@ -1085,7 +1083,7 @@ namespace ForceView
           // We update the new reference channels (i.e. Caltavik) if they are saving the settings file...
           if (_model.Memory.DeviceSettings != null)
           {
-            if (_model.Memory.DeviceSettings.MultiRefSupport > 0 && _model.Channels[0].Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.Disabled)
+            if (_model.Memory.DeviceSettings.MultiRefSupport > 0 && _model.Channels[0].Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.MultiRefDisabled)
             {
               // Check if we are loading or going to save, then apply settings (if not write the settings in the box)...
               string channel0Path = String.IsNullOrWhiteSpace(_chanProfPath[0]) ? "" : Path.GetFileNameWithoutExtension(_chanProfPath[0]);
@@ -1208,7 +1206,7 @@ namespace ForceView
 
             if (_model.Memory.DeviceSettings != null)
             {
-              if (_model.Memory.DeviceSettings.MultiRefSupport > 0 && _model.Channels[0].Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.Disabled)
+              if (_model.Memory.DeviceSettings.MultiRefSupport > 0 && _model.Channels[0].Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.MultiRefDisabled)
                 refChanIndex1 = 0;
             }
 

@@ -6,32 +6,6 @@ using Talrenix.Utilities;
 
 namespace ForceView.Forms {
 
-  #region LogFileList Class
-  /// <summary>
-  /// LogFileList - Creates a class that can hold the file name and complete path.  The checklist uses the ToString()
-  /// method to display on the Form.
-  /// </summary>
-  public class LogFileList {
-    /// <summary>
-    /// FileName is also the display text, since the list box shows ToString() and sorts by it.
-    /// </summary>
-    public string FileName { get; set; }
-    public string DirPath { get; set; }
-    public bool IsSelected { get; set; }
-
-    public LogFileList(string path, string dir, bool selected) {
-      FileName = path;
-      DirPath = dir;
-      IsSelected = selected;
-    }
-
-    public override string ToString() {
-      return FileName;
-    }
-  }
-  #endregion
-
-
   /// <summary>
   /// FormLogAlert - Lists files that were written at the time of a log alert and gives the user the option to add to them
   /// later or forget about it.

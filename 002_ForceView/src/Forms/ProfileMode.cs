@@ -2,7 +2,6 @@ using System.Resources;
 using System.Windows.Forms;
 using Talrenix.Cfm.Library;
 using Talrenix.Cfm.Protocol;
-using Talrenix.Cfm.Serial;
 using ForceView.Controls;
 using Talrenix.Cfm.Interface;
 

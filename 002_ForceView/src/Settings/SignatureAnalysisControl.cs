@@ -2,16 +2,10 @@ using System;
 using System.Windows.Forms;
 using Talrenix.Cfm.Calibration;
 using Talrenix.Cfm.Controller;
-using Talrenix.Cfm.Definitions;
 using Talrenix.Cfm.Interop2;
 using Talrenix.Cfm.Interface;
-using Talrenix.Cfm.Logging;
-using Talrenix.Cfm.Utility;
-using Talrenix.Cfm.Model;
 using Talrenix.QpmToCfm.Interface;
 using ForceView.Properties;
-using Controls = Talrenix.Cfm.Tests.FVControls;
-using MT = Talrenix.Cfm.Tests.QtFvTestSettings;
 
 namespace ForceView.Settings
 {

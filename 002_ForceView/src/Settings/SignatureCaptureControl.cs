@@ -3,15 +3,8 @@ using Talrenix.Cfm.Calibration;
 using Talrenix.Cfm.Controller;
 using Talrenix.Cfm.Interface;
 using Talrenix.Cfm.Interop2;
-using Talrenix.Cfm.Definitions;
-using Talrenix.Cfm.Logging;
-using Talrenix.Cfm.Utility;
-using Talrenix.Cfm.Model;
 using Talrenix.QpmToCfm.Interface;
 using ForceView.Properties;
-using Controls = Talrenix.Cfm.Tests.FVControls;
-using MT = Talrenix.Cfm.Tests.QtFvTestSettings;
-using FVUtils = ForceView.Misc.Utils;
 
 namespace ForceView.Settings
 {

@@ -776,7 +776,12 @@ namespace Talrenix.Cfm.Protocol
 		DHCP = 0x00,
 		Static = 0x01,
 		PendingIP = 0x03,
-		ReqRefresh = 0x0F
+		ReqRefresh = 0x0F,
+		// validity bits (002_ForceView/src/MachConfigForm.cs); all four together ask for a refresh
+		Ok = 0x01,
+		IpValid = 0x02,
+		GatewayValid = 0x04,
+		DnsValid = 0x08
 	};
 
 	public enum KeyControl : byte
