@@ -90,6 +90,7 @@ namespace ForceView
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += OnThreadException;
 
             // First of all: the configuration folder depends on the start-up path and switches.
             ForceViewRegistry.Initialize(args, Application.StartupPath);
@@ -100,7 +101,7 @@ namespace ForceView
             SplashForm.Show();
             SplashForm.Append();
 
-            InitializeUsers(Path.Combine(CfmRegistry.DirPath, "users.xml"));
+            InitializeUsers(Path.Combine(CfmRegistry.DirPath, "users.txt"));
             SplashForm.Append();
 
             SaveFileDialog = new SaveFileDialog();
@@ -128,6 +129,14 @@ namespace ForceView
 
             _context = new CustomApplicationContext();
             Application.Run(_context);
+        }
+
+        /// <summary>
+        /// An error left unhandled by a window is written to the event log; the program goes on.
+        /// </summary>
+        private static void OnThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            EventLogWriter(e.Exception.ToString());
         }
 
         /// <summary>
@@ -397,20 +406,21 @@ namespace ForceView
         }
 
         /// <summary>
-        /// A new device window, with its layout held until ResumeDrawing.
+        /// A new device window, listed until it is disposed.
         /// </summary>
         internal static DeviceForm GenerateDeviceForm(CfmDeviceModel model)
         {
             DeviceForm df = new DeviceForm(model);
-            df.SuspendLayout();
             DeviceForms.Add(df);
             df.Disposed += (s, e) => DeviceForms.Remove(df);
             return df;
         }
 
+        /// <summary>
+        /// Redraws a newly shown window with all its tabs at once.
+        /// </summary>
         internal static void ResumeDrawing(Control c)
         {
-            c.ResumeLayout(true);
             c.Refresh();
         }
 

@@ -174,9 +174,8 @@ namespace ForceView
       // The quickest to way to ensure it for all resolutions is to override.
       if (Screen.PrimaryScreen.Bounds.Width > 1024)
       {
-        // The old font is disposed before the new one is set; the Font setter runs OnFontChanged,
-        // which passes it on to every page.
-        Font.Dispose();
+        // The Font setter runs OnFontChanged, which passes it on to every page. The old font is
+        // the shared default font, so it is not disposed.
         Font = new Font("Trebuchet MS", 12f);
       }
 

@@ -539,7 +539,7 @@ namespace Talrenix.Cfm.Imaging {
          // CounterGraphicsCtrl
          //
          this.AutoScaleDimensions = new SizeF(9F, 22F);
-         this.AutoScaleMode = AutoScaleMode.Font;
+         this.AutoScaleMode = AutoScaleMode.None; // the font follows the width (OnResize); scaling by font would feed back
          this.Controls.Add(this.splitContainer1);
          this.Font = new Font("Trebuchet MS", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
          this.Margin = new Padding(4, 6, 4, 6);

@@ -103,7 +103,7 @@ namespace Talrenix.Cfm.Library
 
                 foreach (var file in files)
                 {
-                    string[] temp = file.Split('\\');
+                    string[] temp = file.Split('\\', '/');
                     int id;
 
                     if (Int32.TryParse(temp[temp.Length - 1].Replace(".config", ""), out id))
