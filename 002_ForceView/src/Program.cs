@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
@@ -17,6 +18,8 @@ using Talrenix.Cfm.Protocol;
 using Talrenix.Communications;
 using Talrenix.Communications.Logging;
 using Talrenix.Utilities;
+
+[assembly: InternalsVisibleTo("ForceView.Tests")]
 
 namespace ForceView
 {
@@ -104,13 +107,7 @@ namespace ForceView
             InitializeUsers(Path.Combine(CfmRegistry.DirPath, "users.txt"));
             SplashForm.Append();
 
-            SaveFileDialog = new SaveFileDialog();
-            OpenFileDialog = new OpenFileDialog();
-            SettingsForm = new SettingsForm();
-            MachConfigForm = new MachConfigForm();
-            SplashForm.Append();
-
-            MdiParent = new MdiParent();
+            InitializeWindows();
             MdiParent.LoadSettings();
             SplashForm.Append();
 
@@ -118,10 +115,7 @@ namespace ForceView
             PortPoller.PortsChanged += OnPollerPortsChanged;
             CfmOps.Control = MdiParent;
 
-            IdleTimer = new System.Windows.Forms.Timer();
-            IdleTimer.Interval = Settings.AutoSignOutInterval;
-            IdleTimer.Tick += OnIdleTimerTick;
-            IdleTimer.Start();
+            InitializeIdleTimer();
             Application.AddMessageFilter(new InputFilter());
 
             if (Settings.StartInSystemTray)
@@ -156,6 +150,30 @@ namespace ForceView
         internal static void InitializeUsers(string path)
         {
             UserDatabase = new UserDatabase(path);
+        }
+
+        /// <summary>
+        /// The shared file dialogs, the shared settings dialogs (before any device window) and the
+        /// main window.
+        /// </summary>
+        internal static void InitializeWindows()
+        {
+            SaveFileDialog = new SaveFileDialog();
+            OpenFileDialog = new OpenFileDialog();
+            SettingsForm = new SettingsForm();
+            MachConfigForm = new MachConfigForm();
+            MdiParent = new MdiParent();
+        }
+
+        /// <summary>
+        /// Starts the auto sign-out timer.
+        /// </summary>
+        internal static void InitializeIdleTimer()
+        {
+            IdleTimer = new System.Windows.Forms.Timer();
+            IdleTimer.Interval = Settings.AutoSignOutInterval;
+            IdleTimer.Tick += OnIdleTimerTick;
+            IdleTimer.Start();
         }
 
         #region Users

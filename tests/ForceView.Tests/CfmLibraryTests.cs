@@ -39,6 +39,8 @@ namespace ForceView.Tests
             CfmOps.RM = new DbResourceManager(Path.Combine(Path.GetDirectoryName(typeof(CfmLibraryTests).Assembly.Location), "language.db"));
             Directory.CreateDirectory(StartupDir);
             File.WriteAllText(Path.Combine(StartupDir, "colors.ini"), "[Colors]\n");
+            // and where CfmColorRegistry looks for it without MONO_IOMAP
+            File.WriteAllText(StartupDir + "\\colors.ini", "[Colors]\n");
             ForceViewRegistry.Initialize(new string[0], StartupDir);
             CfmUser.CurrentUser = new CfmUser();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(Root, true);

@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using Talrenix.Cfm.Library;
+using Talrenix.Cfm.Protocol;
+using Talrenix.Communications;
+using Xunit;
+using Device = CfmDeviceStandIn.Device;
+
+namespace ForceView.Tests
+{
+    /// <summary>
+    /// Program's state is the process's: these tests run alone, after the parallel tests.
+    /// </summary>
+    [CollectionDefinition("ForceView", DisableParallelization = true)]
+    public class ForceViewCollection
+    {
+    }
+
+    /// <summary>
+    /// The main-window and device-window jobs, through ForceView's own start-up pieces.
+    /// </summary>
+    [Collection("ForceView")]
+    public class ForceViewTests : IDisposable
+    {
+        private static readonly string StartupDir = Path.Combine(Path.GetTempPath(), "fvstart-" + Guid.NewGuid().ToString("N"));
+        private readonly string _usersFile = Path.Combine(StartupDir, "users-" + Guid.NewGuid().ToString("N") + ".txt");
+        private Device _device;
+
+        static ForceViewTests()
+        {
+            // As Main: the start-up folder first (unless another test's came first: the configuration folder is
+            // fixed once per process), then the strings beside the program.
+            string programDir = Path.GetDirectoryName(typeof(ForceViewTests).Assembly.Location);
+            Directory.CreateDirectory(StartupDir);
+            // the colour seed where CfmColorRegistry looks for it, with MONO_IOMAP and without
+            File.Copy(Path.Combine(programDir, "colors.ini"), StartupDir + "\\colors.ini", true);
+            File.Copy(Path.Combine(programDir, "colors.ini"), Path.Combine(StartupDir, "colors.ini"), true);
+            ForceViewRegistry.Initialize(new string[0], StartupDir);
+            Program.InitializeStrings(Path.Combine(programDir, "language.db"));
+            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+            {
+                File.Delete(StartupDir + "\\colors.ini");
+                Directory.Delete(StartupDir, true);
+            };
+        }
+
+        public ForceViewTests()
+        {
+            Program.InitializeUsers(_usersFile);
+            Program.InitializeWindows();
+            Program.User = Program.UserDatabase.GetUser("operator");
+        }
+
+        public void Dispose()
+        {
+            CfmDeviceModel[] models = Program.GetAllDeviceModels().ToArray();
+            foreach (DeviceForm df in Program.GetAllDeviceForms())
+                df.Dispose();
+            foreach (CfmDeviceModel m in models)
+                m.Registry.Delete();
+            if (_device != null)
+                _device.Dispose();
+            CfmOps.Control = null;
+            Program.MdiParent.Dispose();
+        }
+
+        private static void PumpUntil(Func<bool> done, int ms = 15000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!done() && sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog: fills its text boxes and presses OK (or Cancel).
+        /// </summary>
+        private static void AnswerNextDialog(bool ok, params string[] texts)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.OfType<LoginForm>().FirstOrDefault();
+                if (dialog == null)
+                    return;
+                t.Dispose();
+                TextBox[] boxes = dialog.Controls.OfType<TextBox>().ToArray();
+                for (int i = 0; i < texts.Length; i++)
+                    boxes[i].Text = texts[i];
+                ((IButtonControl)(ok ? dialog.AcceptButton : dialog.CancelButton)).PerformClick();
+            };
+            t.Start();
+        }
+
+        /// <summary>
+        /// Add Device as the main window does it, connected to the device stand-in over Ethernet.
+        /// </summary>
+        private DeviceForm ConnectDeviceWindow()
+        {
+            _device = new Device(0, 2) { PushInterval = 300 };
+            _device.Start();
+
+            // The main window's handle marshals to this thread (not shown: it would start the configured devices).
+            IntPtr handle = Program.MdiParent.Handle;
+            CfmOps.Control = Program.MdiParent;
+            CfmDeviceModel model = Program.InitializeNewModel();
+            DeviceForm df = Program.GenerateDeviceForm(model);
+            df.MdiParent = Program.MdiParent;
+            df.Show();
+            Program.ResumeDrawing(df);
+            df.SetConnection(model, new ConnectEventArgs(ConnectionType.Ethernet, new ConnectionInfo(IPAddress.Loopback, _device.Port, null), true), true);
+            PumpUntil(() => model.Connected && model.Channels.All(c => c.Memory.ChannelSettings != null));
+            return df;
+        }
+
+        [Fact]
+        public void SignInTakesTheStoredPasswordOnly()
+        {
+            Assert.False(Program.SignInHandler("admin", "wrong"));
+            Assert.Equal("operator", Program.User.Username);
+
+            Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
+            Assert.Equal("admin", Program.User.Username);
+            Assert.Same(Program.User, CfmUser.CurrentUser);
+        }
+
+        [Fact]
+        public void IdleTimeSignsASignedInUserOut()
+        {
+            Program.InitializeIdleTimer();
+            Program.IdleTimer.Interval = 100;
+            Assert.True(Program.SignInHandler("maintenance", CfmUser.MaintPassword));
+
+            PumpUntil(() => Program.User.Username == "operator", 3000);
+            Program.IdleTimer.Dispose();
+        }
+
+        [Fact]
+        public void ChangedPasswordIsKeptByTheUserStore()
+        {
+            Assert.True(Program.SignInHandler("maintenance", CfmUser.MaintPassword));
+            MethodInfo handler = typeof(MdiParent).GetMethod("ChangePasswordHandler", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            Assert.True((bool)handler.Invoke(Program.MdiParent, new object[] { CfmUser.MaintPassword, "n3w", "n3w" }));
+
+            Assert.Equal("n3w", new UserDatabase(_usersFile).GetUser("maintenance").Password);
+            Assert.True(Program.SignInHandler("maintenance", "n3w"));
+        }
+
+        [Fact]
+        public void CheckAuthorizationRefusesUntilSomeoneSignsIn()
+        {
+            Assert.True(Program.CheckAuthorization(true));
+
+            AnswerNextDialog(false);
+            Assert.False(Program.CheckAuthorization(false));
+            Assert.Equal("operator", Program.User.Username);
+
+            AnswerNextDialog(true, "admin", CfmUser.AdminPassword);
+            Assert.True(Program.CheckAuthorization(false));
+            Assert.Equal("admin", Program.User.Username);
+        }
+
+        [Fact]
+        public void ProgramOptionsOpenWithTheDefaultsAndSurviveSaveAndReload()
+        {
+            Program.Settings.Reset();
+            using (OptionsForm form = new OptionsForm())
+                Assert.Equal(Program.Settings.AutoSignOutInterval / 1000, (int)form.Controls.Find("_numAutoSignOut", true).OfType<NumericUpDown>().Single().Value);
+
+            Program.Settings.BackgroundLogHistorDays = 30;
+            Program.Settings.PopupBorderStyle = FormBorderStyle.None;
+            Program.Settings.Save();
+            Program.Settings.BackgroundLogHistorDays = 7;
+            Program.Settings.Reload();
+
+            Assert.Equal(30, Program.Settings.BackgroundLogHistorDays);
+            Assert.Equal(FormBorderStyle.None, Program.Settings.PopupBorderStyle);
+            Program.Settings.Reset();
+        }
+
+        [Fact]
+        public void DeviceWindowReadsTheSettingsAndShowsPushedCurves()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            CfmChannel channel = df.ChannelControls[0].CfmChannel;
+
+            PumpUntil(() => channel.CurveImage.RunCurve != null);
+            ICurveResponse shown = channel.CurveImage.RunCurve;
+            PumpUntil(() => channel.CurveImage.RunCurve != shown);
+            Assert.Equal(2, df.ChannelControls.Count);
+            Assert.True(Program.IsIPAssigned("127.0.0.1"));
+            Assert.False(Program.IsIPAssigned("127.0.0.2"));
+        }
+
+        [Fact]
+        public void RecordedLogOpensInTheLogViewer()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            CfmDeviceModel model = df.CurrentModel;
+            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".fvdb");
+            int free;
+            bool low, critical;
+            Assert.True(model.LogStart(path, model.Channels[0], out free, out low, out critical));
+            PumpUntil(() => File.Exists(path) && CfmDbLog.Count(path) >= 2);
+            model.LogStop(true);
+
+            using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
+            {
+                TabControl tabs = viewer.Controls.Find("_tabChannels", true).OfType<TabControl>().Single();
+                Assert.Equal(2, tabs.TabCount);
+                Assert.Single(tabs.TabPages[0].Controls.OfType<LogChannelControl>());
+            }
+        }
+
+        [Fact]
+        public void DefaultPresetPathIsEmptyUntilAPresetIsSaved()
+        {
+            string savePath;
+            Assert.Equal("", Program.GetDefaultFilePath(ProductId.CFM4103, ".machine", out savePath));
+
+            File.WriteAllText(savePath, "<Settings />");
+            Assert.Equal(savePath, Program.GetDefaultFilePath(ProductId.CFM4103, ".machine", out savePath));
+            File.Delete(savePath);
+        }
+    }
+}
