@@ -786,20 +786,25 @@ namespace ForceView
         }
 
         /// <summary>
-        /// Writes an application event to the system's event log, else to events.log in the
-        /// configuration folder.
+        /// Writes an application event to the Windows event log, elsewhere (or without the right to
+        /// register the source) to events.log in the configuration folder.
         /// </summary>
         internal static void EventLogWriter(string message)
         {
-            try
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
-                EventLog.WriteEntry(Name, message, EventLogEntryType.Information);
+                try
+                {
+                    EventLog.WriteEntry(Name, message, EventLogEntryType.Information);
+                    return;
+                }
+                catch (Exception)
+                {
+                    // the file below
+                }
             }
-            catch (Exception)
-            {
-                File.AppendAllText(Path.Combine(CfmRegistry.DirPath, "events.log"),
-                    DateTime.Now.ToString("s") + " " + message + Environment.NewLine);
-            }
+            File.AppendAllText(Path.Combine(CfmRegistry.DirPath, "events.log"),
+                DateTime.Now.ToString("s") + " " + message + Environment.NewLine);
         }
 
         /// <summary>

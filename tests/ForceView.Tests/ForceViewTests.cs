@@ -54,6 +54,7 @@ namespace ForceView.Tests
         {
             Program.InitializeUsers(_usersFile);
             Program.InitializeWindows();
+            Program.Settings.AutoLogFolderPath = Path.Combine(StartupDir, "autolog");
             Program.User = Program.UserDatabase.GetUser("operator");
         }
 
