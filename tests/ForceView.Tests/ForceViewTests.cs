@@ -12,8 +12,44 @@ using Talrenix.Communications;
 using Xunit;
 using Device = CfmDeviceStandIn.Device;
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
 namespace ForceView.Tests
 {
+    /// <summary>
+    /// The test process starts as the program does, before any test: its start-up folder (holding the
+    /// colour seed) fixes the configuration folder and the colours once for every test.
+    /// </summary>
+    internal static class TestProcess
+    {
+        internal static readonly string StartupDir = Path.Combine(Path.GetTempPath(), "fvstart-" + Guid.NewGuid().ToString("N"));
+
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Start()
+        {
+            string programDir = Path.GetDirectoryName(typeof(TestProcess).Assembly.Location);
+            Directory.CreateDirectory(StartupDir);
+            // the colour seed where CfmColorRegistry looks for it, with MONO_IOMAP and without
+            File.Copy(Path.Combine(programDir, "colors.ini"), StartupDir + "\\colors.ini", true);
+            File.Copy(Path.Combine(programDir, "colors.ini"), Path.Combine(StartupDir, "colors.ini"), true);
+            ForceViewRegistry.Initialize(new string[0], StartupDir);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(CfmColorRegistry).TypeHandle);
+            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+            {
+                File.Delete(StartupDir + "\\colors.ini");
+                Directory.Delete(StartupDir, true);
+                if (Directory.Exists(CfmRegistry.DirPath))
+                    Directory.Delete(CfmRegistry.DirPath, true);
+            };
+        }
+    }
+
     /// <summary>
     /// Program's state is the process's: these tests run alone, after the parallel tests.
     /// </summary>
@@ -28,26 +64,14 @@ namespace ForceView.Tests
     [Collection("ForceView")]
     public class ForceViewTests : IDisposable
     {
-        private static readonly string StartupDir = Path.Combine(Path.GetTempPath(), "fvstart-" + Guid.NewGuid().ToString("N"));
+        private static readonly string StartupDir = TestProcess.StartupDir;
         private readonly string _usersFile = Path.Combine(StartupDir, "users-" + Guid.NewGuid().ToString("N") + ".txt");
+        private readonly System.Threading.SynchronizationContext _context = System.Threading.SynchronizationContext.Current;
         private Device _device;
 
         static ForceViewTests()
         {
-            // As Main: the start-up folder first (unless another test's came first: the configuration folder is
-            // fixed once per process), then the strings beside the program.
-            string programDir = Path.GetDirectoryName(typeof(ForceViewTests).Assembly.Location);
-            Directory.CreateDirectory(StartupDir);
-            // the colour seed where CfmColorRegistry looks for it, with MONO_IOMAP and without
-            File.Copy(Path.Combine(programDir, "colors.ini"), StartupDir + "\\colors.ini", true);
-            File.Copy(Path.Combine(programDir, "colors.ini"), Path.Combine(StartupDir, "colors.ini"), true);
-            ForceViewRegistry.Initialize(new string[0], StartupDir);
-            Program.InitializeStrings(Path.Combine(programDir, "language.db"));
-            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
-            {
-                File.Delete(StartupDir + "\\colors.ini");
-                Directory.Delete(StartupDir, true);
-            };
+            Program.InitializeStrings(Path.Combine(Path.GetDirectoryName(typeof(ForceViewTests).Assembly.Location), "language.db"));
         }
 
         public ForceViewTests()
@@ -69,6 +93,8 @@ namespace ForceView.Tests
                 _device.Dispose();
             CfmOps.Control = null;
             Program.MdiParent.Dispose();
+            // the windows made here installed their context on this thread, which later tests use too
+            System.Threading.SynchronizationContext.SetSynchronizationContext(_context);
         }
 
         private static void PumpUntil(Func<bool> done, int ms = 15000)
