@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 using ForceView.Forms;
 using Talrenix.Cfm.Controls;
+using Talrenix.Cfm.Interop2;
 using Talrenix.Cfm.Library;
 using Talrenix.Cfm.Protocol;
 using Talrenix.Communications;
@@ -118,6 +119,9 @@ namespace ForceView
             InitializeIdleTimer();
             Application.AddMessageFilter(new InputFilter());
 
+            if (ForceViewRegistry.Interop2)
+                StartInterop2();
+
             if (Settings.StartInSystemTray)
                 MdiParent.WindowState = FormWindowState.Minimized;
 
@@ -175,6 +179,137 @@ namespace ForceView
             IdleTimer.Tick += OnIdleTimerTick;
             IdleTimer.Start();
         }
+
+        #region Interop2
+
+        /// <summary>
+        /// The permissions the interop2 client names, with the user flag each stands for.
+        /// </summary>
+        private static readonly KeyValuePair<UserPermission, CfmUser.Privilege>[] Permissions =
+        {
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.Learn, CfmUser.Privilege.Learn),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.Configuration, CfmUser.Privilege.Configuration),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.RealTime, CfmUser.Privilege.Realtime),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.ClearCounter, CfmUser.Privilege.Counters),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.Profiler, CfmUser.Privilege.Profiler),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.ResetDefaults, CfmUser.Privilege.ResetDefaults),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.AddRemoveDevices, CfmUser.Privilege.Connection),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.MovePopups, CfmUser.Privilege.MovePopups),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.AccessAutogen, CfmUser.Privilege.Autogen),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.ProgramOptions, CfmUser.Privilege.ProgramOptions),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.GrossChgLimit, CfmUser.Privilege.SPCGrossAdj),
+            new KeyValuePair<UserPermission, CfmUser.Privilege>(UserPermission.RestoreSystemTray, CfmUser.Privilege.SysemTray),
+        };
+
+        /// <summary>
+        /// Publishes the interop2 managers with ForceView's callbacks (interop2 switch).
+        /// </summary>
+        private static void StartInterop2()
+        {
+            Talrenix.Cfm.Library.Interop2.Start(MdiParent,
+                new PopupManager(() => ShowAllPopups(true), () => ShowAllPopups(false), c => ShowPopupOf(c, true), c => ShowPopupOf(c, false)),
+                new ProfileManager(path => MdiParent.RefreshLabels(), Talrenix.Cfm.Library.Interop2.LoadProfile,
+                    () => Settings.ProfileFolder, folder => { Settings.ProfileFolder = folder; Settings.Save(); }),
+                new Talrenix.Cfm.Interop2.UserManager(SetPermission, ShowUserManager,
+                    () => { MdiParent.OnSecuritySignOut(null, null); return true; },
+                    () => UserDatabase.GetUserNames().ToArray(), SetUser,
+                    (user, permission) => { SetPermission(user, permission); return SetUser(user); },
+                    () => Permissions.ToDictionary(p => p.Key, p => p.Key.ToString()), GetPermission),
+                new DeviceManager(GetAllDeviceModels, ShowConfiguration, () => MdiParent.Close(), LoadMachineConfiguration),
+                new LanguageManager(RM, MdiParent.TranslateTo));
+        }
+
+        private static void ShowPopupOf(CfmChannel channel, bool show)
+        {
+            foreach (ChannelControl cc in GetAllChannelControls())
+            {
+                if (cc.CfmChannel == channel)
+                    cc.DeviceForm.ShowPopup(cc, show, true);
+            }
+        }
+
+        private static void ShowConfiguration(CfmChannel channel)
+        {
+            foreach (ChannelControl cc in GetAllChannelControls())
+            {
+                if (cc.CfmChannel == channel)
+                    cc.DeviceForm.OnConfig(channel);
+            }
+        }
+
+        /// <summary>
+        /// Writes a machine configuration file's interface, input and output settings to the device.
+        /// </summary>
+        private static bool LoadMachineConfiguration(string path, CfmChannel channel)
+        {
+            IDeviceSettings ds;
+            IInterfaceSettings[] infs;
+            IInputSettings inputs;
+            IOutputSettings outputs;
+            ICfmIPSettings ips;
+            CfmFiles.LoadSettings(path, channel.Number, out ds, out infs, out inputs, out outputs, out ips);
+
+            bool written = true;
+            foreach (ISettings settings in (infs ?? new IInterfaceSettings[0]).Cast<ISettings>().Concat(new ISettings[] { inputs, outputs }))
+            {
+                if (settings != null)
+                    written &= channel.CfmModel.Write(settings);
+            }
+            return written;
+        }
+
+        private static void ShowUserManager(int x, int y, bool positioned)
+        {
+            using (UserManager manager = new UserManager(UserDatabase))
+            {
+                if (positioned)
+                {
+                    manager.StartPosition = FormStartPosition.Manual;
+                    manager.Location = new Point(x, y);
+                }
+                manager.ShowDialog(MdiParent);
+            }
+        }
+
+        private static bool SetUser(string name)
+        {
+            CfmUser user = UserDatabase.GetUser(name);
+            if (user == null)
+                return false;
+            User = user;
+            MdiParent.UpdatePrivilegedUI();
+            return true;
+        }
+
+        /// <summary>
+        /// Gives the stored user (a new one if there is none of that name) the permissions.
+        /// </summary>
+        private static void SetPermission(string name, UserPermission permission)
+        {
+            CfmUser user = UserDatabase.GetUser(name) ?? new CfmUser(name);
+            char[] flags = user.GenerateString().ToCharArray();
+            foreach (KeyValuePair<UserPermission, CfmUser.Privilege> p in Permissions)
+                flags[(int)p.Value] = (permission & p.Key) != 0 ? '1' : '0';
+            UserDatabase.QueueUpdate(CfmUser.GenerateUser(new object[] { user.Username, user.Password, new string(flags) }));
+            UserDatabase.Commit();
+        }
+
+        private static UserPermission GetPermission(string name)
+        {
+            CfmUser user = UserDatabase.GetUser(name);
+            UserPermission permission = UserPermission.None;
+            if (user != null)
+            {
+                foreach (KeyValuePair<UserPermission, CfmUser.Privilege> p in Permissions)
+                {
+                    if (user.Get((int)p.Value))
+                        permission |= p.Key;
+                }
+            }
+            return permission;
+        }
+
+        #endregion
 
         #region Users
 
@@ -766,6 +901,7 @@ namespace ForceView
         {
             string ext = Path.GetExtension(path).ToLowerInvariant();
             CfmDeviceModel model = new CfmDeviceModel(LogModelId, true, false);
+            model.Disposed += (s, e) => model.Registry.Delete();
             CfmChannel[] channels;
             LogHeader loadedHeader;
             int maxRecs;

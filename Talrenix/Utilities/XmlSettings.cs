@@ -12,6 +12,7 @@ namespace Talrenix.Utilities
     public abstract class XmlSettings
     {
         private readonly int _id;
+        private readonly object _fileLock = new object();
         private AutoConnect _ac = new AutoConnect();
 
         protected XmlSettings()
@@ -50,8 +51,12 @@ namespace Talrenix.Utilities
             string dir, file;
             SetPaths(out dir, out file);
             Directory.CreateDirectory(dir);
-            using (StreamWriter w = new StreamWriter(file))
-                new XmlSerializer(GetType()).Serialize(w, this);
+            // device threads and the window save the same settings: one writer at a time
+            lock (_fileLock)
+            {
+                using (StreamWriter w = new StreamWriter(file))
+                    new XmlSerializer(GetType()).Serialize(w, this);
+            }
         }
 
         public void Reload()

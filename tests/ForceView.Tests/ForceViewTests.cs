@@ -24,7 +24,9 @@ namespace ForceView.Tests
 {
     /// <summary>
     /// The test process starts as the program does, before any test: its start-up folder (holding the
-    /// colour seed) fixes the configuration folder and the colours once for every test.
+    /// colour seed) fixes the configuration folder and the colours once for every test. Windows made by
+    /// tests install no synchronization context on the test threads (the tests pump their messages
+    /// themselves), so background work started later on such a thread still completes.
     /// </summary>
     internal static class TestProcess
     {
@@ -33,6 +35,7 @@ namespace ForceView.Tests
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Start()
         {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             string programDir = Path.GetDirectoryName(typeof(TestProcess).Assembly.Location);
             Directory.CreateDirectory(StartupDir);
             // the colour seed where CfmColorRegistry looks for it, with MONO_IOMAP and without
@@ -40,12 +43,14 @@ namespace ForceView.Tests
             File.Copy(Path.Combine(programDir, "colors.ini"), Path.Combine(StartupDir, "colors.ini"), true);
             ForceViewRegistry.Initialize(new string[0], StartupDir);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(CfmColorRegistry).TypeHandle);
+            // without MONO_IOMAP the backslash paths are names beginning with the folder's name
             AppDomain.CurrentDomain.ProcessExit += (s, e) =>
             {
-                File.Delete(StartupDir + "\\colors.ini");
-                Directory.Delete(StartupDir, true);
-                if (Directory.Exists(CfmRegistry.DirPath))
-                    Directory.Delete(CfmRegistry.DirPath, true);
+                string pattern = Path.GetFileName(StartupDir) + "*";
+                foreach (string file in Directory.GetFiles(Path.GetTempPath(), pattern))
+                    File.Delete(file);
+                foreach (string dir in Directory.GetDirectories(Path.GetTempPath(), pattern))
+                    Directory.Delete(dir, true);
             };
         }
     }
@@ -66,7 +71,7 @@ namespace ForceView.Tests
     {
         private static readonly string StartupDir = TestProcess.StartupDir;
         private readonly string _usersFile = Path.Combine(StartupDir, "users-" + Guid.NewGuid().ToString("N") + ".txt");
-        private readonly System.Threading.SynchronizationContext _context = System.Threading.SynchronizationContext.Current;
+        private static int _nextId;
         private Device _device;
 
         static ForceViewTests()
@@ -92,9 +97,8 @@ namespace ForceView.Tests
             if (_device != null)
                 _device.Dispose();
             CfmOps.Control = null;
+            CfmOps.CallLogViewer -= Program.OnCallLogViewer;
             Program.MdiParent.Dispose();
-            // the windows made here installed their context on this thread, which later tests use too
-            System.Threading.SynchronizationContext.SetSynchronizationContext(_context);
         }
 
         private static void PumpUntil(Func<bool> done, int ms = 15000)
@@ -139,7 +143,8 @@ namespace ForceView.Tests
             // The main window's handle marshals to this thread (not shown: it would start the configured devices).
             IntPtr handle = Program.MdiParent.Handle;
             CfmOps.Control = Program.MdiParent;
-            CfmDeviceModel model = Program.InitializeNewModel();
+            // a device id that no other test's model takes
+            CfmDeviceModel model = Program.InitializeNewModel(200 + System.Threading.Interlocked.Increment(ref _nextId));
             DeviceForm df = Program.GenerateDeviceForm(model);
             df.MdiParent = Program.MdiParent;
             df.Show();
@@ -204,6 +209,7 @@ namespace ForceView.Tests
             using (OptionsForm form = new OptionsForm())
                 Assert.Equal(Program.Settings.AutoSignOutInterval / 1000, (int)form.Controls.Find("_numAutoSignOut", true).OfType<NumericUpDown>().Single().Value);
 
+            Program.Settings.Reload();
             Program.Settings.BackgroundLogHistorDays = 30;
             Program.Settings.PopupBorderStyle = FormBorderStyle.None;
             Program.Settings.Save();
@@ -212,6 +218,7 @@ namespace ForceView.Tests
 
             Assert.Equal(30, Program.Settings.BackgroundLogHistorDays);
             Assert.Equal(FormBorderStyle.None, Program.Settings.PopupBorderStyle);
+            Assert.Equal("CFM", Program.Settings.DefaultUnitName);
             Program.Settings.Reset();
         }
 

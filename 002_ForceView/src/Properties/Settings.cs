@@ -14,6 +14,20 @@ namespace ForceView.Properties
     {
         private static Settings defaultInstance = ((Settings)(ApplicationSettingsBase.Synchronized(new Settings())));
 
+        public Settings()
+        {
+            // Mono's settings provider writes a setting still at its default as empty, which reads back
+            // as empty: every setting is marked as set before a save.
+            SettingsSaving += (sender, e) =>
+            {
+                foreach (SettingsProperty property in Properties)
+                {
+                    if (property.Attributes[typeof(UserScopedSettingAttribute)] != null)
+                        this[property.Name] = this[property.Name];
+                }
+            };
+        }
+
         public static Settings Default
         {
             get { return defaultInstance; }
