@@ -65,7 +65,7 @@ namespace ForceView.Tests
         /// </summary>
         private static void Settings(bool autoPower, int receiveTimeout, int retries)
         {
-            using (SettingsForm form = new SettingsForm())
+            using (AutogenNET.SettingsForm form = new AutogenNET.SettingsForm())
             {
                 form.Show();
                 ((CheckBox)form.Controls["_chkAutoPower"]).Checked = autoPower;
@@ -187,7 +187,7 @@ namespace ForceView.Tests
         public void SettingsKeptOnOkButNotOnCancel()
         {
             Settings(false, 1234, 1);
-            using (SettingsForm form = new SettingsForm())
+            using (AutogenNET.SettingsForm form = new AutogenNET.SettingsForm())
             {
                 form.Show();
                 Assert.Equal(1234, ((NumericUpDown)form.Controls["_numericReceiveTimeout"]).Value);
