@@ -320,9 +320,14 @@ namespace ForceView.Tests
                             dlg.DialogResult = DialogResult.OK;
                     };
                     confirm.Start();
+                    // As for the log (OpenLoggedStudy): the search reports back on a pool thread, not through a
+                    // WinForms context that the set-up dialog would install.
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    SynchronizationContext.SetSynchronizationContext(null);
                     typeof(FormValidation).GetMethod("OnFindOptimumWeights", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                 }
                 PumpUntil(() => form.IsDataOptimized, "the optimizer did not finish", 60000);
+                WindowsFormsSynchronizationContext.AutoInstall = true;
                 var best = Field<List<Weights>>(form, "_listBestWeights");
                 Assert.Single(best);
                 Assert.Equal(best[0].Weight1, form.ChanSettingsOptimized.Cda_L_Weight_R1);
