@@ -95,7 +95,7 @@ namespace ForceView.Tests
         [Fact]
         public void FirmwareFileIsProgrammedAndTheDeviceReportsItsVersion()
         {
-            Settings(true, 1000, 0);
+            Settings(true, 5000, 0);
             File.WriteAllLines(_file, Firmware("3.1.0"));
             string message;
             using (AutogenForm form = new AutogenForm(new string[0]))

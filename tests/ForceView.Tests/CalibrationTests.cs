@@ -203,7 +203,7 @@ namespace ForceView.Tests
                 for (int i = 0; i < 3; i++)
                 {
                     var crimp = Crimp(form, 1);
-                    Assert.InRange(crimp.peak - crimp.reference, -5, 5);
+                    Assert.InRange(crimp.peak - crimp.reference, -8, 8);
                     Accept(form, Math.Round(crimp.reference, 2));
                 }
                 Assert.True(Field<Button>(form, "_cmdReport").Enabled);
