@@ -86,8 +86,6 @@ namespace ForceView.Settings
 		private void OnFontChanged( object sender, EventArgs e )
 		{
 			IList<Control> c = _c.GetControls();
-			// Old fonts are disposed before the new one is set on the same controls.
-			SettingsForm.DisposeFonts( c );
 			// Inner controls use the control font less 2 points, e.g. 9.75 becomes 7.75.
 			Font font	= new Font( this.Font.Name, this.Font.Size - 2f, FontStyle.Regular );
 			SettingsForm.SetFonts( font, c );
