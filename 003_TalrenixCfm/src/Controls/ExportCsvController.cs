@@ -175,6 +175,7 @@ namespace Talrenix.Cfm.Controls
 				_exporter.Cancel();
 			}
 
+			_parent.Disposed -= OnClose;
 			_parent.Dispose();
 		}
 
