@@ -108,9 +108,9 @@ namespace Talrenix.Cfm.Controls
 			// NumericUpDown holds a decimal; the cast drops any fraction, so 2.7 is stored as 2.
 			settings.LineThickness = (int)_numThickness.Value;
 
-			// The dialog is disposed before Save runs, so the values must all be copied out of the
-			// controls by this point.
-			_parent.Dispose();
+			// The values are all copied out of the controls by this point; the dialog closes and
+			// its caller disposes it.
+			(_parent as Form).DialogResult = DialogResult.OK;
 			CfmSettings.Instance.Save();
 		}
 
