@@ -259,6 +259,7 @@ namespace ForceView
 
                 if (!string.IsNullOrWhiteSpace(model.Registry.LogPath))
                 {
+                    fileSelectList = new LogFileList[model.Memory.DeviceSettings.HardwareChannels];
                     for (int i = 0; i < model.Memory.DeviceSettings.HardwareChannels; i++)
                     {
                         fileSelectList[i] = new LogFileList(model.Registry.LogPath, model.Id,
