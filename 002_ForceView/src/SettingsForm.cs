@@ -167,6 +167,9 @@ namespace ForceView
       // events
       _tabChannels.SelectedIndexChanged += new EventHandler(OnChannelChanged);
       _lstSettings.SelectedIndexChanged += new EventHandler(OnSettingsChanged);
+      // Each page is listed by its controller's name; a DisplayMember of "Controller" fails under Mono,
+      // which reads that property through the first page's type for every page.
+      _lstSettings.Format += (s, e) => e.Value = ((IController)e.ListItem).Controller.ToString();
 
       // NOTE changing the font for the entire form
       // WHY? At the questionable resolution, the font sometimes gets messed up (i.e. Resolution 1600x900)
@@ -787,7 +790,6 @@ namespace ForceView
       _lstSettings.DataSource = null;
       _lstSettings.Items.Clear();
       _lstSettings.DataSource = _settings;
-      _lstSettings.DisplayMember = "Controller";
       if (_lstSettings.SelectedIndex == -1)
       {
         _lstSettings.SelectedIndex = 0;

@@ -155,6 +155,19 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void SettingsDialogListsEachPageByName()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            typeof(SettingsForm).GetMethod("InitShowDialog", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Program.SettingsForm, new object[] { df.CurrentModel, 0 });
+            var pages = (ListBox)typeof(SettingsForm).GetField("_lstSettings", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Program.SettingsForm);
+
+            var names = pages.Items.Cast<object>().Select(pages.GetItemText).ToList();
+            Assert.Contains("Sensor Settings", names);
+            Assert.Equal(names.Count, names.Distinct().Count());
+            df.Close();
+        }
+
+        [Fact]
         public void SignInTakesTheStoredPasswordOnly()
         {
             Assert.False(Program.SignInHandler("admin", "wrong"));
