@@ -292,26 +292,25 @@ namespace Talrenix.Cfm.Library
 
         public static List<TrendGraphReading> GetHRTrendRange(List<CfmLogEntry> entries, int start, int count)
         {
-            List<TrendGraphReading> range = new List<TrendGraphReading>();
-            for (int i = start; i < Math.Min(entries.Count, start + count); i++)
-            {
-                if (entries[i].RunCurve == null)
-                    continue;
-                TrendGraphReading reading = Reading(entries[i].RunCurve);
-                reading.Index = i + 1;
-                range.Add(reading);
-            }
-            return range;
+            return GetHRTrendRange((IReadOnlyList<IChannelResponses>)entries, start, count);
         }
 
         public static List<TrendGraphReading> GetHRTrendRange(List<ChannelMemory> memory, int start, int count)
         {
+            return GetHRTrendRange((IReadOnlyList<IChannelResponses>)memory, start, count);
+        }
+
+        /// <summary>
+        /// The readings of the run curves from start, at most count of them, numbered from 1.
+        /// </summary>
+        private static List<TrendGraphReading> GetHRTrendRange(IReadOnlyList<IChannelResponses> items, int start, int count)
+        {
             List<TrendGraphReading> range = new List<TrendGraphReading>();
-            for (int i = start; i < Math.Min(memory.Count, start + count); i++)
+            for (int i = start; i < Math.Min(items.Count, start + count); i++)
             {
-                if (memory[i].RunCurve == null)
+                if (items[i].RunCurve == null)
                     continue;
-                TrendGraphReading reading = Reading(memory[i].RunCurve);
+                TrendGraphReading reading = Reading(items[i].RunCurve);
                 reading.Index = i + 1;
                 range.Add(reading);
             }
