@@ -832,7 +832,7 @@ namespace ForceView
             {
                 if (currDev.CurrentModel.ProductID == ProductId.PCM2020 || currDev.CurrentModel.ProductID == ProductId.PCMxp)
                 {
-                    bool showmenu = show && (Program.User.Password == "<feature-control-password>" && String.Compare(Program.User.Username, "QPMLink", true) == 0);
+                    bool showmenu = show && (Program.User.Password == CfmUser.QPMLinkCtrlPassword && String.Compare(Program.User.Username, "QPMLink", true) == 0);
                     _tsQpmLinkDebugPanel.Visible = showmenu;
                     toolStripSeparator3.Visible = showmenu;
                 }
@@ -873,7 +873,7 @@ namespace ForceView
             DeviceForm currDev = GetActiveDeviceForm();
             if (currDev != null && currDev.CurrentModel.Connected && currDev.CurrentModel.ProtocolVersion >= 44)
             {
-                bool showmenu = show && (String.Compare(Program.User.Username, "talrenix", true) == 0 && Program.User.Password == "<expert-password>" || String.Compare(Program.User.Username, "calibrate", true) == 0 && Program.User.Password == "<calibration-password>");
+                bool showmenu = show && (String.Compare(Program.User.Username, "talrenix", true) == 0 && Program.User.Password == CfmUser.TalrenixPassword || String.Compare(Program.User.Username, "calibrate", true) == 0 && Program.User.Password == "<calibration-password>");
                 _tsCalibrate.Visible = showmenu;
                 toolStripSeparator1.Visible = showmenu;
             }
@@ -893,7 +893,7 @@ namespace ForceView
             if (currDev != null && currDev.CurrentModel.Connected && currDev.CurrentModel.ProtocolVersion >= 45 && currDev.CurrentModel.ProductID == ProductId.PCM2020)
             {
                 bool showmenu = show && (Program.User.Password == "<admin-password>" && String.Compare(Program.User.Username, "admin", true) == 0) ||
-                    (Program.User.Password == "<feature-control-password>" && String.Compare(Program.User.Username, "featurecontrol", true) == 0);
+                    (Program.User.Password == CfmUser.FeaturePassword && String.Compare(Program.User.Username, "featurecontrol", true) == 0);
 
                 _tsFeatureKeyCtrl.Visible = showmenu;
                 toolStripSeparator1.Visible = showmenu;

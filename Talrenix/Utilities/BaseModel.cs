@@ -6,7 +6,7 @@ namespace Talrenix.Utilities
 {
     /// <summary>
     /// The connection side of a device model. While ConnectionArgs is set, a poll thread connects (GetConnection,
-    /// VerifyConnection), then reads the device ID every PollInterval ms (ReadId) and connects again after a loss.
+    /// ReadId, VerifyConnection), then reads the device ID every PollInterval ms (ReadId) and connects again after a loss.
     /// It reports through StatusPoll and ConnectionStateChanged on that thread. Setting ConnectionArgs to null
     /// closes the connection.
     /// </summary>
@@ -285,7 +285,7 @@ namespace Talrenix.Utilities
             _linkedArgs = args;
             _pollFailures = 0;
             Interlocked.Exchange(ref _linked, 1);
-            if (!VerifyConnection())
+            if (!ReadId(out _idresponse) || !VerifyConnection())
             {
                 Unlink();
                 RaiseState(ConnectionState.Broken, ConnectError.None);

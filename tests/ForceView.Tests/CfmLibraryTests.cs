@@ -115,7 +115,8 @@ namespace ForceView.Tests
 
             Assert.True(model.Connected);
             Assert.Equal(4, model.ChannelCount);
-            Assert.Equal(ProductId.CFM4103, model.Memory.DeviceSettings.ProductID);
+            // known when Online is reported: the device window decides on it then (part manager, service menus)
+            Assert.Equal(ProductId.CFM4103, model.ProductID);
             Assert.Equal("3.0.0", model.FirmwareVersion.Trim());
             // What the device window reads next, channel by channel.
             Assert.NotNull(model.ReadInputSettings());
