@@ -463,16 +463,6 @@ namespace ForceView
       }
       else if (channelIndex != -1)
       {
-        // Tab pages past the settings array are brought to the front; real channels are sent back.
-        if (channelIndex >= _cs.Length)
-        {
-          _tabChannels.TabPages[channelIndex].BringToFront();
-        }
-        else
-        {
-          _tabChannels.TabPages[channelIndex].SendToBack();
-        }
-
         // Check if we can change previous channel, else could cause a null reference exception.
         if (_previousIndex < _cs.Length && _previousIndex != -1)
         {

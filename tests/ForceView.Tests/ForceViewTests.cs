@@ -135,9 +135,9 @@ namespace ForceView.Tests
         /// <summary>
         /// Add Device as the main window does it, connected to the device stand-in over Ethernet.
         /// </summary>
-        private DeviceForm ConnectDeviceWindow()
+        private DeviceForm ConnectDeviceWindow(int channels = 2)
         {
-            _device = new Device(0, 2) { PushInterval = 300 };
+            _device = new Device(0, channels) { PushInterval = 300 };
             _device.Start();
 
             // The main window's handle marshals to this thread (not shown: it would start the configured devices).
@@ -165,6 +165,62 @@ namespace ForceView.Tests
             Assert.Contains("Sensor Settings", names);
             Assert.Equal(names.Count, names.Distinct().Count());
             df.Close();
+        }
+
+        [Fact]
+        public void SettingsDialogChannelTabsStayInChannelOrder()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            typeof(SettingsForm).GetMethod("InitShowDialog", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Program.SettingsForm, new object[] { df.CurrentModel, 0 });
+            var tabs = (TabControl)typeof(SettingsForm).GetField("_tabChannels", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Program.SettingsForm);
+
+            tabs.SelectedIndex = 1;
+
+            Assert.Equal(df.CurrentModel.Channels.Select(Program.NameOf), tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+            df.Close();
+        }
+
+        [Fact]
+        public void ProfileChosenInTheDeviceWindowIsLoadedIntoTheChannel()
+        {
+            DeviceForm df = ConnectDeviceWindow(1);
+            CfmChannel channel = df.ChannelControls[0].CfmChannel;
+            IChannelSettings cs = channel.Memory.ChannelSettings.Clone();
+            cs.LearnTolerance = 77;
+            Program.Settings.ProfileFolder = Path.Combine(StartupDir, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Program.Settings.ProfileFolder);
+            string profile = Path.Combine(Program.Settings.ProfileFolder, "part.settings");
+            Assert.True(CfmFiles.SaveSettings(profile, df.CurrentModel.ProductID, new[] { cs }, df.CurrentModel.Memory.DeviceSettings, new VersionInfo()));
+            Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
+
+            // picks the profile and applies it; the messages that follow are closed
+            bool applied = false;
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    box.Close();
+                Form dialog = Application.OpenForms.OfType<ForceView.Forms.ProfileSelectionForm>().FirstOrDefault();
+                if (dialog == null || applied)
+                    return;
+                applied = true;
+                dialog.Controls.Find("_lstProfileList", true).OfType<ListBox>().Single().SelectedIndex = 0;
+                dialog.Controls.Find("_cmdApply", true).OfType<Button>().Single().PerformClick();
+                if (dialog.Visible)
+                    dialog.Close();
+            };
+            t.Start();
+            // as in the program, where the dialog's folder tree fails on Linux (no drive letters) and the dialog goes on
+            var onError = (System.Threading.ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(System.Threading.ThreadExceptionEventHandler), typeof(Program), "OnThreadException");
+            Application.ThreadException += onError;
+            DialogResult result = df.OnProfileLoad(channel);
+            Application.ThreadException -= onError;
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(profile, channel.Registry.ProfilePath);
+            PumpUntil(() => channel.ReadChannelSettings().LearnTolerance == 77);
+            t.Dispose();
+            Program.Settings.Reload();
         }
 
         [Fact]

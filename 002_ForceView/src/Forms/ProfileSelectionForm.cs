@@ -127,12 +127,12 @@ namespace ForceView.Forms
                 _lblDefaultPath.Width = _lstProfileList.Width;
             }
 
-            // Export and both Delete buttons appear only in Advanced mode. Apply is hidden in Load
-            // mode.
+            // Export and both Delete buttons appear only in Advanced mode, where Apply, having no
+            // device window to load into, is hidden.
             _cmdExport.Visible = (_profileMode == ProfileMode.Advanced);
             _cmdDeleteLocal.Visible = (_profileMode == ProfileMode.Advanced);
             _cmdDeleteRemote.Visible = (_profileMode == ProfileMode.Advanced);
-            _cmdApply.Visible = (_profileMode != ProfileMode.Load);
+            _cmdApply.Visible = (_profileMode != ProfileMode.Advanced);
 
             if (_profileMode == ProfileMode.Save)
             {
