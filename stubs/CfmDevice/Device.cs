@@ -38,6 +38,11 @@ namespace CfmDeviceStandIn
         private static readonly double[] SweepLoads = { 400, 750, 1250, 1750, 2250, 2750, 3250, 3750 };
         private const byte ACK = 0x06;
         private const byte NAK = 0x15;
+        /// <summary>
+        /// The part-number table of hydraulic and pneumatic units (the model's MAX_PROFILES).
+        /// </summary>
+        private const int MaxParts = 20;
+        private const string NoPart = "<NONE>";
 
         private readonly TcpListener _listener;
         private readonly int _channels;
@@ -56,6 +61,10 @@ namespace CfmDeviceStandIn
         private readonly byte[][] _runCurve;
         private readonly byte[][] _learnCurve;
         private readonly bool[] _waiting;
+        private readonly string[] _partNames = new string[MaxParts];
+        private readonly string[][] _partSettings = new string[MaxParts][];
+        private readonly int[] _currentPart;
+        private int _selectedPart = -1;
         private string _outputs;
         private string _inputs;
         private string _ip;
@@ -87,6 +96,7 @@ namespace CfmDeviceStandIn
             _runCurve = new byte[channels + 1][];
             _learnCurve = new byte[channels + 1][];
             _waiting = new bool[channels + 1];
+            _currentPart = new int[channels + 1];
             PushInterval = 3000;
             FactoryDefaults();
             for (int ch = 1; ch <= channels; ch++)
@@ -166,6 +176,8 @@ namespace CfmDeviceStandIn
                 _interface[ch] = InterfaceSettings.Default.ToString();
                 _target[ch] = (ushort)(1000 + 200 * ch);
             }
+            for (int ch = 1; ch <= _channels; ch++)
+                _currentPart[ch] = -1;
             _outputs = OutputSettings.Default.ToString();
             _inputs = InputSettings.Default.ToString();
             // Its own address is the one it listens on.
@@ -312,6 +324,10 @@ namespace CfmDeviceStandIn
                 case "P5":
                     Calibration(body.Substring(2));
                     break;
+                case "PM":
+                    if (body[1] == '1')
+                        Library(body[0] == '1', int.Parse(body.Substring(2, 1)), body.Substring(3));
+                    break;
                 case "KC":
                     if (body[0] == '1')
                         _keyControl = body.Substring(3);
@@ -412,11 +428,16 @@ namespace CfmDeviceStandIn
                 case '6':
                     SpecialFunction(ch, data);
                     break;
+                case '9':
+                    if (channelOk)
+                        PartManager(write, ch, data);
+                    break;
             }
         }
 
         /// <summary>
-        /// "100" clears a channel's counters, "010"/"020" restore the factory settings, "001"/"002" run auto-gain.
+        /// "100" clears a channel's counters, "010"/"020" restore the factory settings (no channel runs a stored part
+        /// then; "010" also empties the part-number table), "001"/"002" run auto-gain.
         /// </summary>
         private void SpecialFunction(int ch, string data)
         {
@@ -425,9 +446,108 @@ namespace CfmDeviceStandIn
                 if (data == "100" && ch >= 1 && ch <= _channels)
                     _pass[ch] = _failSigma[ch] = _failGross[ch] = 0;
                 else if (data == "010" || data == "020")
+                {
                     FactoryDefaults();
+                    for (int i = 0; i < MaxParts && data == "010"; i++)
+                        _partNames[i] = null;
+                }
             }
             Reply("PF", '2', '6', ch, "0OK");
+        }
+
+        /// <summary>
+        /// PF9, the part-number table (InstructionGenerator.RemoteCfmPartNumberManager): command digit, part index
+        /// (hex, FF for none), name (19). Each command is answered on the channel asked with the command and the part
+        /// it concerns, in CfmPartManager's layout; a part that is not there is answered as index FF, NoPart.
+        /// </summary>
+        private void PartManager(bool write, int ch, string data)
+        {
+            PMCommand cmd = (PMCommand)int.Parse(data.Substring(0, 1));
+            int index = data.Substring(1, 2) == "FF" ? -1 : int.Parse(data.Substring(1, 2), NumberStyles.HexNumber);
+            if (index >= MaxParts || index >= 0 && _partNames[index] == null)
+                index = -1;
+            switch (cmd)
+            {
+                case PMCommand.ReadAll:
+                    // One reply per stored part; an empty table answers once, with no part.
+                    bool any = false;
+                    for (int i = 0; i < MaxParts; i++)
+                    {
+                        if (_partNames[i] != null)
+                        {
+                            PartReply(write, ch, cmd, i);
+                            any = true;
+                        }
+                    }
+                    if (!any)
+                        PartReply(write, ch, cmd, -1);
+                    return;
+                case PMCommand.ReadCurrent:
+                case PMCommand.Part_Exists_All:
+                    index = _currentPart[ch];
+                    break;
+                case PMCommand.ReadSpecific:
+                    // The library (PM1) reads and writes the part read last.
+                    _selectedPart = index;
+                    break;
+                case PMCommand.Create:
+                    // The channel's settings are stored under the name, and the channel runs the new part.
+                    index = Array.IndexOf(_partNames, null);
+                    if (index >= 0)
+                    {
+                        _partNames[index] = data.Substring(3);
+                        _partSettings[index] = new string[_channels + 1];
+                        _partSettings[index][1] = _channelSettings[ch];
+                        _currentPart[ch] = _selectedPart = index;
+                    }
+                    break;
+                case PMCommand.Load:
+                    if (index >= 0)
+                    {
+                        _channelSettings[ch] = _partSettings[index][1];
+                        _currentPart[ch] = index;
+                    }
+                    break;
+                case PMCommand.Delete:
+                    PartReply(write, ch, cmd, index);
+                    if (index >= 0)
+                    {
+                        _partNames[index] = null;
+                        for (int c = 1; c <= _channels; c++)
+                            if (_currentPart[c] == index)
+                                _currentPart[c] = -1;
+                    }
+                    return;
+                case PMCommand.Rename:
+                    // The part the channel runs takes the new name.
+                    index = _currentPart[ch];
+                    if (index >= 0)
+                        _partNames[index] = data.Substring(3);
+                    break;
+            }
+            PartReply(write, ch, cmd, index);
+        }
+
+        private void PartReply(bool write, int ch, PMCommand cmd, int index)
+        {
+            string part = index < 0 ? "FF" + NoPart : index.ToString("X2") + _partNames[index];
+            Reply("PF", write, '9', ch, ((int)cmd).ToString("X") + part.PadRight(21).Substring(0, 21));
+        }
+
+        /// <summary>
+        /// PM1, the library: the channel settings stored with the part read or created last, one slot per channel of
+        /// the part (InstructionGenerator.RemoteCfmUpdateReadLibrary / RemoteCfmUpdateWriteToLibrary); a write
+        /// replaces the slot. A slot the part has not got goes unanswered.
+        /// </summary>
+        private void Library(bool write, int slot, string data)
+        {
+            if (_selectedPart < 0 || _partNames[_selectedPart] == null || slot < 1 || slot > _channels)
+                return;
+            string[] settings = _partSettings[_selectedPart];
+            if (write)
+                settings[slot] = data;
+            if (settings[slot] != null)
+                Reply("PM", write, '1', slot, settings[slot]);
         }
 
         /// <summary>

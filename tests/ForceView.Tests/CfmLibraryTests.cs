@@ -344,5 +344,36 @@ namespace ForceView.Tests
             Assert.Equal(AutoProfiler.LoadProfileError.InvalidDevice, AutoProfiler.LoadProfile(profile, -1, 1, true));
             Assert.Equal(AutoProfiler.LoadProfileError.NoError, AutoProfiler.LoadProfile(profile, model.Id, 3, true));
         }
+
+        [Fact]
+        public void APartCopiedToAHydraulicUnitIsListedLoadedIntoTheChannelAndDeleted()
+        {
+            _device.Product = ProductId.CFMHydraulic;
+            CfmDeviceModel model = ConnectModel();
+            // as the device window decides on connecting
+            model.IsCfmPartManagerSupported = model.ProductID == ProductId.CFMHydraulic && model.ProtocolVersion >= 44;
+            CfmChannel channel = model.Channels[0];
+            IChannelSettings cs = channel.ReadChannelSettings().Clone();
+            cs.LearnTolerance = 77;
+            string profile = Path.Combine(_dir, "Crimp-7.settings");
+            Assert.True(CfmFiles.SaveSettings(profile, model.ProductID, new[] { cs }, model.Memory.DeviceSettings, new VersionInfo()));
+            ProcessError error;
+
+            // the part manager's Copy to CFM
+            Assert.Equal(AutoProfiler.LoadProfileError.None, AutoProfiler.LoadProfile(profile, model, 1, false, true, false));
+            model.RemoteCfmReadPartNumbers(PMCommand.ReadAll, out error);
+            ICfmPartManager part = Assert.Single(model.CfmPartNumberList);
+            Assert.Equal("Crimp-7", part.ProfileName.Trim());
+
+            cs.LearnTolerance = 20;
+            Assert.True(model.Write(cs, 1));
+            Assert.Equal("Crimp-7", model.RemoteCfmSetPartNumber(part.ProfileIndex, 1, out error).ProfileName.Trim());
+            Assert.Equal(77u, channel.ReadChannelSettings().LearnTolerance);
+
+            model.RemoteCfmDeletePartNumber(part, out error);
+            model.RemoteCfmReadPartNumbers(PMCommand.ReadAll, out error);
+            Assert.Empty(model.CfmPartNumberList);
+            Assert.Contains("<NONE>", model.RemoteCfmReadPartNumbers(PMCommand.ReadCurrent, out error).ProfileName);
+        }
     }
 }

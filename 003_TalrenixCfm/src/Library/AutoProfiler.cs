@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using Talrenix.Cfm.Protocol;
+using Talrenix.Communications;
 
 namespace Talrenix.Cfm.Library
 {
@@ -49,8 +50,9 @@ namespace Talrenix.Cfm.Library
 
         /// <summary>
         /// Writes the file's channel settings to the channel (1-based; 0 is the first channel). Unless
-        /// forceLoad, a profile the channel already has is not written again; unless force, a file
-        /// made for another product is refused.
+        /// forceLoad, a profile the channel already has is not written again. With force (the part manager's
+        /// Copy to CFM) a file made for another product is taken too, and a unit that stores part numbers keeps
+        /// the written settings as a part named after the file.
         /// </summary>
         public static LoadProfileError LoadProfile(string path, CfmDeviceModel model, int cfmChannel, bool forceLoad, bool force = false, bool isRemote = false)
         {
@@ -80,6 +82,10 @@ namespace Talrenix.Cfm.Library
             if (!force && ds != null && model.Memory.DeviceSettings != null && ds.ProductID != model.Memory.DeviceSettings.ProductID)
                 return LoadProfileError.InvalidDevice;
             if (!model.Write(cs[0], number))
+                return LoadProfileError.InvalidDevice;
+            ProcessError error;
+            if (force && model.IsCfmPartManagerSupported
+                && model.RemoteCfmCopyPartNumberToLibrary(Path.GetFileNameWithoutExtension(path), number, out error) == null)
                 return LoadProfileError.InvalidDevice;
 
             channel.Registry.ProfilePath = path;
