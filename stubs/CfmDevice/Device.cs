@@ -25,6 +25,10 @@ namespace CfmDeviceStandIn
         private const int Samples = 300;
         private const int RealtimePacket = 32;
         /// <summary>
+        /// The raw signal's ADC full scale (14 bits): the channel's sensor range.
+        /// </summary>
+        private const int AdcFullScale = 0x3FFF;
+        /// <summary>
         /// The sensor reads this share of the true force, plus SensorOffset: a drifted sensor that the
         /// factory calibration (FactorySlope, FactoryIntercept) corrects.
         /// </summary>
@@ -63,6 +67,7 @@ namespace CfmDeviceStandIn
         private Stream _client;
         private Timer _push;
         private Timer _status;
+        private Timer _trigger;
         private ushort[] _realtime;
         private int _realtimeSent;
         private volatile bool _stopped;
@@ -146,6 +151,8 @@ namespace CfmDeviceStandIn
                 _push.Dispose();
             if (_status != null)
                 _status.Dispose();
+            if (_trigger != null)
+                _trigger.Dispose();
             _listener.Stop();
             Stream c = _client;
             if (c != null)
@@ -431,14 +438,14 @@ namespace CfmDeviceStandIn
         }
 
         /// <summary>
-        /// Firmware text (12), protocol 0x2F, product, inputs, outputs, input and output bits, sensor status,
-        /// hardware channels, flags.
+        /// Firmware text (12), protocol 0x2F, product, inputs, outputs, input and output bits, sensor status
+        /// (a bit per channel, every sensor connected), hardware channels, flags.
         /// </summary>
         private string DeviceRecord()
         {
             ProductId product = Product != ProductId.Unknown ? Product : _channels > 2 ? ProductId.CFM4103 : ProductId.CFM2103;
             return _firmware.PadRight(12).Substring(0, 12) + "2F" + ((int)product).ToString("X") + Inputs.ToString("X") + Outputs.ToString("X")
-                + "00" + "00" + "1" + _channels.ToString("X") + "0";
+                + "00" + "00" + ((1 << Math.Min(_channels, 4)) - 1).ToString("X") + _channels.ToString("X") + "0";
         }
 
         /// <summary>
@@ -617,17 +624,23 @@ namespace CfmDeviceStandIn
         }
 
         /// <summary>
-        /// RS: confirms the capture settings, then sends one crimp's samples in RD packets, one per RA.
+        /// RS: confirms the capture settings: the gain level counted from 0 (asked from 1; a curve reports gains so),
+        /// sample time and period, the trigger level (asked in tenths of a percent) in ADC counts and the ADC full
+        /// scale. The press triggers a second later; one crimp's raw samples follow in RD packets, one per RA.
         /// </summary>
         private void StartRealtime(string data)
         {
             int ch = int.Parse(data.Substring(0, 1), NumberStyles.HexNumber);
             if (ch < 1 || ch > _channels)
                 return;
-            Send(CommOps.GetBytes(new CommandStructure("RS", ProtocolStyle.Network, ch + data.Substring(1, 21)).Message));
-            _realtime = Shape(_target[ch]);
+            int gain = int.Parse(data.Substring(1, 1), NumberStyles.HexNumber) - 1;
+            int trigger = int.Parse(data.Substring(14, 4), NumberStyles.HexNumber) * AdcFullScale / 1000;
+            Send(CommOps.GetBytes(new CommandStructure("RS", ProtocolStyle.Network, ch + gain.ToString("X") + data.Substring(2, 12)
+                + trigger.ToString("X4") + AdcFullScale.ToString("X4")).Message));
+            ChannelSettings cs = new ChannelSettings(_channelSettings[ch]);
+            _realtime = Shape((ushort)Math.Min(AdcFullScale, _target[ch] * AdcFullScale / Math.Max(1, cs.SensorRange)));
             _realtimeSent = 0;
-            SendRealtimePacket();
+            _trigger = new Timer(state => SendRealtimePacket(), null, 1000, Timeout.Infinite);
         }
 
         private void SendRealtimePacket()
@@ -638,7 +651,7 @@ namespace CfmDeviceStandIn
             int n = Math.Min(RealtimePacket, samples.Length - _realtimeSent);
             string packet = "0" + (samples.Length - _realtimeSent - n).ToString("X4");
             for (int i = 0; i < n; i++)
-                packet += Math.Min(samples[_realtimeSent + i], (ushort)0x3FFF).ToString("X4");
+                packet += Math.Min(samples[_realtimeSent + i], (ushort)AdcFullScale).ToString("X4");
             _realtimeSent += n;
             Send(CommOps.GetBytes(new CommandStructure("RD", ProtocolStyle.Network, packet).Message));
         }

@@ -118,6 +118,8 @@ namespace ForceView.Tests
             // known when Online is reported: the device window decides on it then (part manager, service menus)
             Assert.Equal(ProductId.CFM4103, model.ProductID);
             Assert.Equal("3.0.0", model.FirmwareVersion.Trim());
+            // every channel's sensor is connected: no channel shows "NO SENSOR", every sensor lamp is green
+            Assert.Equal(0xF, model.Memory.DeviceSettings.StatusSensors);
             // What the device window reads next, channel by channel.
             Assert.NotNull(model.ReadInputSettings());
             Assert.NotNull(model.ReadOutputSettings());
@@ -169,6 +171,48 @@ namespace ForceView.Tests
                 curve = NextRunCurve(channel);
             Assert.Equal(TestResult.GrossCDA, curve.TestResult);
             Assert.Equal(new[] { "CDA Limit Failure" }, ((CurveImageState)channel.CurveImage.State).ErrorMessages);
+        }
+
+        [Fact]
+        public void ARealtimeCaptureArrivesAfterItsStartAndAutoCalculatesATriggerLevelInPercent()
+        {
+            CfmDeviceModel model = ConnectModel();
+            var packets = new List<RealtimePacketResponse>();
+            var done = new ManualResetEventSlim();
+            // As the realtime window: started (gain 2, 5 s, trigger 3.0 %), then listened to, each packet acknowledged.
+            RealtimeInfoResponse info = model.SendRealtimeStart(1, 2, 5, 30);
+            Assert.NotNull(info);
+            TypedEventHandler<object> handler = (s, obj) =>
+            {
+                var packet = obj as RealtimePacketResponse;
+                if (packet == null)
+                    return;
+                packets.Add(packet);
+                model.SendRealtimeAck(packet.SamplesRemaining);
+                if (packet.SamplesRemaining == 0)
+                    done.Set();
+            };
+            model.Connection.ObjectParsed += handler;
+            try
+            {
+                Assert.True(done.Wait(Wait), "capture not complete: " + packets.Count + " packets");
+            }
+            finally
+            {
+                model.Connection.ObjectParsed -= handler;
+                model.SendRealtimeEnd();
+            }
+            // The window selects the gain back by this index: gain 2 stays chosen.
+            Assert.Equal(1, info.GainLevel);
+
+            ushort[] samples;
+            int max;
+            CfmOps.Convert(packets, out samples, out max);
+            List<int> average;
+            int trigger, pretrigger, duration;
+            CurveExtract.AutoCalculate(samples, info, out average, out trigger, out pretrigger, out duration);
+            Assert.InRange(trigger, 1, 99);
+            Assert.InRange(pretrigger, 1, duration - 1);
         }
 
         [Fact]
