@@ -216,6 +216,32 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void AHeldTrendsMarkerMovesOneSlotForEachNewCurve()
+        {
+            var tg = new Talrenix.Imaging.TrendGraph(new CfmTrendGraphState(), "CDA-L") { Size = new System.Drawing.Size(300, 120) };
+            var state = (Talrenix.Imaging.TrendGraphState)tg.State;
+            int count = state.Parameters.ReadingCount;
+            for (int i = 0; i < count; i++)
+                CfmOps.AppendReading(new ChannelMemory(), new[] { tg });
+            var bounds = new System.Drawing.Rectangle(0, 0, 300, 120);
+            using (var bitmap = new System.Drawing.Bitmap(300, 120))
+            {
+                tg.DrawToBitmap(bitmap, bounds);
+                state.IsHolding = true;
+                state.Positions.LogLineReading = count - 1;
+
+                // As a curve reaches the channel view: it flags the new curve and redraws the trend, then the
+                // channel adds the curve's reading and the trend repaints.
+                state.NewCurveData = true;
+                tg.DrawToBitmap(bitmap, bounds);
+                CfmOps.AppendReading(new ChannelMemory(), new[] { tg });
+                tg.DrawToBitmap(bitmap, bounds);
+            }
+
+            Assert.Equal(count - 2, state.Positions.LogLineReading);
+        }
+
+        [Fact]
         public void ADraggedCdaLimitBecomesTheSettingSentToTheDevice()
         {
             CfmDeviceModel model = ConnectModel();

@@ -318,7 +318,8 @@ namespace Talrenix.Cfm.Library
         }
 
         /// <summary>
-        /// The reading of the batch's run curve, added to every trend.
+        /// The reading of the batch's run curve, added to every trend. The channel view flags the new curve
+        /// (NewCurveData) once it has its thumb, so a held marker moves one slot a curve.
         /// </summary>
         public static TrendGraphReading AppendReading(ChannelMemory batch, TrendGraph[] trends)
         {
@@ -333,7 +334,6 @@ namespace Talrenix.Cfm.Library
                 s.Readings.Add(reading);
                 while (s.Readings.Count > s.Parameters.ReadingCount)
                     s.Readings.RemoveAt(0);
-                s.NewCurveData = true;
             }
             return reading;
         }
@@ -367,7 +367,7 @@ namespace Talrenix.Cfm.Library
             foreach (TrendGraph tg in trends)
             {
                 if (tg != null)
-                    ((TrendGraphState)tg.State).NewCurveData = true;
+                    tg.Invalidate();
             }
         }
 
