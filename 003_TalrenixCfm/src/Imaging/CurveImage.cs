@@ -176,10 +176,16 @@ namespace Talrenix.Cfm.Imaging
         }
 
         /// <summary>
-        /// Puts the two auto-gain buttons (enable shown, process hidden) in the top right corner.
+        /// Puts the two auto-gain buttons (enable shown, process hidden) in the top right corner. A learn reports
+        /// auto-gain from a pool thread: the buttons are made on the UI thread, or Mono never shows them.
         /// </summary>
         public void AddAutoGainProcessButtons(string tag, Image enableImage, Image processImage)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(() => AddAutoGainProcessButtons(tag, enableImage, processImage)));
+                return;
+            }
             RemoveAutoGainProcessMenuItems(tag);
             _gainEnableButton = MakeGainButton(tag, enableImage, 0, (s, e) => AutoGainEnabled?.Invoke(this, e));
             _gainProcessButton = MakeGainButton(tag, processImage, 1, (s, e) => AutoGainProcess?.Invoke(this, e));
