@@ -183,6 +183,8 @@ namespace ForceView.Tests
         [Fact]
         public void ProfileChosenInTheDeviceWindowIsLoadedIntoTheChannel()
         {
+            // an unnamed single channel auto-logs into the root folder ("\\" + file name)
+            Program.Settings.DisableAutoLog = true;
             DeviceForm df = ConnectDeviceWindow(1);
             CfmChannel channel = df.ChannelControls[0].CfmChannel;
             IChannelSettings cs = channel.Memory.ChannelSettings.Clone();
