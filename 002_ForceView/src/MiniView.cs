@@ -637,6 +637,12 @@ namespace ForceView {
     /// </summary>
     protected override void Dispose(bool disposing) {
       _channel.Disposed -= new System.EventHandler(OnCfmChannelDisposed);
+      _channel.CfmModel.PartNameUpdated -= OnPartNumberUpdated;
+      _channel.CfmModel.PartNameStringUpdated -= OnPartNameStringUpdated;
+      _channel.CfmModel.StatusPoll -= CfmModel_StatusPoll;
+      _channel.ObjectParsedHappyFace -= ObjectParsedHappyFace;
+      _channel.ObjectParsedInvoked -= ObjectParsedInvoked;
+      _channel.ObjectParsed -= ObjectParsed;
 
       if(disposing && (components != null)) {
         components.Dispose();

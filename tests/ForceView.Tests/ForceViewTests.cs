@@ -250,6 +250,21 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void CurvesStillArriveAfterThePopupsClose()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            CfmChannel channel = df.ChannelControls[0].CfmChannel;
+
+            Program.ShowAllPopups(true);
+            Assert.True(Program.IsPopups());
+            // as MiniView Expand leaves popup mode
+            Program.ShowAllPopups(false);
+            PumpUntil(() => channel.CurveImage.RunCurve != null);
+            ICurveResponse shown = channel.CurveImage.RunCurve;
+            PumpUntil(() => channel.CurveImage.RunCurve != shown);
+        }
+
+        [Fact]
         public void RecordedLogOpensInTheLogViewer()
         {
             DeviceForm df = ConnectDeviceWindow();
