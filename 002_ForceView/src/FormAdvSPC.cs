@@ -12,12 +12,16 @@ namespace ForceView
     public class FormAdvSPC : FormHistogram
     {
         public FormAdvSPC(CfmChannel channel, TrendGraph trend)
-            : base(trend.Title)
+            : base(trend.TrendGraphType == TrendGraphType.Value ? trend.Title : "CDA-E")
         {
+            // A value trend shows force peaks; a region trend the curve-area deviation, held in tenths
+            // as the device window shows it (125 is 12.5).
+            bool isPeak = trend.TrendGraphType == TrendGraphType.Value;
+            float scale = isPeak ? 1 : 10;
             TrendGraphState state = trend.State;
-            double[] data = state.Readings.Select(r => (double)r.Value1).ToArray();
-            int target = trend.IsDataNormalised ? 0 : state.Values.Target;
-            int upper = state.Values.UpperLimit, lower = state.Values.LowerLimit;
+            double[] data = state.Readings.Select(r => r.Value1 / (double)scale).ToArray();
+            float target = trend.IsDataNormalised ? 0 : state.Values.Target / scale;
+            float upper = state.Values.UpperLimit / scale, lower = state.Values.LowerLimit / scale;
 
             float mean = (float)data.Average();
             float sd = (float)Math.Sqrt(data.Sum(d => (d - mean) * (d - mean)) / data.Length);
@@ -35,8 +39,6 @@ namespace ForceView
                 cp = upper > 0 && lower > 0 ? (upper + lower) / (6 * sd) : cpk;
             }
 
-            // A value trend shows force peaks; a region trend a curve-area deviation.
-            bool isPeak = trend.TrendGraphType == TrendGraphType.Value;
             SpcStatistics stats = new SpcStatistics
             {
                 TotalPass = data.Length - fail,
@@ -62,7 +64,8 @@ namespace ForceView
                 stats.CpCdaE = cp;
             }
 
-            RangeUnits = trend.RangeUnits;
+            if (isPeak)
+                RangeUnits = trend.RangeUnits;
             Text += " - " + Program.NameOf(channel);
             UpdateStatsPanel(stats, isPeak);
             InititializeChart(data, mean, sd, (float)data.Min(), (float)data.Max());

@@ -265,6 +265,27 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void AdvancedSpcGivesTheCurveAreaDeviationInTheDeviceWindowsUnits()
+        {
+            CfmDeviceModel model = Program.InitializeNewModel(200 + System.Threading.Interlocked.Increment(ref _nextId));
+            CfmChannel channel = new CfmChannel(1);
+            model.AddChannel(channel);
+            Talrenix.Imaging.TrendGraph trend = channel.Trends[0];
+            trend.State.Readings = new List<Talrenix.Imaging.TrendGraphReading>
+            {
+                new Talrenix.Imaging.TrendGraphReading { Value1 = 15 },
+                new Talrenix.Imaging.TrendGraphReading { Value1 = 25 },
+            };
+            trend.State.Values.UpperLimit = 1000;
+
+            using (FormAdvSPC spc = new FormAdvSPC(channel, trend))
+            {
+                Assert.Equal("2.0", spc.Controls.Find("_lblMeanVal", true).Single().Text);
+                Assert.Equal("2.5", spc.Controls.Find("_lblMaxVal", true).Single().Text);
+            }
+        }
+
+        [Fact]
         public void RecordedLogOpensInTheLogViewer()
         {
             DeviceForm df = ConnectDeviceWindow();
