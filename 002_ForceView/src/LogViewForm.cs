@@ -554,6 +554,8 @@ namespace ForceView
 
             if (channels.Length > 0)
                 _currentChannel = channels[0];
+            else
+                _tabChannels.SelectedIndex = -1; // no tab (a CPM log): Mono looks for tab 0 on entering
 
             Text = Program.RM.GetString("LV_LogViewer") + " - " + Program.OpenFileDialog.FileName;
         }
