@@ -308,6 +308,42 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void CurvesStillArriveAfterThePopupsClose()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            CfmChannel channel = df.ChannelControls[0].CfmChannel;
+
+            Program.ShowAllPopups(true);
+            Assert.True(Program.IsPopups());
+            // as MiniView Expand leaves popup mode
+            Program.ShowAllPopups(false);
+            PumpUntil(() => channel.CurveImage.RunCurve != null);
+            ICurveResponse shown = channel.CurveImage.RunCurve;
+            PumpUntil(() => channel.CurveImage.RunCurve != shown);
+        }
+
+        [Fact]
+        public void AdvancedSpcGivesTheCurveAreaDeviationInTheDeviceWindowsUnits()
+        {
+            CfmDeviceModel model = Program.InitializeNewModel(200 + System.Threading.Interlocked.Increment(ref _nextId));
+            CfmChannel channel = new CfmChannel(1);
+            model.AddChannel(channel);
+            Talrenix.Imaging.TrendGraph trend = channel.Trends[0];
+            trend.State.Readings = new List<Talrenix.Imaging.TrendGraphReading>
+            {
+                new Talrenix.Imaging.TrendGraphReading { Value1 = 15 },
+                new Talrenix.Imaging.TrendGraphReading { Value1 = 25 },
+            };
+            trend.State.Values.UpperLimit = 1000;
+
+            using (FormAdvSPC spc = new FormAdvSPC(channel, trend))
+            {
+                Assert.Equal("2.0", spc.Controls.Find("_lblMeanVal", true).Single().Text);
+                Assert.Equal("2.5", spc.Controls.Find("_lblMaxVal", true).Single().Text);
+            }
+        }
+
+        [Fact]
         public void RecordedLogOpensInTheLogViewer()
         {
             DeviceForm df = ConnectDeviceWindow();
@@ -324,6 +360,33 @@ namespace ForceView.Tests
                 TabControl tabs = viewer.Controls.Find("_tabChannels", true).OfType<TabControl>().Single();
                 Assert.Equal(2, tabs.TabCount);
                 Assert.Single(tabs.TabPages[0].Controls.OfType<LogChannelControl>());
+            }
+        }
+
+        [Fact]
+        public void CpmCsvLogOpensShowingItsHeader()
+        {
+            string row = "{0},1,12/14/2026 07:0{0}:00,c,P1,0,1,0,0,0,10.0,1.5,100,100,100,100,100,100,50,100,150,200,60,61,"
+                + "105,231,222,240,0,100,100,100,0,30,5,5,5,5,5,5,5280,5280,{1},0,10,2000,10";
+            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(path, new[]
+            {
+                "Date of Export,12/14/2026,07:00:00",
+                "CPM5000,1.2.0",
+                "RecID,MachID,DateStamp,Comment,PartNo,ErrorClass,Channel,TotalPass,TotalFail,PassFail,CDAL,CDA,ER1,ER2,ER3,"
+                    + "CR1L,CR2L,CR3L,VR1,VR2,VR3,VR4,VR_0,VRLoc1,VRLoc2,VRLoc3,VRLoc4,VR_100,CMMEnable,CME1,CME2,CME3,"
+                    + "SigmaEnabled,SigmaLim,R1Hi,R1Lo,R2Hi,R2Lo,R3Hi,R3Lo,Peak,PeakTarg,Mode,Alignment,Curve",
+                string.Format(row, 1, "Learn"),
+                string.Format(row, 2, "Run"),
+            });
+
+            using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
+            {
+                TabControl tabs = viewer.Controls.Find("_tabChannels", true).OfType<TabControl>().Single();
+                Assert.Equal(0, tabs.TabCount);
+                // as activating the viewer in the main window does
+                viewer.ActiveControl = tabs;
+                Assert.EndsWith("CPM5000", viewer.Controls.Find("_lblProdID", true).Single().Text);
             }
         }
 
