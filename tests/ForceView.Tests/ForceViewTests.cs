@@ -67,7 +67,7 @@ namespace ForceView.Tests
     /// The main-window and device-window jobs, through ForceView's own start-up pieces.
     /// </summary>
     [Collection("ForceView")]
-    public class ForceViewTests : IDisposable
+    public partial class ForceViewTests : IDisposable
     {
         private static readonly string StartupDir = TestProcess.StartupDir;
         private readonly string _usersFile = Path.Combine(StartupDir, "users-" + Guid.NewGuid().ToString("N") + ".txt");
