@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Xml;
+using Talrenix.Cfm.Controls;
+using Talrenix.Cfm.Library;
+using Talrenix.Cfm.Protocol;
+using Xunit;
+
+namespace ForceView.Tests
+{
+    /// <summary>
+    /// The main-window jobs and the device-window jobs behind a dialog, one test each, through the
+    /// handlers ForceView runs for them.
+    /// </summary>
+    public partial class ForceViewTests
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>
+        /// Calls a private event handler (sender null) as its menu item or button would.
+        /// </summary>
+        private static void RunHandler(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, Private).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs answer once on the first shown form of type T that matches (the dialog the next call opens).
+        /// </summary>
+        private static IDisposable AnswerWhenShown<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
+                if (form == null)
+                    return;
+                t.Dispose();
+                answer(form);
+            };
+            t.Start();
+            return t;
+        }
+
+        /// <summary>
+        /// Types path into the next showing of a (Mono) file dialog and presses Save/Open.
+        /// </summary>
+        private static void AnswerFileDialog(FileDialog dialog, string path)
+        {
+            Form form = (Form)typeof(CommonDialog).GetField("form", Private).GetValue(dialog);
+            AnswerWhenShown<Form>(f =>
+            {
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+            }, f => f == form);
+        }
+
+        /// <summary>
+        /// The window's control of that field (or, in a child control, of that name).
+        /// </summary>
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            FieldInfo field = parent.GetType().GetField(name, Private);
+            return field != null ? (T)field.GetValue(parent) : parent.Controls.Find(name, true).OfType<T>().Single();
+        }
+
+        /// <summary>
+        /// The settings as XML, without the channel number: a settings file keeps each block's data, not the
+        /// reply header that numbers the channel (the blocks' order does).
+        /// </summary>
+        private static string Xml(ISettings settings)
+        {
+            StringBuilder sb = new StringBuilder();
+            using (XmlWriter w = XmlWriter.Create(sb, new XmlWriterSettings { ConformanceLevel = ConformanceLevel.Fragment }))
+                settings.WriteXmlElements(w);
+            return Regex.Replace(sb.ToString(), "<Channel>[0-9]+</Channel>", "");
+        }
+
+        [Fact]
+        public void PermissionChangedInTheUserManagerIsKeptByTheUserStore()
+        {
+            // the service accounts' permissions are fixed; the operator's are stored
+            bool learn = new UserDatabase(_usersFile).GetUser("operator").Learn;
+            AnswerWhenShown<UserManager>(um =>
+            {
+                ListBox users = um.Controls.OfType<ListBox>().Single();
+                users.SelectedIndex = users.Items.Cast<object>().Select(users.GetItemText).ToList().IndexOf("operator");
+                // clicked: under Mono only a click (not the Checked setter) raises the CheckStateChanged the panel takes
+                typeof(CheckBox).GetMethod("OnClick", Private).Invoke(Find<CheckBox>(um, "chkLearn"), new object[] { EventArgs.Empty });
+                ((IButtonControl)um.AcceptButton).PerformClick();
+            });
+
+            RunHandler(Program.MdiParent, "OnSecurityUserManager");
+
+            Assert.Equal(!learn, new UserDatabase(_usersFile).GetUser("operator").Learn);
+        }
+
+        [Fact]
+        public void CurveDisplayOptionSavedIsReadBack()
+        {
+            Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
+            int before = CfmSettings.Instance.LineThickness;
+            int thickness = before % 5 + 1;
+            AnswerWhenShown<CurveDisplayForm>(f =>
+            {
+                Find<NumericUpDown>(f, "_numThickness").Value = thickness;
+                Find<Button>(f, "_btnSave").PerformClick();
+            });
+
+            RunHandler(Program.MdiParent, "OnOptionsCurve");
+
+            CfmSettings.Instance.LineThickness = 0;
+            CfmSettings.Instance.Reload();
+            Assert.Equal(thickness, CfmSettings.Instance.LineThickness);
+            CfmSettings.Instance.LineThickness = before;
+            CfmSettings.Instance.Save();
+        }
+
+        [Fact]
+        public void ExitWhileLoggingListsTheLogAndKeepsTheOneChosenForAppending()
+        {
+            DeviceForm df = ConnectDeviceWindow(4);
+            CfmDeviceModel model = df.CurrentModel;
+            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".fvdb");
+            model.LogStart(path);
+            string[] listed = null;
+            AnswerWhenShown<ForceView.Forms.FormLogAlert>(alert =>
+            {
+                CheckedListBox files = alert.GetFileCheckList();
+                listed = files.Items.Cast<object>().Select(files.GetItemText).ToArray();
+                for (int i = 0; i < files.Items.Count; i++)
+                {
+                    files.SelectedIndex = i;
+                    files.SetItemChecked(i, true);
+                }
+                Find<Button>(alert, "_cmdOK").PerformClick();
+            });
+
+            // the exit's prompt, as OnFormClosing asks it (Interop2Tests leaves the interop2 switch on in this
+            // process, and under interop2 a user's close is refused before the prompt)
+            bool cancelled = (bool)typeof(MdiParent).GetMethod("IsPromptToAppendLogs", Private).Invoke(Program.MdiParent, null);
+
+            Assert.False(cancelled);
+            Assert.Equal(4, listed.Length);
+            Assert.All(listed, l => Assert.Contains(Path.GetFileNameWithoutExtension(path), l));
+            Assert.Equal(CfmLogState.Off, model.State.LogState);
+            Assert.Equal(path, model.Registry.LogPath);
+        }
+
+        [Fact]
+        public void ScreenCaptureWritesTheMainWindowAsJpeg()
+        {
+            string file = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".jpg");
+            Size size = Program.MdiParent.Size;
+            AnswerFileDialog(Program.SaveFileDialog, file);
+
+            RunHandler(Program.MdiParent, "OnScreenCapture");
+
+            using (Image image = Image.FromFile(file))
+            {
+                Assert.Equal(ImageFormat.Jpeg, image.RawFormat);
+                Assert.Equal(size, image.Size);
+            }
+        }
+
+        [Fact]
+        public void MachineConfigurationAppliedIsHeldByTheDevice()
+        {
+            Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
+            DeviceForm df = ConnectDeviceWindow();
+            int timeout = -1;
+            AnswerWhenShown<MachConfigForm>(f =>
+            {
+                NumericUpDown box = Find<NumericUpDown>(f, "_numLearnTimeout");
+                box.Value = timeout = (int)(box.Value < box.Maximum ? box.Value + 1 : box.Value - 1);
+                Find<Button>(f, "_btnApply").PerformClick();
+            });
+
+            RunHandler(df, "OnMachConfig");
+
+            PumpUntil(() => timeout >= 0 && !Program.MachConfigForm.Visible);
+            Assert.Equal(timeout, df.CurrentModel.ReadOutputSettings().LearnTimeout);
+        }
+
+        [Fact]
+        public void ExportedChannelSettingsAreTheDevicesOwn()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            CfmDeviceModel model = df.CurrentModel;
+            IChannelSettings second = model.Channels[1].Memory.ChannelSettings.Clone();
+            second.LearnTolerance = 77;
+            Assert.True(model.Write(second));
+            string file = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".settings");
+            AnswerFileDialog(Program.SaveFileDialog, file);
+            using (AnswerWhenShown<Form>(box => box.Close(), box => box.GetType().Name == "MessageBoxForm"))
+                Program.ExportSettings(model);
+
+            IChannelSettings[] cs;
+            IDeviceSettings ds;
+            CfmFiles.LoadSettings(file, 0, out cs, out ds);
+            Assert.Equal(model.Channels.Select(c => Xml(c.ReadChannelSettings())), cs.Select(Xml));
+        }
+
+        [Fact]
+        public void LoggedRunCurveSentFromTheLogViewerComesBackFromTheDevice()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            CfmDeviceModel model = df.CurrentModel;
+            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".fvdb");
+            model.LogStart(path);
+            PumpUntil(() => File.Exists(path) && CfmDbLog.Count(path) >= 2);
+            model.LogStop(true);
+            List<ICurveResponse> received = new List<ICurveResponse>();
+            model.Channels[0].ObjectParsed += (s, o) => { lock (received) if (o is ICurveResponse) received.Add((ICurveResponse)o); };
+
+            using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
+            {
+                var bind = (ToolStripDropDownButton)typeof(LogViewForm).GetField("_tsComm", Private).GetValue(viewer);
+                bind.DropDownItems.Cast<ToolStripItem>().Single(i => i.Tag == model).PerformClick();
+                LogChannelControl log = Find<TabControl>(viewer, "_tabChannels").TabPages[0].Controls.OfType<LogChannelControl>().Single();
+                ushort[] sent = log.CfmChannel.Memory.RunCurve.Data;
+
+                RunHandler(viewer, "OnSendRun");
+
+                PumpUntil(() => { lock (received) return received.Any(c => c.Mode == Mode.Run && c.Data.SequenceEqual(sent)); });
+            }
+        }
+
+        [Fact]
+        public void DebugCommandShowsTheDevicesReply()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            using (CfmCommandForm form = new CfmCommandForm(df.CurrentModel, 1))
+            {
+                form.Show();
+                Find<TextBox>(form, "_txtCmd").Text = "DB";
+                Find<TextBox>(form, "_txtPayload").Text = "1234";
+                Find<Button>(form, "_cmdSend").PerformClick();
+
+                string history = Find<TextBox>(form, "_txtHistory").Text;
+                Assert.Contains("Sent OK", history);
+                Assert.Contains("IN <- Status Code", history);
+            }
+        }
+    }
+}
