@@ -25,6 +25,8 @@ namespace ForceView.Tests
         {
             Talrenix.Cfm.Library.Interop2.Stop();
             _window.Dispose();
+            // the switches and start-up folder the other tests run with
+            ForceViewRegistry.Initialize(new string[0], TestProcess.StartupDir);
         }
 
         private static T Client<T>(string progId)
