@@ -104,6 +104,24 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void TickingAdvancedConfigurationGivesTheUserConfigurationToo()
+        {
+            AnswerWhenShown<UserManager>(um =>
+            {
+                ListBox users = um.Controls.OfType<ListBox>().Single();
+                users.SelectedIndex = users.Items.Cast<object>().Select(users.GetItemText).ToList().IndexOf("operator");
+                typeof(CheckBox).GetMethod("OnClick", Private).Invoke(Find<CheckBox>(um, "chkAdvConfig"), new object[] { EventArgs.Empty });
+                ((IButtonControl)um.AcceptButton).PerformClick();
+            });
+
+            RunHandler(Program.MdiParent, "OnSecurityUserManager");
+
+            CfmUser stored = new UserDatabase(_usersFile).GetUser("operator");
+            Assert.True(stored.AdvConfig);
+            Assert.True(stored.Configuration);
+        }
+
+        [Fact]
         public void CurveDisplayOptionSavedIsReadBack()
         {
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));

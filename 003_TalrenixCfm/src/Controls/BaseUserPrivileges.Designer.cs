@@ -67,7 +67,7 @@ namespace Talrenix.Cfm.Controls
             this.chkConfig.Size = new System.Drawing.Size(232, 17);
             this.chkConfig.TabIndex = 1;
             this.chkConfig.Text = "Configuration";
-            this.chkConfig.CheckStateChanged += new System.EventHandler(this.OnCheckConfiguration);
+            this.chkConfig.CheckedChanged += new System.EventHandler(this.OnCheckConfiguration);
             // 
             // chkRealtime
             // 
@@ -224,7 +224,7 @@ namespace Talrenix.Cfm.Controls
             this.chkAdvConfig.Size = new System.Drawing.Size(232, 17);
             this.chkAdvConfig.TabIndex = 2;
             this.chkAdvConfig.Text = "Advanced Configuration";
-            this.chkAdvConfig.CheckStateChanged += new System.EventHandler(this.OnCheckAdvConfig);
+            this.chkAdvConfig.CheckedChanged += new System.EventHandler(this.OnCheckAdvConfig);
             // 
             // grpFunction
             // 
