@@ -255,7 +255,7 @@ namespace ForceView
             foreach (CfmDeviceModel model in Program.Models)
             {
                 if (model.Memory.DeviceSettings == null)
-                    break;
+                    continue;
 
                 if (!string.IsNullOrWhiteSpace(model.Registry.LogPath))
                 {

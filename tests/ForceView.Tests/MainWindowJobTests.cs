@@ -145,6 +145,8 @@ namespace ForceView.Tests
         [Fact]
         public void ExitWhileLoggingListsTheLogAndKeepsTheOneChosenForAppending()
         {
+            // a device that never connected, before the one that logs
+            Program.InitializeNewModel(200 + System.Threading.Interlocked.Increment(ref _nextId));
             DeviceForm df = ConnectDeviceWindow(4);
             CfmDeviceModel model = df.CurrentModel;
             string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".fvdb");
@@ -162,8 +164,7 @@ namespace ForceView.Tests
                 Find<Button>(alert, "_cmdOK").PerformClick();
             });
 
-            // the exit's prompt, as OnFormClosing asks it (Interop2Tests leaves the interop2 switch on in this
-            // process, and under interop2 a user's close is refused before the prompt)
+            // the exit's prompt, as OnFormClosing asks it
             bool cancelled = (bool)typeof(MdiParent).GetMethod("IsPromptToAppendLogs", Private).Invoke(Program.MdiParent, null);
 
             Assert.False(cancelled);
