@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Talrenix.Cfm.Library;
+using Talrenix.Cfm.Protocol;
+using Talrenix.Communications.Logging;
+using Xunit;
+
+namespace ForceView.Tests
+{
+    /// <summary>
+    /// The learn jobs, the log viewer's jobs (JOBS.md §3) and Help ▸ About, one test each, through the handlers
+    /// ForceView runs for them.
+    /// </summary>
+    public partial class ForceViewTests
+    {
+        /// <summary>
+        /// Records the connected device's pushed crimps into a new log until it holds at least that many entries.
+        /// </summary>
+        private static string RecordLog(CfmDeviceModel model, int entries)
+        {
+            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".fvdb");
+            model.LogStart(path);
+            PumpUntil(() => File.Exists(path) && CfmDbLog.Count(path) >= entries);
+            model.LogStop(true);
+            return path;
+        }
+
+        private static LogChannelControl FirstLogChannel(LogViewForm viewer)
+        {
+            return Find<TabControl>(viewer, "_tabChannels").TabPages[0].Controls.OfType<LogChannelControl>().Single();
+        }
+
+        [Fact]
+        public void LearnCurrentChannelShowsTheDevicesNewLearnCurve()
+        {
+            Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
+            DeviceForm df = ConnectDeviceWindow();
+            CfmChannel channel = df.CurrentChannel;
+            PumpUntil(() => channel.Memory.LearnCurve != null);
+            ICurveResponse before = channel.Memory.LearnCurve;
+
+            df.OnLearnCurrentChannel(null, EventArgs.Empty);
+
+            PumpUntil(() => channel.CurveImage.LearnCurve != null && channel.CurveImage.LearnCurve != before);
+            Assert.Same(channel.Memory.LearnCurve, channel.CurveImage.LearnCurve);
+            Assert.Equal(channel.Number, channel.Memory.LearnCurve.Channel);
+        }
+
+        [Fact]
+        public void PopupLearnButtonLearnsItsChannel()
+        {
+            Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
+            DeviceForm df = ConnectDeviceWindow();
+            CfmChannel channel = df.ChannelControls[1].CfmChannel;
+            PumpUntil(() => channel.Memory.LearnCurve != null);
+            ICurveResponse before = channel.Memory.LearnCurve;
+            Program.ShowAllPopups(true);
+            MiniView popup = (MiniView)df.ChannelControls[1].PopupForm.PopupControl;
+
+            Find<Button>(popup, "_btnLearn").PerformClick();
+
+            PumpUntil(() => channel.Memory.LearnCurve != before);
+            Assert.Equal(channel.Number, channel.Memory.LearnCurve.Channel);
+            Program.ShowAllPopups(false);
+        }
+
+        [Fact]
+        public void GoToRecordInTheLogViewerShowsThatEntry()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            string path = RecordLog(df.CurrentModel, 6);
+
+            using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
+            {
+                LogChannelControl log = FirstLogChannel(viewer);
+                CfmLogEntry third = log.CfmChannel.LoggedEntries[2];
+                AnswerWhenShown<LogGotoForm>(f =>
+                {
+                    Find<RadioButton>(f, "_radByRecID").Checked = true;
+                    Find<TextBox>(f, "_txtRecID").Text = third.Id.ToString();
+                    Find<Button>(f, "_btnOK").PerformClick();
+                });
+
+                RunHandler(log, "OnGotoEntry");
+
+                Assert.Equal("RecID = " + third.Id, Find<Label>(log, "_lblLogCount").Text);
+                Assert.Same(third.RunCurve, log.CfmChannel.CurveImage.RunCurve);
+            }
+        }
+
+        [Fact]
+        public void CommentEditedInTheLogViewerIsWrittenToTheLog()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            string path = RecordLog(df.CurrentModel, 2);
+
+            int id;
+            using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
+            {
+                LogChannelControl log = FirstLogChannel(viewer);
+                id = log.CfmChannel.LoggedEntries[0].Id;
+                TextBox comment = Find<TextBox>(log, "_txtComment");
+                // as the user entering the field and typing
+                typeof(Control).GetMethod("OnEnter", Private).Invoke(comment, new object[] { EventArgs.Empty });
+                comment.Text = "re-crimped";
+                // the viewer sits in the main window, which the tests don't show: the button is clicked, not performed
+                typeof(Control).GetMethod("OnClick", Private).Invoke(Find<Button>(log, "_btnSet"), new object[] { EventArgs.Empty });
+            }
+
+            LogHeader header;
+            int max;
+            Assert.Equal("re-crimped", CfmLogger.Read(path, true, out header, out max).Single(e => e.Id == id).Comment);
+        }
+
+        [Fact]
+        public void ConfigInTheLogViewerShowsTheSettingsRecordedWithTheEntry()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            IChannelSettings cs = df.CurrentModel.Channels[0].Memory.ChannelSettings.Clone();
+            cs.LearnTolerance = 77;
+            Assert.True(df.CurrentModel.Write(cs));
+            string path = RecordLog(df.CurrentModel, 2);
+            decimal shown = -1;
+
+            using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
+            {
+                AnswerWhenShown<SettingsForm>(f =>
+                {
+                    shown = Find<NumericUpDown>(f, "_numTolerance").Value;
+                    f.Close();
+                });
+
+                RunHandler(viewer, "OnConfig");
+            }
+
+            Assert.Equal(7.7m, shown);
+        }
+
+        [Fact]
+        public void ExportLogInTheLogViewerWritesTheChannelsEntriesToCsv()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            string path = RecordLog(df.CurrentModel, 4);
+            string csv = Path.ChangeExtension(path, ".csv");
+
+            using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
+            {
+                List<CfmLogEntry> logged = FirstLogChannel(viewer).CfmChannel.LoggedEntries;
+                AnswerWhenShown<ExportCsvForm>(f => Find<Button>(f, "_btnExport").PerformClick());
+                using (AnswerMessageBoxes(DialogResult.OK))
+                    RunHandler(viewer, "OnExportLog");
+
+                string[] rows = File.ReadAllLines(csv).Where(l => l.StartsWith("\"") && !l.StartsWith("\"Record ID\"")).ToArray();
+                Assert.Equal(logged.Select(e => "\"" + e.Id + "\""), rows.Select(r => r.Split(',')[0]));
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheActiveDevicesProductAndFirmwareAndTheProgramVersion()
+        {
+            // Mono has an active MDI child only in a shown main window; shown before any device is configured
+            bool shown = false;
+            Program.MdiParent.Shown += (s, e) => shown = true;
+            Program.MdiParent.Show();
+            PumpUntil(() => shown);
+            DeviceForm df = ConnectDeviceWindow();
+            IDeviceSettings ds = df.CurrentModel.Memory.DeviceSettings;
+            string text = null;
+            AnswerWhenShown<Talrenix.PcControls.AboutForm>(f =>
+            {
+                text = string.Join("\n", f.Controls.OfType<Label>().Select(l => l.Text));
+                f.Close();
+            });
+
+            Program.MdiParent.OnHelpAbout(null, EventArgs.Empty);
+
+            Assert.Contains(ds.ProductID.ToString(), text);
+            Assert.Contains(ds.Firmware.Trim(), text);
+            // the running program's version: 3.4.4.1 in ForceView.exe, the test host's here
+            Assert.Contains("Version: " + Application.ProductVersion, text);
+        }
+    }
+}
