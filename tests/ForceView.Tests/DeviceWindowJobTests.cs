@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Talrenix.Cfm.Controls;
 using Talrenix.Cfm.Library;
@@ -30,19 +29,6 @@ namespace ForceView.Tests
             };
             t.Start();
             return t;
-        }
-
-        /// <summary>
-        /// Runs a device-window handler that takes (sender, e).
-        /// </summary>
-        private static void CallHandler(DeviceForm df, string handler, object sender = null)
-        {
-            typeof(DeviceForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(df, new[] { sender, EventArgs.Empty });
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         [Fact]
@@ -92,10 +78,10 @@ namespace ForceView.Tests
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
 
             channel.CurveImage.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => (string)i.Tag == "VR1").PerformClick();
-            ToolTip tips = Field<ToolTip>(df, "_tooltip");
+            ToolTip tips = TerminalValidationTests.Field<ToolTip>(df, "_tooltip");
             Button accept = channel.CurveImage.Controls.OfType<Button>().Single(b => tips.GetToolTip(b) == CfmOps.RM.GetString("DF_RegionsAccept"));
             // the button's own handler: the window is not on screen (its main window is not shown), so a click would not reach it
-            CallHandler(df, "OnRegionAccept", accept);
+            RunHandler(df, "OnRegionAccept", accept);
 
             PumpUntil(() => channel.ReadChannelSettings().VRegion1 != 0);
             Assert.False(channel.CurveImage.ShowVR1);
@@ -124,7 +110,7 @@ namespace ForceView.Tests
             CfmRegistry saved = new CfmRegistry(df.CurrentModel.Id);
             saved.Reload();
             Assert.Equal("Press 7", saved.ChannelSettings[channel.Number - 1].Name);
-            TabControl tabs = Field<TabControl>(df, "_tabChannels");
+            TabControl tabs = TerminalValidationTests.Field<TabControl>(df, "_tabChannels");
             PumpUntil(() => tabs.TabPages.Cast<TabPage>().Any(p => (p.Tag as ChannelControl)?.CfmChannel == channel && p.Text == "Press 7"));
         }
 
@@ -136,10 +122,10 @@ namespace ForceView.Tests
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
 
             using (AnswerMessageBoxes(DialogResult.Yes))
-                CallHandler(df, "OnDeviceConnect");
+                RunHandler(df, "OnDeviceConnect");
 
             PumpUntil(() => !model.Connected);
-            ToolStripItem connect = Field<ToolStripItem>(df, "_tsConnectDevice");
+            ToolStripItem connect = TerminalValidationTests.Field<ToolStripItem>(df, "_tsConnectDevice");
             PumpUntil(() => connect.Text.StartsWith(Program.RM.GetString("SC_Connect")));
         }
 
@@ -159,7 +145,7 @@ namespace ForceView.Tests
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
 
             using (AnswerMessageBoxes(DialogResult.Yes))
-                CallHandler(df, "OnRemoveDevice");
+                RunHandler(df, "OnRemoveDevice");
 
             Assert.Equal(0, savedChannels());
             Assert.True(df.IsDisposed);
@@ -196,7 +182,7 @@ namespace ForceView.Tests
             };
             t.Start();
 
-            CallHandler(df, "OnShowHeadroom");
+            RunHandler(df, "OnShowHeadroom");
 
             // the stand-in's learned targets: 1000 + 200 per channel number
             Assert.Equal(new[] { "1200Lbs", "1400Lbs" }, learned);
@@ -214,7 +200,7 @@ namespace ForceView.Tests
                 HardwareForm dialog = Application.OpenForms.OfType<HardwareForm>().FirstOrDefault();
                 if (dialog == null)
                     return;
-                Control[] lights = Field<Control[]>(dialog.Controls.OfType<BaseHardwareControl>().Single(), "_sensors");
+                Control[] lights = TerminalValidationTests.Field<Control[]>(dialog.Controls.OfType<BaseHardwareControl>().Single(), "_sensors");
                 if (!lights[0].Visible && DateTime.Now < deadline)
                     return;
                 t.Dispose();
@@ -223,7 +209,7 @@ namespace ForceView.Tests
             };
             t.Start();
 
-            CallHandler(df, "OnHardwareStatus");
+            RunHandler(df, "OnHardwareStatus");
 
             Assert.Equal(new[] { Color.SpringGreen, Color.SpringGreen }, sensors);
         }

@@ -25,11 +25,11 @@ namespace ForceView.Tests
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>
-        /// Calls a private event handler (sender null) as its menu item or button would.
+        /// Calls a private event handler as its menu item or button would.
         /// </summary>
-        private static void RunHandler(object target, string handler)
+        private static void RunHandler(object target, string handler, object sender = null)
         {
-            target.GetType().GetMethod(handler, Private).Invoke(target, new object[] { null, EventArgs.Empty });
+            target.GetType().GetMethod(handler, Private).Invoke(target, new object[] { sender, EventArgs.Empty });
         }
 
         /// <summary>
