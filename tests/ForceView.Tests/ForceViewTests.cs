@@ -135,9 +135,9 @@ namespace ForceView.Tests
         /// <summary>
         /// Add Device as the main window does it, connected to the device stand-in over Ethernet.
         /// </summary>
-        private DeviceForm ConnectDeviceWindow(int channels = 2)
+        private DeviceForm ConnectDeviceWindow(int channels = 2, ProductId product = ProductId.Unknown)
         {
-            _device = new Device(0, channels) { PushInterval = 300 };
+            _device = new Device(0, channels) { PushInterval = 300, Product = product };
             _device.Start();
 
             // The main window's handle marshals to this thread (not shown: it would start the configured devices).

@@ -122,6 +122,28 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void ServiceMenusShowForTheAccountsThatHoldThePasswordsTheyAreGiven()
+        {
+            // Mono has an active MDI child only in a shown main window
+            bool shown = false;
+            Program.MdiParent.Shown += (s, e) => shown = true;
+            Program.MdiParent.Show();
+            PumpUntil(() => shown);
+            ConnectDeviceWindow(1, ProductId.PCM2020);
+            ToolStripItem qpmLink = TerminalValidationTests.Field<ToolStripItem>(Program.MdiParent, "_tsQpmLinkDebugPanel");
+            ToolStripItem calibrate = TerminalValidationTests.Field<ToolStripItem>(Program.MdiParent, "_tsCalibrate");
+
+            Assert.True(Program.SignInHandler(CfmUser.QPMLinkCtrlUserName, CfmUser.QPMLinkCtrlPassword));
+            Program.MdiParent.UpdatePrivilegedUI();
+            Assert.True(qpmLink.Available);
+
+            Assert.True(Program.SignInHandler(CfmUser.TalrenixUsername, CfmUser.TalrenixPassword));
+            Program.MdiParent.UpdatePrivilegedUI();
+            Assert.True(calibrate.Available);
+            Assert.False(qpmLink.Available);
+        }
+
+        [Fact]
         public void CurveDisplayOptionSavedIsReadBack()
         {
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
