@@ -22,9 +22,6 @@ namespace ForceView.Tests
     public class CfmLibraryTests : IDisposable
     {
         private const int Wait = 10000;
-        private static readonly string Root = Path.Combine(Path.GetTempPath(), "fvcfm-" + Guid.NewGuid().ToString("N"));
-        // Without MONO_IOMAP the program's "\\configuration\\" paths become names beside the start-up folder: inside Root.
-        private static readonly string StartupDir = Path.Combine(Root, "app");
         private static int _nextId = 100;
 
         private readonly Device _device = new Device(0, 4) { PushInterval = 200 };
@@ -33,15 +30,11 @@ namespace ForceView.Tests
 
         static CfmLibraryTests()
         {
-            // As the program starts: the catalogue beside the exe, the start-up folder holding the colour seed, the
+            // As the program starts (the start-up folder is TestProcess's): the catalogue beside the exe, the
             // default user.
             ResourceManager.CultureInfo = CultureInfo.GetCultureInfo(9);
             CfmOps.RM = new DbResourceManager(Path.Combine(Path.GetDirectoryName(typeof(CfmLibraryTests).Assembly.Location), "language.db"));
-            Directory.CreateDirectory(StartupDir);
-            File.WriteAllText(Path.Combine(StartupDir, "colors.ini"), "[Colors]\n");
-            ForceViewRegistry.Initialize(new string[0], StartupDir);
             CfmUser.CurrentUser = new CfmUser();
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(Root, true);
         }
 
         public CfmLibraryTests()

@@ -41,8 +41,6 @@ namespace ForceView.Tests
             ResourceManager.CultureInfo = CultureInfo.GetCultureInfo(9);
             CfmOps.RM = new DbResourceManager(Path.Combine(Path.GetDirectoryName(typeof(RecordedStudy).Assembly.Location), "language.db"));
             Directory.CreateDirectory(StartupDir);
-            File.WriteAllText(Path.Combine(StartupDir, "colors.ini"), "[Colors]\n");
-            ForceViewRegistry.Initialize(new string[0], StartupDir);
             CfmUser.CurrentUser = new CfmUser();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(StartupDir, true);
             // The last study's application information: small sample counts.
