@@ -195,23 +195,15 @@ namespace ForceView.Tests
             Assert.True(CfmFiles.SaveSettings(profile, df.CurrentModel.ProductID, new[] { cs }, df.CurrentModel.Memory.DeviceSettings, new VersionInfo()));
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
 
-            // picks the profile and applies it; the messages that follow are closed
-            bool applied = false;
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
+            // picks the profile and applies it; the messages that follow are answered
+            System.Windows.Forms.Timer boxes = AnswerMessageBoxes(DialogResult.OK);
+            AnswerWhenShown<ForceView.Forms.ProfileSelectionForm>(dialog =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    box.Close();
-                Form dialog = Application.OpenForms.OfType<ForceView.Forms.ProfileSelectionForm>().FirstOrDefault();
-                if (dialog == null || applied)
-                    return;
-                applied = true;
                 dialog.Controls.Find("_lstProfileList", true).OfType<ListBox>().Single().SelectedIndex = 0;
                 dialog.Controls.Find("_cmdApply", true).OfType<Button>().Single().PerformClick();
                 if (dialog.Visible)
                     dialog.Close();
-            };
-            t.Start();
+            });
             // as in the program, where the dialog's folder tree fails on Linux (no drive letters) and the dialog goes on
             var onError = (System.Threading.ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(System.Threading.ThreadExceptionEventHandler), typeof(Program), "OnThreadException");
             Application.ThreadException += onError;
@@ -221,7 +213,7 @@ namespace ForceView.Tests
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(profile, channel.Registry.ProfilePath);
             PumpUntil(() => channel.ReadChannelSettings().LearnTolerance == 77);
-            t.Dispose();
+            boxes.Dispose();
             Program.Settings.Reload();
         }
 
