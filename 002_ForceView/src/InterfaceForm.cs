@@ -59,7 +59,7 @@ namespace ForceView
 			if (!String.IsNullOrEmpty(fullpath))
 			{
 				// Example: "C:\p\a.settings" gives "a". Null or empty input is returned unchanged.
-				var tokens = fullpath.Split(new[] { '\\' });
+				var tokens = fullpath.Split(new[] { '\\', '/' });
 				if (tokens.Length > 0)
 					return tokens[tokens.Length - 1].Replace(".settings", "");
 			}

@@ -550,6 +550,7 @@ namespace ForceView
             CfmDeviceModel model = new CfmDeviceModel(id);
             lock (Models)
                 Models.Add(model);
+            AutoProfiler.Add(model);
             model.Disposed += (s, e) =>
             {
                 lock (Models)

@@ -4,8 +4,10 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using CfmDeviceStandIn;
 using Talrenix.Cfm.Library;
 using Talrenix.Cfm.Protocol;
@@ -36,13 +38,13 @@ namespace ForceView.Tests
                 CfmUser.CurrentUser = new CfmUser("operator");
             Device.Start();
             ForceViewRegistry.Initialize(new[] { "interface" }, Dir);
-            Model = new CfmDeviceModel(1);
+            // device 1 as ForceView makes it (Add Device, auto-connect)
+            Model = Program.InitializeNewModel(1);
             Model.ConnectionArgs = new ConnectEventArgs(ConnectionType.Ethernet, new ConnectionInfo(IPAddress.Loopback, Device.Port, null));
             for (int i = 0; i < 200 && !(Model.Connected && Model.Memory.DeviceSettings != null); i++)
                 Thread.Sleep(50);
             for (byte n = 1; n <= 4; n++)
                 Model.AddChannel(new CfmChannel(n));
-            AutoProfiler.Add(Model);
 
             _socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Dir + "/fv pty,raw,echo=0,link=" + Dir + "/plc") { UseShellExecute = false });
             for (int i = 0; i < 100 && !File.Exists(Dir + "/plc"); i++)
@@ -140,6 +142,18 @@ namespace ForceView.Tests
             Assert.Equal("\x02" + "A005DB\x03", Reply());
             Assert.Equal(12, _f.Model.Channels[0].ReadChannelSettings().LearnCyclesMax);
             Assert.Equal(5, Talrenix.Cfm.Interface.Interface.GetProfileIndexOf(0));
+        }
+
+        [Fact]
+        public void TheSlotListShowsEachSlotsFileName()
+        {
+            Talrenix.Cfm.Interface.Profiles.Instance[7] = SaveProfile(13);
+
+            using (var form = new InterfaceForm())
+            {
+                var grid = (DataGridView)typeof(InterfaceForm).GetField("_dgprofiles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal("part13", grid.Rows[7].Cells[1].Value);
+            }
         }
 
         [Fact]
