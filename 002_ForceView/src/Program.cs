@@ -215,7 +215,7 @@ namespace ForceView
                     () => UserDatabase.GetUserNames().ToArray(), SetUser,
                     (user, permission) => { SetPermission(user, permission); return SetUser(user); },
                     () => Permissions.ToDictionary(p => p.Key, p => p.Key.ToString()), GetPermission),
-                new DeviceManager(GetAllDeviceModels, ShowConfiguration, () => MdiParent.Close(), LoadMachineConfiguration),
+                new DeviceManager(GetAllDeviceModels, ShowConfiguration, Application.Exit, LoadMachineConfiguration),
                 new LanguageManager(RM, MdiParent.TranslateTo));
         }
 

@@ -99,6 +99,8 @@ namespace ForceView.Tests
             CfmOps.Control = null;
             CfmOps.CallLogViewer -= Program.OnCallLogViewer;
             Program.MdiParent.Dispose();
+            Talrenix.Cfm.Library.Interop2.Stop();
+            ForceViewRegistry.Initialize(new string[0], StartupDir);
         }
 
         private static void PumpUntil(Func<bool> done, int ms = 15000)

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Talrenix.Cfm.Interop2;
 using Talrenix.Cfm.Library;
@@ -29,7 +31,7 @@ namespace ForceView.Tests
             ForceViewRegistry.Initialize(new string[0], TestProcess.StartupDir);
         }
 
-        private static T Client<T>(string progId)
+        internal static T Client<T>(string progId)
         {
             return (T)Activator.GetObject(typeof(T), "ipc://" + BaseManager.PortName + "/" + progId);
         }
@@ -76,6 +78,71 @@ namespace ForceView.Tests
 
             Assert.Equal(LoadProfileError.InvalidFileExtension, Talrenix.Cfm.Library.Interop2.LoadProfile("/tmp/part.txt", 1, 1, true));
             Assert.Equal(LoadProfileError.InvalidId, Talrenix.Cfm.Library.Interop2.LoadProfile("/tmp/part.settings", 77, 1, true));
+        }
+    }
+
+    /// <summary>
+    /// The interop2 client against ForceView's own managers (Program.StartInterop2) and a device window.
+    /// </summary>
+    public partial class ForceViewTests
+    {
+        /// <summary>
+        /// Publishes the managers as ForceView's start does with the interop2 switch (withdrawn in Dispose).
+        /// </summary>
+        private static void StartInterop2()
+        {
+            ForceViewRegistry.Initialize(new[] { "interop2" }, StartupDir);
+            typeof(Program).GetMethod("StartInterop2", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        [Fact]
+        public void ALearnTheClientStartsIsReportedOnceAndThenEachCrimpsOutcome()
+        {
+            StartInterop2();
+            DeviceForm df = ConnectDeviceWindow(1);
+            IEventManager events = Interop2Tests.Client<IEventManager>(ProgIds.Event);
+            var codes = new List<EventCode>();
+
+            Assert.True(Interop2Tests.Client<IDeviceManager>(ProgIds.Device).StartLearn(df.CurrentModel.Id, 1));
+            PumpUntil(() =>
+            {
+                EventCode code;
+                int id, channel;
+                while (events.EventCount > 0)
+                {
+                    events.GetEventCode(out code, out id, out channel);
+                    if (code == EventCode.Learning || codes.Contains(EventCode.Learning))
+                        codes.Add(code);
+                }
+                return codes.Count(c => c == EventCode.RunSuccess || c == EventCode.RunFailed) >= 3;
+            });
+
+            Assert.Equal(1, codes.Count(c => c == EventCode.LearnSuccess));
+            Assert.All(codes.Skip(codes.IndexOf(EventCode.LearnSuccess) + 1), c => Assert.True(c == EventCode.RunSuccess || c == EventCode.RunFailed));
+        }
+
+        [Fact]
+        public void TheClientsShutDownClosesForceViewAsItsExitDoes()
+        {
+            StartInterop2();
+            // the program's exit closes the windows it shows
+            bool shown = false;
+            Program.MdiParent.Shown += (s, e) => shown = true;
+            Program.MdiParent.Show();
+            PumpUntil(() => shown);
+            DeviceForm df = ConnectDeviceWindow(1);
+            IEventManager events = Interop2Tests.Client<IEventManager>(ProgIds.Event);
+
+            Interop2Tests.Client<IDeviceManager>(ProgIds.Device).ShutDown();
+            PumpUntil(() => Program.MdiParent.IsDisposed);
+
+            Assert.True(df.IsDisposed);
+            Assert.False(df.CurrentModel.Connected);
+            EventCode code = EventCode.None;
+            int id, channel;
+            while (events.EventCount > 0 && code != EventCode.Shutdown)
+                events.GetEventCode(out code, out id, out channel);
+            Assert.Equal(EventCode.Shutdown, code);
         }
     }
 }

@@ -1373,10 +1373,10 @@ public class CfmChannel : IDisposable, ITranslatable, INotifyPropertyChanged
 			switch (mode)
 			{
 				case Mode.Run:
-					if (this._lastMode == Mode.NoLearn)
+					if (this._lastMode != Mode.Learn)
 					{
-						// The Run that follows a Learn-to-Run step raises Learned once and clears
-						// the latch, instead of Run or RunFailed.
+						// A Run after any mode but Learn raises Run or RunFailed; the Run that follows
+						// a Learn-to-Run step raises Learned once and clears the latch instead.
 						if (_isLearn == true)
 						{
 							_isLearn = false; 
