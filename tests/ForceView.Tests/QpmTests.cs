@@ -96,7 +96,7 @@ namespace ForceView.Tests
         }
 
         [Fact]
-        public void HostReceivesCycleCountsFromTheDevice()
+        public void HostReceivesCycleCountsReadsTheChannelAndLogsIt()
         {
             var got = new ManualResetEventSlim();
             CfmInterface.CfmProdCounts counts = null;
@@ -115,6 +115,13 @@ namespace ForceView.Tests
                 Assert.Equal(0, counts.Channel);
                 Assert.True(counts.Total > 0);
                 Assert.Equal(counts.Total, CfmInterface.Instance.ProductionCount);
+
+                ProcessError pe;
+                CfmInterface.Instance.ReadAllCfmSettingsCurve(0, out pe);
+                Assert.Equal(ProcessError.Ok, pe);
+                string log = Path.Combine(TestProcess.StartupDir, "host.fvdb");
+                Assert.True(CfmInterface.Instance.StartLogger(0, log));
+                Assert.True(File.Exists(log));
             }
             finally
             {

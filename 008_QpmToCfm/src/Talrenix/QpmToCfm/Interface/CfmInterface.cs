@@ -321,6 +321,7 @@ namespace Talrenix.QpmToCfm.Interface
                     // critical alert is raised.
                     if (_cfmUnit.Model.LogStart(logPath, _cfmUnit.Model.Channels[channelIndex], out int spaceFreeMB, out bool diskLow, out bool diskCritical))
                     {
+                        success = true;
                         IsDiskLow = diskLow;
                         if (diskLow)
                         {
@@ -388,8 +389,8 @@ namespace Talrenix.QpmToCfm.Interface
                 if (channelIndex < _cfmUnit.Model.Channels.Count)
                 {
                     // Channel settings are read first, then the device, input, output and
-                    // interface settings, then both curves. The flag is set after the requests are
-                    // issued.
+                    // interface settings, then both curves. The flag and pe are set after the
+                    // requests are issued.
                     _cfmUnit.Model.Channels[channelIndex].ReadChannelSettings();
                     _cfmUnit.Model.ReadDeviceSettings();
                     _cfmUnit.Model.ReadInputSettings();
@@ -399,6 +400,7 @@ namespace Talrenix.QpmToCfm.Interface
                     _cfmUnit.Model.Channels[channelIndex].ReadCurve(Mode.Learn);
                     _cfmUnit.Model.Channels[channelIndex].ReadCurve(Mode.Use);
                     IsCurvesSettingsReceived = true;
+                    pe = ProcessError.Ok;
                 }
             }
         }
