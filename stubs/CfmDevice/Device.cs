@@ -187,12 +187,14 @@ namespace CfmDeviceStandIn
                 _currentPart[ch] = -1;
             _outputs = OutputSettings.Default.ToString();
             _inputs = InputSettings.Default.ToString();
-            // Its own address is the one it listens on.
+            // Its own address is the one it listens on, set as on a configured unit: static, with a gateway.
             ICfmIPSettings ip = CfmIPSettings.Default.Clone();
             ip.IpState = IpSate.Static;
             ip.IpOctet1 = 127;
             ip.IpOctet4 = 1;
             ip.SubMaskOctet1 = 255;
+            ip.GatewayOctet1 = 127;
+            ip.GatewayOctet4 = 254;
             _ip = ip.ToString();
         }
 
@@ -712,9 +714,13 @@ namespace CfmDeviceStandIn
             Put32(f, 25, _failSigma[ch]);
             Put32(f, 29, _failGross[ch]);
             int vr0 = n / 5, vr100 = n - n / 5;
+            // Each region lies where the curve first reaches its level (percent of the target), VR4 where it last is.
             ushort[] regions = { cs.VRegion1, cs.VRegion2, cs.VRegion3, cs.VRegion4 };
             for (int i = 0; i < 4; i++)
-                Put16(f, 34 + 2 * i, vr0 + (vr100 - vr0) * regions[i] / 100);
+            {
+                Predicate<ushort> reached = v => v >= _target[ch] * regions[i] / 100;
+                Put16(f, 34 + 2 * i, Math.Max(0, i < 3 ? Array.FindIndex(samples, reached) : Array.FindLastIndex(samples, reached)));
+            }
             Put16(f, 42, vr0);
             Put16(f, 44, vr100);
             Put16(f, 48, cs.AlignmentHeight);

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Talrenix.Cfm.Controls;
+using Talrenix.Cfm.Imaging;
 using Talrenix.Cfm.Library;
 using Talrenix.Cfm.Protocol;
 using Xunit;
@@ -66,25 +67,36 @@ namespace ForceView.Tests
         }
 
         [Fact]
-        public void AcceptedVerificationRegionIsWrittenToTheDevice()
+        public void VerificationRegionMovedOnTheCurveIsWrittenAsItsLevel()
         {
             DeviceForm df = ConnectDeviceWindow();
             CfmChannel channel = df.CurrentChannel;
-            PumpUntil(() => channel.Memory.RunCurve != null && channel.Memory.LearnCurve != null);
-            // a value the region's computation (1 to 255) never gives
-            IChannelSettings cs = channel.Memory.ChannelSettings.Clone();
-            cs.VRegion1 = 0;
-            Assert.True(df.CurrentModel.Write(cs));
+            CurveImage image = channel.CurveImage;
+            PumpUntil(() => image.LearnCurve != null);
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
-
-            channel.CurveImage.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => (string)i.Tag == "VR1").PerformClick();
+            image.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => (string)i.Tag == "VR2").PerformClick();
+            // the window is not on screen (its main window is not shown): the image is drawn by hand
+            image.DrawToBitmap(new Bitmap(image.Width, image.Height), image.ClientRectangle);
+            ICurveResponse learn = image.LearnCurve;
+            // the left button pressed over the learn curve halfway between VR2's and VR3's locations
+            Action<int> press = at => typeof(Control).GetMethod("OnMouseDown", Private).Invoke(image, new object[] { new MouseEventArgs(MouseButtons.Left, 1,
+                ((CurveImageState)image.State).LearnData.Points[at].X, 10, 0) });
+            int put = (learn.VrLoc2 + learn.VrLoc3) / 2;
+            press(put);
+            Assert.NotEqual(learn.VrLoc2, image.RegionLocation);
+            RunHandler(df, "OnRegionReset");
+            Assert.Equal(learn.VrLoc2, image.RegionLocation);
+            press(put);
+            int level = (int)Math.Round(learn.Data[image.RegionLocation] * 100f / learn.TargPeakRaw);
             ToolTip tips = TerminalValidationTests.Field<ToolTip>(df, "_tooltip");
-            Button accept = channel.CurveImage.Controls.OfType<Button>().Single(b => tips.GetToolTip(b) == CfmOps.RM.GetString("DF_RegionsAccept"));
-            // the button's own handler: the window is not on screen (its main window is not shown), so a click would not reach it
+            Button accept = image.Controls.OfType<Button>().Single(b => tips.GetToolTip(b) == CfmOps.RM.GetString("DF_RegionsAccept"));
+            // the button's own handler: a click would not reach the window off screen
             RunHandler(df, "OnRegionAccept", accept);
 
-            PumpUntil(() => channel.ReadChannelSettings().VRegion1 != 0);
-            Assert.False(channel.CurveImage.ShowVR1);
+            PumpUntil(() => channel.ReadChannelSettings().VRegion2 == level);
+            IChannelSettings cs = channel.ReadChannelSettings();
+            Assert.InRange(level, cs.VRegion1 + 1, cs.VRegion3 - 1);
+            Assert.False(image.ShowVR2);
         }
 
         [Fact]

@@ -181,6 +181,25 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void ExportCsvInTheSettingsDialogWritesTheDialogsValues()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            string csv = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".csv");
+            AnswerWhenShown<SettingsForm>(f =>
+            {
+                Find<NumericUpDown>(f, "_numTolerance").Value = 7.7m;
+                AnswerFileDialog(Program.SaveFileDialog, csv);
+                using (AnswerMessageBoxes(DialogResult.Yes))
+                    RunHandler(f, "OnSaveFriendlyFormat");
+                f.Close();
+            });
+
+            Program.SettingsForm.ShowDialog(df, df.CurrentModel, 0);
+
+            Assert.Contains("LearnTolerance, 7.7%", File.ReadAllLines(csv));
+        }
+
+        [Fact]
         public void ProfileChosenInTheDeviceWindowIsLoadedIntoTheChannel()
         {
             // an unnamed single channel auto-logs into the root folder ("\\" + file name)

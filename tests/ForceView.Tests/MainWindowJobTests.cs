@@ -213,22 +213,52 @@ namespace ForceView.Tests
         }
 
         [Fact]
-        public void MachineConfigurationAppliedIsHeldByTheDevice()
+        public void UserGuideIsShippedBesideTheProgram()
+        {
+            // Help opens it beside the program (Application.StartupPath, which in the test host is the SDK's host folder)
+            string guide = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "ForceView User Guide.pdf"));
+
+            Assert.StartsWith("%PDF-", guide);
+            Assert.Contains("(" + Program.RM.GetString("menu_ForceViewHelp").TrimEnd('.') + ")", guide);
+        }
+
+        [Fact]
+        public void MachineConfigurationDefaultsAppliedGiveEachChannelItsOwnInterfaceBlock()
         {
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
             DeviceForm df = ConnectDeviceWindow();
-            int timeout = -1;
+            CfmDeviceModel model = df.CurrentModel;
+            // the preset holds 500 ms on channel 1 and 123 ms on channel 2; the device then holds 250 ms on channel 2
+            IInterfaceSettings[] infs = model.Channels.Select(c => c.ReadInterfaceSettings()).ToArray();
+            infs[0].TrigExtTimeout = 500;
+            infs[1].TrigExtTimeout = 123;
+            string preset;
+            Program.GetDefaultFilePath(model.ProductID, ".machine", out preset);
+            Assert.True(CfmFiles.SaveSettings(preset, model.ProductID, model.Memory.DeviceSettings, infs, model.ReadInputSettings(), model.ReadOutputSettings(), null, new VersionInfo()));
+            infs[1].TrigExtTimeout = 250;
+            Assert.True(model.Write(infs[1]));
+            string csv = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".csv");
+            string gateway = null;
             AnswerWhenShown<MachConfigForm>(f =>
             {
-                NumericUpDown box = Find<NumericUpDown>(f, "_numLearnTimeout");
-                box.Value = timeout = (int)(box.Value < box.Maximum ? box.Value + 1 : box.Value - 1);
+                using (AnswerMessageBoxes(DialogResult.Yes))
+                {
+                    RunHandler(f, "OnLoadDefaults");
+                    AnswerFileDialog(Program.SaveFileDialog, csv);
+                    RunHandler(f, "OnSaveFriendlyFormat");
+                }
+                RunHandler(f, "OnRefreshIP", Find<Button>(f, "_btnRefreshIP"));
+                gateway = Find<TextBox>(f, "_txtGateway").Text;
                 Find<Button>(f, "_btnApply").PerformClick();
             });
 
             RunHandler(df, "OnMachConfig");
 
-            PumpUntil(() => timeout >= 0 && !Program.MachConfigForm.Visible);
-            Assert.Equal(timeout, df.CurrentModel.ReadOutputSettings().LearnTimeout);
+            PumpUntil(() => gateway != null && !Program.MachConfigForm.Visible);
+            File.Delete(preset);
+            Assert.Equal(new uint[] { 500, 123 }, model.Channels.Select(c => c.ReadInterfaceSettings().TrigExtTimeout));
+            Assert.Equal(new[] { "TrigExtTimeout, 500 ms", "TrigExtTimeout, 123 ms" }, File.ReadAllLines(csv).Where(l => l.StartsWith("TrigExtTimeout")));
+            Assert.Equal("127.0.0.254", gateway);
         }
 
         [Fact]

@@ -21,6 +21,7 @@ namespace Talrenix.Cfm.Imaging
         bool _showVR1, _showVR2, _showVR3, _hideDifferences;
         Color _bgHrColor = Color.Empty, _bgPeakColor = Color.Empty;
         int _penRunWidth = 1, _penLearnWidth = 1, _seperatorWidth = 2;
+        int _regionLocation = -1;
         Button _gainEnableButton, _gainProcessButton;
 
         public CurveImage(CfmChannel channel)
@@ -63,6 +64,7 @@ namespace Talrenix.Cfm.Imaging
             {
                 _learnCurve = value;
                 _state.LearnData.Curve = value;
+                _regionLocation = -1;
                 ReCalculateDifferenceCurve();
             }
         }
@@ -94,6 +96,23 @@ namespace Talrenix.Cfm.Imaging
         {
             get { return _showVR3; }
             set { _showVR3 = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// The learn curve sample where the region shown starts: where the user put it with the mouse, else the
+        /// learn curve's own location of it (VrLoc1 for VR1, and so on); -1 with no region shown.
+        /// </summary>
+        public int RegionLocation
+        {
+            get
+            {
+                return ShownRegion == 0 || _learnCurve == null ? -1 : _regionLocation >= 0 ? _regionLocation : Locations(_learnCurve)[ShownRegion - 1];
+            }
+        }
+
+        int ShownRegion
+        {
+            get { return _showVR1 ? 1 : _showVR2 ? 2 : _showVR3 ? 3 : 0; }
         }
 
         /// <summary>
@@ -331,24 +350,59 @@ namespace Talrenix.Cfm.Imaging
         }
 
         /// <summary>
-        /// Shades the verification region being adjusted (VR1: VrLoc1 to VrLoc2, and so on).
+        /// Shades the verification region being adjusted, from its start (RegionLocation) to the next location (VrLoc2 for VR1, and so on).
         /// </summary>
         void DrawRegionOverlay()
         {
             CurveData learn = _state.LearnData;
-            int region = _showVR1 ? 1 : _showVR2 ? 2 : _showVR3 ? 3 : 0;
+            int region = ShownRegion;
             if (region == 0 || !learn.ContainsData)
             {
                 return;
             }
-            int[] locations = { learn.Curve.VrLoc1, learn.Curve.VrLoc2, learn.Curve.VrLoc3, learn.Curve.VrLoc4 };
+            int[] locations = Locations(learn.Curve);
             int last = learn.Points.Length - 1;
-            int x1 = learn.Points[Math.Min(last, locations[region - 1])].X;
+            int x1 = learn.Points[Math.Min(last, RegionLocation)].X;
             int x2 = learn.Points[Math.Min(last, locations[region])].X;
             using (Brush shade = new SolidBrush(Color.FromArgb(70, Color.White)))
             {
                 _state.Graphics.FillRectangle(shade, x1, 0, Math.Max(1, x2 - x1), _state.ActualHeight);
             }
+        }
+
+        static int[] Locations(ICurveResponse learn)
+        {
+            return new int[] { learn.VrLoc1, learn.VrLoc2, learn.VrLoc3, learn.VrLoc4 };
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            MoveRegion(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            MoveRegion(e);
+        }
+
+        /// <summary>
+        /// While a region is shown, the left button puts its start on the learn curve sample under the mouse,
+        /// after the start of the region before it and before its own end.
+        /// </summary>
+        void MoveRegion(MouseEventArgs e)
+        {
+            int region = ShownRegion;
+            Point[] points = _state.LearnData.Points;
+            if (e.Button != MouseButtons.Left || region == 0 || !_state.LearnData.ContainsData)
+            {
+                return;
+            }
+            int[] locations = Locations(_learnCurve);
+            int sample = Math.Max(0, Array.FindLastIndex(points, p => p.X <= e.X));
+            _regionLocation = Math.Max(region == 1 ? 0 : locations[region - 2] + 1, Math.Min(locations[region] - 1, sample));
+            Invalidate();
         }
 
         /// <summary>

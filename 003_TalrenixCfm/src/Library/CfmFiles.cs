@@ -516,7 +516,8 @@ namespace Talrenix.Cfm.Library
                         }
                         else if (name.ToLower() == XmlNodeName[(int)XmlNodeID.Interface].ToLower())
                         {
-                            IInterfaceSettings infsetting = new InterfaceSettings(CommOps.GetString(buf));
+                            // The blocks stand in channel order; each gets a header naming its channel, as a read does.
+                            IInterfaceSettings infsetting = new InterfaceSettings(new TextResponse { Header = new MessageHeader("PF", '0', '7', infsettings.Count + 1) }, CommOps.GetString(buf));
                             infsettings.Add(infsetting);
                         }
                         else if (name.ToLower() == XmlNodeName[(int)XmlNodeID.Device].ToLower())
@@ -885,7 +886,7 @@ namespace Talrenix.Cfm.Library
 
         /// <summary>
         /// On 64-bit Windows this returns the 32-bit system folder rather than the native one.
-        /// rootDrive receives that folder's drive root.
+        /// rootDrive receives that folder's drive root; without a system folder (Linux: ""), the user's home.
         /// </summary>
         public static string GetSystemDirectory(out string rootDrive)
         {
@@ -899,7 +900,7 @@ namespace Talrenix.Cfm.Library
                 sysDir = Environment.GetFolderPath(Environment.SpecialFolder.System);
             }
 
-            rootDrive = Path.GetPathRoot(sysDir);
+            rootDrive = sysDir == "" ? Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) : Path.GetPathRoot(sysDir);
             return sysDir;
         }
 

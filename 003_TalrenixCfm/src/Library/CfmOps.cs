@@ -244,37 +244,32 @@ namespace Talrenix.Cfm.Library
 
         public static void FindVRValue1(CfmChannel channel, IChannelSettings cs)
         {
-            cs.VRegion1 = FindVRValue(channel, 0);
+            cs.VRegion1 = FindVRValue(channel, cs, 0);
         }
 
         public static void FindVRValue2(CfmChannel channel, IChannelSettings cs)
         {
-            cs.VRegion2 = FindVRValue(channel, 1);
+            cs.VRegion2 = FindVRValue(channel, cs, 1);
         }
 
         public static void FindVRValue3(CfmChannel channel, IChannelSettings cs)
         {
-            cs.VRegion3 = FindVRValue(channel, 2);
+            cs.VRegion3 = FindVRValue(channel, cs, 2);
         }
 
         /// <summary>
-        /// The run curve's deviation from the learn curve inside a verification region, in percent
-        /// of the learn curve's area there, rounded up (1 to 255).
+        /// The level of the shown learn curve where the user put the region (CurveImage.RegionLocation), in percent of
+        /// its target peak, kept above the level of the region before it and below the next one's (1 to 98).
         /// </summary>
-        private static ushort FindVRValue(CfmChannel channel, int region)
+        private static ushort FindVRValue(CfmChannel channel, IChannelSettings cs, int region)
         {
-            ICurveResponse learn = channel.Memory.LearnCurve, run = channel.Memory.RunCurve;
-            if (learn == null || run == null || learn.Data == null || run.Data == null)
-                return 1;
-            int[] locations = { learn.VrLoc1, learn.VrLoc2, learn.VrLoc3, learn.VrLoc4 };
-            int end = Math.Min(Math.Min(locations[region + 1], learn.Data.Length), run.Data.Length);
-            double area = 0, difference = 0;
-            for (int i = locations[region]; i < end; i++)
-            {
-                area += learn.Data[i];
-                difference += Math.Abs(run.Data[i] - learn.Data[i]);
-            }
-            return (ushort)Math.Max(1, Math.Min(255, Math.Ceiling(area == 0 ? 0 : difference * 100 / area)));
+            ICurveResponse learn = channel.CurveImage.LearnCurve;
+            int location = channel.CurveImage.RegionLocation;
+            int[] levels = { 0, cs.VRegion1, cs.VRegion2, cs.VRegion3, 99 };
+            if (location < 0 || location >= learn.Data.Length || learn.TargPeakRaw == 0)
+                return (ushort)levels[region + 1];
+            int level = (int)Math.Round(learn.Data[location] * 100f / learn.TargPeakRaw);
+            return (ushort)Math.Max(levels[region] + 1, Math.Min(levels[region + 2] - 1, level));
         }
 
         /// <summary>
