@@ -430,6 +430,7 @@ namespace Talrenix.Cfm.TerminalValidation
             // _lblPassFail
             // 
             this._lblPassFail.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this._lblPassFail.AutoSize = true;
             this._lblPassFail.Font = new Font("Trebuchet MS", 24F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this._lblPassFail.ForeColor = Color.FromArgb(192, 0, 0);
             this._lblPassFail.Location = new Point(6, 457);

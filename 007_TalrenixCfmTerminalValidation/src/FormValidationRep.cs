@@ -609,7 +609,7 @@ namespace Talrenix.Cfm.TerminalValidation
             // pass.
             pass &= criteriaCount > 0;
             _lblPassFail.Text = pass ? CfmOps.RM.GetString(ResourceProperty.tmv_Passed).ToUpper() : CfmOps.RM.GetString(ResourceProperty.tmv_Failed);
-            _lblPassFail.ForeColor = pass ? Color.Green : Color.FromArgb(0, 192, 0, 0);
+            _lblPassFail.ForeColor = pass ? Color.Green : Color.FromArgb(192, 0, 0);
         }
         /// <summary>
         /// Updates the controls in our UserControls using our stored _applicationInfo values.
@@ -1614,6 +1614,9 @@ namespace Talrenix.Cfm.TerminalValidation
                 {
                     // Render Bitmap
                     ctrl.DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                    // Mono's DrawToBitmap paints the control alone, without its children.
+                    if (Type.GetType("Mono.Runtime") != null)
+                        DrawChildren(ctrl, bitmap, Point.Empty);
 
                     // Save the bitmap to the same dir as the executable. 
                     string dirAppStartup = System.IO.Path.Combine(Application.StartupPath, pngFileTitle);
@@ -1635,6 +1638,25 @@ namespace Talrenix.Cfm.TerminalValidation
                 MessageBox.Show(ex.Message, CfmMessages.CaptionForceview3, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             return null;
+        }
+
+        /// <summary>
+        /// Paints the children of a control over its bitmap, back to front, each at its place. A child is painted when
+        /// it is itself shown (Mono's VisibleInternal), also on a tab page that is not selected.
+        /// </summary>
+        private static void DrawChildren(Control parent, Bitmap bitmap, Point origin)
+        {
+            var shown = typeof(Control).GetProperty("VisibleInternal", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = parent.Controls[i];
+                if ((bool)shown.GetValue(child))
+                {
+                    var bounds = new Rectangle(origin.X + child.Left, origin.Y + child.Top, child.Width, child.Height);
+                    child.DrawToBitmap(bitmap, bounds);
+                    DrawChildren(child, bitmap, bounds.Location);
+                }
+            }
         }
 
         /// <summary>

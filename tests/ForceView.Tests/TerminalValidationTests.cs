@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -208,6 +209,18 @@ namespace ForceView.Tests
             return form;
         }
 
+        /// <summary>
+        /// Whether an image holds a pixel of the colour (text drawn in it).
+        /// </summary>
+        private static bool Shows(Bitmap image, Color color)
+        {
+            for (int x = 0; x < image.Width; x++)
+                for (int y = 0; y < image.Height; y++)
+                    if (image.GetPixel(x, y).ToArgb() == color.ToArgb())
+                        return true;
+            return false;
+        }
+
         [Fact]
         public void ALiveStudyLearnsCollectsTheFourKindsOfCrimpsAndLogsThem()
         {
@@ -255,7 +268,14 @@ namespace ForceView.Tests
                 string mean = Field<Label>(rep, "_lblMeanPeakGood").Text;
                 Assert.StartsWith(CfmOps.RM.GetString("tmv_MeanPeak") + ": ", mean);
                 Assert.NotEqual(CfmOps.RM.GetString("tmv_MeanPeak") + ": 0", mean);
-                Assert.False(string.IsNullOrEmpty(Field<Label>(rep, "_lblPassFail").Text));
+                // The stand-in's empty crimps peak near the learned peak: the headroom is below the minimum, the study fails.
+                Label verdict = Field<Label>(rep, "_lblPassFail");
+                Assert.Equal("FAILED", verdict.Text);
+                using (var shot = new Bitmap(verdict.Width, verdict.Height))
+                {
+                    verdict.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                    Assert.True(Shows(shot, Color.FromArgb(192, 0, 0)), "FAILED is not drawn");
+                }
             }
             finally
             {
@@ -292,6 +312,11 @@ namespace ForceView.Tests
                 string text = File.ReadAllText(pdf);
                 Assert.StartsWith("%PDF-", text);
                 Assert.Equal(6, System.Text.RegularExpressions.Regex.Matches(text, @"/Type\s*/Page\b").Count);
+                // The images it carries: the results summary with its verdict, and a legend.
+                using (var summary = new Bitmap(Path.Combine(Application.StartupPath, "tempResultsSumm.png")))
+                    Assert.True(Shows(summary, Color.FromArgb(192, 0, 0)), "the results summary has no verdict");
+                using (var legend = new Bitmap(Path.Combine(Application.StartupPath, "tempLegendPeak.png")))
+                    Assert.True(Shows(legend, Color.SaddleBrown), "the legend is blank");
             }
             finally
             {
