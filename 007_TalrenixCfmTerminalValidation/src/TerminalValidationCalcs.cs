@@ -50,17 +50,17 @@ namespace Talrenix.Cfm.TerminalValidation
         public static string Units { get; set; }    	// CDA/mm/mm^2/N
 
         /// <summary>
-        /// Peak of the last curve in LearnCurveATR table.
+        /// Peak of the last curve in LearnCurveATR table, else of CurveLearnResp (a reviewed study's learn curve).
         /// </summary>
         public int LearnPeak
         { 
 	        get {
-                // A null last entry yields 0, the same as an empty table.
+                // A null last entry yields the learn response's peak, the same as an empty table; 0 without either.
                 if (LearnCurveATR.Count > 0 && LearnCurveATR[LearnCurveATR.Count - 1] != null)
                 {
                     return LearnCurveATR[LearnCurveATR.Count - 1].ActPeak;
                 }
-                else return 0; 
+                else return CurveLearnResp?.ActPeak ?? 0; 
 	        }
         }
 

@@ -248,6 +248,11 @@ namespace ForceView.Tests
                 var texts = form.LogFileStatNumbers.Controls[0].Controls.Cast<Control>().Select(c => c.Text).ToList();
                 Assert.Contains($"{CfmOps.RM.GetString("tmv_GoodCrimps")}: 4 / 4", texts);
                 Assert.Contains($"{CfmOps.RM.GetString("tmv_EmptyCrimps")}: 2 / 2", texts);
+                // The study's learn peak and headroom, as the live study had them (a study logs no learn rows).
+                Assert.Contains($"{CfmOps.RM.GetString("tmv_LearnPeak")}: {_study.LearnTarget}", texts);
+                float headroom = Field<List<TermProcess>>(form, "_listTermProcess")[(int)Process.MakeGoodCrimps].Headroom;
+                Assert.NotEqual(0f, headroom);
+                Assert.Equal(_study.Steps[(int)Process.MakeGoodCrimps].Headroom, headroom, 3);
             }
             finally
             {
