@@ -6,6 +6,7 @@ using System.Drawing;
 using static System.Environment;
 using System.Windows.Forms;
 using Talrenix.Cfm.TerminalValidation.Properties;
+using Transitions;
 // ReSharper disable LocalizableElement
 // ReSharper disable InconsistentNaming
 
@@ -70,6 +71,14 @@ public class FormProgress : Form
             Top = Owner.Top + 100;
         }
     }
+    #endregion
+
+    #region Event Handler
+
+    private void OnTransitionCompletedEvent(object sender, Transition.Args e)
+    {
+    }
+
     #endregion
 
     #region Methods

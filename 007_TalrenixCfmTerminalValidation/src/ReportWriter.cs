@@ -6,6 +6,8 @@ using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 
+using Transitions;
+
 using Talrenix.Cfm.Library;
 using Talrenix.Cfm.Protocol;
 
