@@ -497,8 +497,8 @@ namespace ForceView
             // If the log file is for the CPM 5000
             if (_logHeader != null)
             {
-                // A CPM5000 log shows only the header. The toolbar, channel choice, playback group
-                // and status strip are hidden, and the header is widened to the panel width less
+                // A CPM5000 log shows its header and channels. The toolbar, channel choice, playback
+                // group and status strip are hidden, and the header is widened to the panel width less
                 // 10 px (a 953 px panel gives a 943 px header).
                 bool isCpmOnly = _logHeader.ProductID == "CPM5000";
 
@@ -555,7 +555,7 @@ namespace ForceView
             if (channels.Length > 0)
                 _currentChannel = channels[0];
             else
-                _tabChannels.SelectedIndex = -1; // no tab (a CPM log): Mono looks for tab 0 on entering
+                _tabChannels.SelectedIndex = -1; // no tab: Mono looks for tab 0 on entering
 
             Text = Program.RM.GetString("LV_LogViewer") + " - " + Program.OpenFileDialog.FileName;
         }

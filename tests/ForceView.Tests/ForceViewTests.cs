@@ -356,33 +356,6 @@ namespace ForceView.Tests
         }
 
         [Fact]
-        public void CpmCsvLogOpensShowingItsHeader()
-        {
-            string row = "{0},1,12/14/2026 07:0{0}:00,c,P1,0,1,0,0,0,10.0,1.5,100,100,100,100,100,100,50,100,150,200,60,61,"
-                + "105,231,222,240,0,100,100,100,0,30,5,5,5,5,5,5,5280,5280,{1},0,10,2000,10";
-            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".csv");
-            File.WriteAllLines(path, new[]
-            {
-                "Date of Export,12/14/2026,07:00:00",
-                "CPM5000,1.2.0",
-                "RecID,MachID,DateStamp,Comment,PartNo,ErrorClass,Channel,TotalPass,TotalFail,PassFail,CDAL,CDA,ER1,ER2,ER3,"
-                    + "CR1L,CR2L,CR3L,VR1,VR2,VR3,VR4,VR_0,VRLoc1,VRLoc2,VRLoc3,VRLoc4,VR_100,CMMEnable,CME1,CME2,CME3,"
-                    + "SigmaEnabled,SigmaLim,R1Hi,R1Lo,R2Hi,R2Lo,R3Hi,R3Lo,Peak,PeakTarg,Mode,Alignment,Curve",
-                string.Format(row, 1, "Learn"),
-                string.Format(row, 2, "Run"),
-            });
-
-            using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
-            {
-                TabControl tabs = viewer.Controls.Find("_tabChannels", true).OfType<TabControl>().Single();
-                Assert.Equal(0, tabs.TabCount);
-                // as activating the viewer in the main window does
-                viewer.ActiveControl = tabs;
-                Assert.EndsWith("CPM5000", viewer.Controls.Find("_lblProdID", true).Single().Text);
-            }
-        }
-
-        [Fact]
         public void DefaultPresetPathIsEmptyUntilAPresetIsSaved()
         {
             string savePath;

@@ -213,6 +213,38 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void CpmCsvLogOpensWithEachCrimpAsARecordOfItsChannel()
+        {
+            string row = "{0},1,12/14/2026 07:0{0}:00,c,P1,0,1,0,0,0,10.0,1.5,100,100,100,100,100,100,50,100,150,200,60,61,"
+                + "105,231,222,240,0,100,100,100,0,30,5,5,5,5,5,5,{2},5280,{1},0,10,2000,10";
+            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(path, new[]
+            {
+                "Date of Export,12/14/2026,07:00:00",
+                "CPM5000,1.2.0",
+                "RecID,MachID,DateStamp,Comment,PartNo,ErrorClass,Channel,TotalPass,TotalFail,PassFail,CDAL,CDA,ER1,ER2,ER3,"
+                    + "CR1L,CR2L,CR3L,VR1,VR2,VR3,VR4,VR_0,VRLoc1,VRLoc2,VRLoc3,VRLoc4,VR_100,CMMEnable,CME1,CME2,CME3,"
+                    + "SigmaEnabled,SigmaLim,R1Hi,R1Lo,R2Hi,R2Lo,R3Hi,R3Lo,Peak,PeakTarg,Mode,Alignment,Curve",
+                string.Format(row, 1, "Learn", 5280),
+                string.Format(row, 2, "Run", 5324),
+                string.Format(row, 3, "Run", 5236),
+            });
+            AnswerFileDialog(Program.OpenFileDialog, path);
+
+            RunHandler(Program.MdiParent, "OnLogOpenCPM");
+
+            using (LogViewForm viewer = Program.MdiParent.MdiChildren.OfType<LogViewForm>().Single())
+            {
+                CfmChannel channel = FirstLogChannel(viewer).CfmChannel;
+                Assert.EndsWith("CPM5000", Find<Label>(viewer, "_lblProdID").Text);
+                // forces are stored in newtons and shown in pounds (/4.4)
+                Assert.Equal(new[] { 1210, 1190 }, channel.LoggedEntries.Select(e => (int)e.RunCurve.ActPeak));
+                Assert.Same(channel.LoggedEntries[0].RunCurve, channel.CurveImage.RunCurve);
+                Assert.NotNull(channel.CurveImage.LearnCurve);
+            }
+        }
+
+        [Fact]
         public void MachineConfigurationAppliedIsHeldByTheDevice()
         {
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));

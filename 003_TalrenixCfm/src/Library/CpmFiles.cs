@@ -709,6 +709,10 @@ namespace Talrenix.Cfm.Library
 
                         entry.ChannelSettings = new Protocol.ChannelSettingsResponse(rawChanSettings).Settings;
 
+                        // The log names no device: it stands as one with as many hardware channels
+                        // as the entry's channel number (character 22 of the record).
+                        entry.DeviceSettings = new Protocol.DeviceSettings(null, new string('0', 22) + channelNum.ToString("X") + "0");
+
 
                         entries.Add(entry);
                     }
