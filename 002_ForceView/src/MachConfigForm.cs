@@ -140,12 +140,12 @@ namespace ForceView
         }
 
         /// <summary>
-        /// Takes the blocks of one logged entry as they are, with a single interface slot.
+        /// Takes the blocks of one logged entry as they are, with the interface in its channel's slot.
         /// </summary>
-        private void InitShowDialogLogData(CfmLogEntry entry)
+        private void InitShowDialogLogData(CfmLogEntry entry, int channelIndex)
         {
-            _infs = new IInterfaceSettings[1];
-            _infs[0] = entry.InterfaceSettings;
+            _infs = new IInterfaceSettings[channelIndex + 1];
+            _infs[channelIndex] = entry.InterfaceSettings;
             _ds = entry.DeviceSettings;
             _is = entry.InputSettings;
             _os = entry.OutputSettings;
@@ -261,7 +261,7 @@ namespace ForceView
             if (_logentries.Count > 0 && logEntryIndex < _logentries.Count)
             {
                 CfmLogEntry log = _logentries[logEntryIndex];
-                InitShowDialogMemory();
+                InitShowDialogLogData(log, channelIndex);
                 InitializeIOTabs(model, channelIndex);
                 if (_iocontroller != null)
                 {
@@ -432,12 +432,12 @@ namespace ForceView
             _iocontroller = _intfSettingsControl.Controller;
 
             // The IP tab exists only when not logging, the product is not ColorPro and the
-            // protocol version is at least 43. In that case ConnectionArgs must be non-null,
-            // because the port picks the telnet helper. _model must already be assigned by the
+            // protocol version is at least 43. The port of the connection, where there is one (a
+            // log has none), picks the telnet helper. _model must already be assigned by the
             // caller.
             if (_model.State.LogState != CfmLogState.Logging && model.ProductID != ProductId.ColorPro && model.ProtocolVersion >= 43)
             {
-                if (_model.ConnectionArgs.ConnectionInfo.TcpPort == _model.PORT_LANTX)
+                if (_model.ConnectionArgs != null && _model.ConnectionArgs.ConnectionInfo.TcpPort == _model.PORT_LANTX)
                 {
                     _telnet = TelnetLantronix.Instance;
                 }

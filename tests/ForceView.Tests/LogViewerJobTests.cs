@@ -140,6 +140,47 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void MachineConfigurationInTheLogViewerShowsTheSettingsRecordedWithTheEntry()
+        {
+            DeviceForm df = ConnectDeviceWindow();
+            CfmDeviceModel model = df.CurrentModel;
+            IOutputSettings os = model.ReadOutputSettings().Clone();
+            os.LearnTimeout = 60;
+            Assert.True(model.Write(os));
+            model.ReadOutputSettings();
+            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".fvdb");
+            model.LogStart(path);
+            PumpUntil(() => File.Exists(path) && CfmDbLog.Count(path) >= 2);
+            os.LearnTimeout = 120;
+            Assert.True(model.Write(os));
+            model.ReadOutputSettings();
+            int count = CfmDbLog.Count(path);
+            PumpUntil(() => CfmDbLog.Count(path) >= count + 4);
+            model.LogStop(true);
+            List<decimal> shown = new List<decimal>();
+
+            using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
+            {
+                LogChannelControl first = FirstLogChannel(viewer);
+                LogChannelControl second = Find<TabControl>(viewer, "_tabChannels").TabPages[1].Controls.OfType<LogChannelControl>().Single();
+                // the second channel shown last, at an entry recorded after the change; the first at its first entry
+                while (second.IncrementLog(false)) { }
+                for (int i = 0; i < 2; i++)
+                {
+                    AnswerWhenShown<MachConfigForm>(f =>
+                    {
+                        shown.Add(Find<NumericUpDown>(f, "_numLearnTimeout").Value);
+                        f.Close();
+                    });
+                    RunHandler(viewer, "OnConfigMachine");
+                    while (first.IncrementLog(false)) { }
+                }
+            }
+
+            Assert.Equal(new decimal[] { 60, 120 }, shown);
+        }
+
+        [Fact]
         public void ExportLogInTheLogViewerWritesTheChannelsEntriesToCsv()
         {
             DeviceForm df = ConnectDeviceWindow();
