@@ -179,8 +179,8 @@ namespace ForceView
         #region Attached
         /// <summary>
         /// This may be called from any thread; it marshals onto the UI thread. It clears the bound
-        /// flag and stops auto stepping so no timer tick sends to a detached device, then lists the
-        /// connected devices again.
+        /// flag and the device from the title and stops auto stepping so no timer tick sends to a
+        /// detached device, then lists the connected devices again.
         /// </summary>
         private void ResetToUnbound()
         {
@@ -197,6 +197,7 @@ namespace ForceView
                 _timerStep.Stop();
 
                 _tsComm.Text = Program.RM.GetString("LV_BindDevice");
+                Text = Program.RM.GetString("LV_LogViewer") + " - " + _logFilePath;
 
                 _tsSendLearn.Enabled = false;
                 _tsSendRun.Enabled = false;

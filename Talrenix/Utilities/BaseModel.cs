@@ -54,7 +54,8 @@ namespace Talrenix.Utilities
         public abstract int ChannelCount { get; }
 
         /// <summary>
-        /// The open connection; its parsed objects go to OnObjectParsed.
+        /// The open connection. The parsed objects of one this model connected go to OnObjectParsed; one shared
+        /// from another model (a log viewer's, bound to a device) only carries what this model sends.
         /// </summary>
         public Connection Connection
         {
@@ -67,8 +68,6 @@ namespace Talrenix.Utilities
                 if (old != null)
                     old.ObjectParsed -= OnObjectParsed;
                 _connection = value;
-                if (value != null)
-                    value.ObjectParsed += OnObjectParsed;
                 if (ConnectionChanged != null)
                     ConnectionChanged(this, value);
             }
@@ -281,6 +280,7 @@ namespace Talrenix.Utilities
                 return;
             }
             ConnError = ConnectError.None;
+            c.ObjectParsed += OnObjectParsed;
             Connection = c;
             _linkedArgs = args;
             _pollFailures = 0;

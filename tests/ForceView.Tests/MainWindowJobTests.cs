@@ -283,27 +283,39 @@ namespace ForceView.Tests
         }
 
         [Fact]
-        public void LoggedRunCurveSentFromTheLogViewerComesBackFromTheDevice()
+        public void LoggedRunCurvesSentFromTheLogViewerComeBackFromTheDeviceInOrder()
         {
             DeviceForm df = ConnectDeviceWindow();
             CfmDeviceModel model = df.CurrentModel;
-            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".fvdb");
-            model.LogStart(path);
-            PumpUntil(() => File.Exists(path) && CfmDbLog.Count(path) >= 2);
-            model.LogStop(true);
-            List<ICurveResponse> received = new List<ICurveResponse>();
-            model.Channels[0].ObjectParsed += (s, o) => { lock (received) if (o is ICurveResponse) received.Add((ICurveResponse)o); };
+            string path = RecordLog(model, 14);
+            List<ushort[]> received = new List<ushort[]>();
+            model.Channels[0].ObjectParsed += (s, o) => { lock (received) if (o is ICurveResponse) received.Add(((ICurveResponse)o).Data); };
 
             using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
             {
                 var bind = (ToolStripDropDownButton)typeof(LogViewForm).GetField("_tsComm", Private).GetValue(viewer);
                 bind.DropDownItems.Cast<ToolStripItem>().Single(i => i.Tag == model).PerformClick();
-                LogChannelControl log = Find<TabControl>(viewer, "_tabChannels").TabPages[0].Controls.OfType<LogChannelControl>().Single();
-                ushort[] sent = log.CfmChannel.Memory.RunCurve.Data;
+                CfmChannel channel = FirstLogChannel(viewer).CfmChannel;
+                List<ushort[]> logged = channel.LoggedEntries.Select(e => e.RunCurve.Data).ToList();
+                // the logged records of the first channel that came back, by their place in the log
+                Func<int[]> back = () => { lock (received) return received.Select(d => logged.FindIndex(d.SequenceEqual)).Where(i => i >= 0).ToArray(); };
 
-                RunHandler(viewer, "OnSendRun");
+                for (int i = 1; i <= 3; i++)
+                {
+                    RunHandler(viewer, "OnSendRun");
+                    PumpUntil(() => back().SequenceEqual(Enumerable.Range(0, i)));
+                }
+                Find<CheckBox>(viewer, "_chkAutoStep").Checked = true;
+                RunHandler(viewer, "OnAutoSendStart");
+                PumpUntil(() => back().Length >= 5);
+                RunHandler(viewer, "OnAutoSendStop");
+                Assert.Equal(Enumerable.Range(0, 5), back().Take(5));
 
-                PumpUntil(() => { lock (received) return received.Any(c => c.Mode == Mode.Run && c.Data.SequenceEqual(sent)); });
+                bind.DropDownItems[0].PerformClick();
+                Assert.DoesNotContain(model.Connection.ToString(), viewer.Text);
+                int pushed = received.Count;
+                PumpUntil(() => received.Count > pushed + 2);
+                Assert.Contains(channel.Memory.RunCurve, channel.LoggedEntries.Select(e => e.RunCurve));
             }
         }
 
