@@ -204,11 +204,7 @@ namespace ForceView.Tests
                 if (dialog.Visible)
                     dialog.Close();
             });
-            // as in the program, where the dialog's folder tree fails on Linux (no drive letters) and the dialog goes on
-            var onError = (System.Threading.ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(System.Threading.ThreadExceptionEventHandler), typeof(Program), "OnThreadException");
-            Application.ThreadException += onError;
             DialogResult result = df.OnProfileLoad(channel);
-            Application.ThreadException -= onError;
 
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(profile, channel.Registry.ProfilePath);

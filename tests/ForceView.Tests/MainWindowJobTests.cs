@@ -144,6 +144,43 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void FileManagerExportsProfilesToTheFolderChosenInItsTreeAndImportsOneBackAsACopy()
+        {
+            Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
+            Program.Settings.ProfileFolder = Path.Combine(StartupDir, Guid.NewGuid().ToString("N"));
+            string target = Path.Combine(StartupDir, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Program.Settings.ProfileFolder);
+            Directory.CreateDirectory(target);
+            foreach (string name in new[] { "A", "B" })
+                File.WriteAllText(Path.Combine(Program.Settings.ProfileFolder, name + ".settings"), name);
+            AnswerWhenShown<ForceView.Forms.ProfileSelectionForm>(f =>
+            {
+                ListBox local = Find<ListBox>(f, "_lstProfileList");
+                local.SetSelected(0, true);
+                local.SetSelected(1, true);
+                // the export folder picked in the tree, from the root down
+                FileExplorer.FileExplorerCtrl explorer = Find<FileExplorer.FileExplorerCtrl>(f, "_fileExplorer");
+                TreeView tree = Find<TreeView>(explorer, "_treeView");
+                string[] folders = target.Split('/').Where(n => n != "").ToArray();
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "/" + folders[0]);
+                foreach (string folder in folders.Skip(1))
+                    tree.SelectedNode = tree.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == folder);
+                Find<Button>(f, "_cmdExport").PerformClick();
+                ListView remote = Find<ListView>(explorer, "_listView");
+                remote.SelectedItems.Clear();
+                remote.Items.Cast<ListViewItem>().Single(i => i.Text == "A").Selected = true;
+                Find<Button>(f, "_cmdImport").PerformClick();
+                f.Close();
+            });
+
+            RunHandler(Program.MdiParent, "OnImportExportFiles");
+
+            Assert.Equal(new[] { "A.settings", "B.settings" }, Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal("A", File.ReadAllText(Path.Combine(Program.Settings.ProfileFolder, "A - Copy (1).settings")));
+            Program.Settings.Reload();
+        }
+
+        [Fact]
         public void CurveDisplayOptionSavedIsReadBack()
         {
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));

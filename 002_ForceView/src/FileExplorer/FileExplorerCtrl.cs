@@ -28,15 +28,15 @@ namespace FileExplorer
 
         private void OnLoadCtrl(object sender, EventArgs e)
         {
-			// add the drives into the treeView
-			String[] strDrives = Environment.GetLogicalDrives();
+			// add the drives into the treeView (on Linux, which has none, the root's folders)
+			String[] strDrives = Path.DirectorySeparatorChar == '\\' ? Environment.GetLogicalDrives() : Directory.GetDirectories("/");
 
 			_treeView.BeginUpdate();
 			foreach (String st in strDrives)
 				{
 					// "C:\" becomes "C:", so child FullPath joins as "C:\Users" with the tree's
-					// separator instead of doubling the backslash.
-					TreeNode tnDrive = new TreeNode(st.Remove(2, 1));
+					// separator instead of doubling the backslash; "/tmp" (Linux) stays as it is.
+					TreeNode tnDrive = new TreeNode(st.TrimEnd('\\'));
 					switch (st)
 					{
 						case "A:\\":

@@ -113,7 +113,8 @@ namespace ForceView.Forms
 
         private void OnFormLoad(object sender, EventArgs e)
         {
-            if (_profileMode == ProfileMode.Load)
+            // Advanced (the file manager) shows the folder tree its Import and Export work with.
+            if (_profileMode == ProfileMode.Advanced)
             {
                 _lstProfileList.SelectionMode = SelectionMode.MultiExtended;
                 _spltContainer.Panel2Collapsed = false;
