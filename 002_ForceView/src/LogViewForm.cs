@@ -179,8 +179,8 @@ namespace ForceView
         #region Attached
         /// <summary>
         /// This may be called from any thread; it marshals onto the UI thread. It clears the bound
-        /// flag and stops auto stepping so no timer tick sends to a detached device, then lists the
-        /// connected devices again.
+        /// flag and the device from the title and stops auto stepping so no timer tick sends to a
+        /// detached device, then lists the connected devices again.
         /// </summary>
         private void ResetToUnbound()
         {
@@ -197,6 +197,7 @@ namespace ForceView
                 _timerStep.Stop();
 
                 _tsComm.Text = Program.RM.GetString("LV_BindDevice");
+                Text = Program.RM.GetString("LV_LogViewer") + " - " + _logFilePath;
 
                 _tsSendLearn.Enabled = false;
                 _tsSendRun.Enabled = false;
@@ -497,8 +498,8 @@ namespace ForceView
             // If the log file is for the CPM 5000
             if (_logHeader != null)
             {
-                // A CPM5000 log shows only the header. The toolbar, channel choice, playback group
-                // and status strip are hidden, and the header is widened to the panel width less
+                // A CPM5000 log shows its header and channels. The toolbar, channel choice, playback
+                // group and status strip are hidden, and the header is widened to the panel width less
                 // 10 px (a 953 px panel gives a 943 px header).
                 bool isCpmOnly = _logHeader.ProductID == "CPM5000";
 
@@ -555,7 +556,7 @@ namespace ForceView
             if (channels.Length > 0)
                 _currentChannel = channels[0];
             else
-                _tabChannels.SelectedIndex = -1; // no tab (a CPM log): Mono looks for tab 0 on entering
+                _tabChannels.SelectedIndex = -1; // no tab: Mono looks for tab 0 on entering
 
             Text = Program.RM.GetString("LV_LogViewer") + " - " + Program.OpenFileDialog.FileName;
         }

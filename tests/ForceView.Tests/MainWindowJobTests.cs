@@ -144,6 +144,43 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void FileManagerExportsProfilesToTheFolderChosenInItsTreeAndImportsOneBackAsACopy()
+        {
+            Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
+            Program.Settings.ProfileFolder = Path.Combine(StartupDir, Guid.NewGuid().ToString("N"));
+            string target = Path.Combine(StartupDir, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Program.Settings.ProfileFolder);
+            Directory.CreateDirectory(target);
+            foreach (string name in new[] { "A", "B" })
+                File.WriteAllText(Path.Combine(Program.Settings.ProfileFolder, name + ".settings"), name);
+            AnswerWhenShown<ForceView.Forms.ProfileSelectionForm>(f =>
+            {
+                ListBox local = Find<ListBox>(f, "_lstProfileList");
+                local.SetSelected(0, true);
+                local.SetSelected(1, true);
+                // the export folder picked in the tree, from the root down
+                FileExplorer.FileExplorerCtrl explorer = Find<FileExplorer.FileExplorerCtrl>(f, "_fileExplorer");
+                TreeView tree = Find<TreeView>(explorer, "_treeView");
+                string[] folders = target.Split('/').Where(n => n != "").ToArray();
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "/" + folders[0]);
+                foreach (string folder in folders.Skip(1))
+                    tree.SelectedNode = tree.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == folder);
+                Find<Button>(f, "_cmdExport").PerformClick();
+                ListView remote = Find<ListView>(explorer, "_listView");
+                remote.SelectedItems.Clear();
+                remote.Items.Cast<ListViewItem>().Single(i => i.Text == "A").Selected = true;
+                Find<Button>(f, "_cmdImport").PerformClick();
+                f.Close();
+            });
+
+            RunHandler(Program.MdiParent, "OnImportExportFiles");
+
+            Assert.Equal(new[] { "A.settings", "B.settings" }, Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal("A", File.ReadAllText(Path.Combine(Program.Settings.ProfileFolder, "A - Copy (1).settings")));
+            Program.Settings.Reload();
+        }
+
+        [Fact]
         public void CurveDisplayOptionSavedIsReadBack()
         {
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
@@ -223,6 +260,38 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void CpmCsvLogOpensWithEachCrimpAsARecordOfItsChannel()
+        {
+            string row = "{0},1,12/14/2026 07:0{0}:00,c,P1,0,1,0,0,0,10.0,1.5,100,100,100,100,100,100,50,100,150,200,60,61,"
+                + "105,231,222,240,0,100,100,100,0,30,5,5,5,5,5,5,{2},5280,{1},0,10,2000,10";
+            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(path, new[]
+            {
+                "Date of Export,12/14/2026,07:00:00",
+                "CPM5000,1.2.0",
+                "RecID,MachID,DateStamp,Comment,PartNo,ErrorClass,Channel,TotalPass,TotalFail,PassFail,CDAL,CDA,ER1,ER2,ER3,"
+                    + "CR1L,CR2L,CR3L,VR1,VR2,VR3,VR4,VR_0,VRLoc1,VRLoc2,VRLoc3,VRLoc4,VR_100,CMMEnable,CME1,CME2,CME3,"
+                    + "SigmaEnabled,SigmaLim,R1Hi,R1Lo,R2Hi,R2Lo,R3Hi,R3Lo,Peak,PeakTarg,Mode,Alignment,Curve",
+                string.Format(row, 1, "Learn", 5280),
+                string.Format(row, 2, "Run", 5324),
+                string.Format(row, 3, "Run", 5236),
+            });
+            AnswerFileDialog(Program.OpenFileDialog, path);
+
+            RunHandler(Program.MdiParent, "OnLogOpenCPM");
+
+            using (LogViewForm viewer = Program.MdiParent.MdiChildren.OfType<LogViewForm>().Single())
+            {
+                CfmChannel channel = FirstLogChannel(viewer).CfmChannel;
+                Assert.EndsWith("CPM5000", Find<Label>(viewer, "_lblProdID").Text);
+                // forces are stored in newtons and shown in pounds (/4.4)
+                Assert.Equal(new[] { 1210, 1190 }, channel.LoggedEntries.Select(e => (int)e.RunCurve.ActPeak));
+                Assert.Same(channel.LoggedEntries[0].RunCurve, channel.CurveImage.RunCurve);
+                Assert.NotNull(channel.CurveImage.LearnCurve);
+            }
+        }
+
+        [Fact]
         public void MachineConfigurationDefaultsAppliedGiveEachChannelItsOwnInterfaceBlock()
         {
             Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
@@ -281,27 +350,39 @@ namespace ForceView.Tests
         }
 
         [Fact]
-        public void LoggedRunCurveSentFromTheLogViewerComesBackFromTheDevice()
+        public void LoggedRunCurvesSentFromTheLogViewerComeBackFromTheDeviceInOrder()
         {
             DeviceForm df = ConnectDeviceWindow();
             CfmDeviceModel model = df.CurrentModel;
-            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".fvdb");
-            model.LogStart(path);
-            PumpUntil(() => File.Exists(path) && CfmDbLog.Count(path) >= 2);
-            model.LogStop(true);
-            List<ICurveResponse> received = new List<ICurveResponse>();
-            model.Channels[0].ObjectParsed += (s, o) => { lock (received) if (o is ICurveResponse) received.Add((ICurveResponse)o); };
+            string path = RecordLog(model, 14);
+            List<ushort[]> received = new List<ushort[]>();
+            model.Channels[0].ObjectParsed += (s, o) => { lock (received) if (o is ICurveResponse) received.Add(((ICurveResponse)o).Data); };
 
             using (LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal))
             {
                 var bind = (ToolStripDropDownButton)typeof(LogViewForm).GetField("_tsComm", Private).GetValue(viewer);
                 bind.DropDownItems.Cast<ToolStripItem>().Single(i => i.Tag == model).PerformClick();
-                LogChannelControl log = Find<TabControl>(viewer, "_tabChannels").TabPages[0].Controls.OfType<LogChannelControl>().Single();
-                ushort[] sent = log.CfmChannel.Memory.RunCurve.Data;
+                CfmChannel channel = FirstLogChannel(viewer).CfmChannel;
+                List<ushort[]> logged = channel.LoggedEntries.Select(e => e.RunCurve.Data).ToList();
+                // the logged records of the first channel that came back, by their place in the log
+                Func<int[]> back = () => { lock (received) return received.Select(d => logged.FindIndex(d.SequenceEqual)).Where(i => i >= 0).ToArray(); };
 
-                RunHandler(viewer, "OnSendRun");
+                for (int i = 1; i <= 3; i++)
+                {
+                    RunHandler(viewer, "OnSendRun");
+                    PumpUntil(() => back().SequenceEqual(Enumerable.Range(0, i)));
+                }
+                Find<CheckBox>(viewer, "_chkAutoStep").Checked = true;
+                RunHandler(viewer, "OnAutoSendStart");
+                PumpUntil(() => back().Length >= 5);
+                RunHandler(viewer, "OnAutoSendStop");
+                Assert.Equal(Enumerable.Range(0, 5), back().Take(5));
 
-                PumpUntil(() => { lock (received) return received.Any(c => c.Mode == Mode.Run && c.Data.SequenceEqual(sent)); });
+                bind.DropDownItems[0].PerformClick();
+                Assert.DoesNotContain(model.Connection.ToString(), viewer.Text);
+                int pushed = received.Count;
+                PumpUntil(() => received.Count > pushed + 2);
+                Assert.Contains(channel.Memory.RunCurve, channel.LoggedEntries.Select(e => e.RunCurve));
             }
         }
 
