@@ -86,6 +86,11 @@ namespace ForceView.Tests
             Assert.NotEqual(learn.VrLoc2, image.RegionLocation);
             RunHandler(df, "OnRegionReset");
             Assert.Equal(learn.VrLoc2, image.RegionLocation);
+            // a region not moved keeps the channel's value, wherever the shown learn curve has it
+            IChannelSettings held = channel.Memory.ChannelSettings.Clone();
+            held.VRegion2 = (ushort)(held.VRegion1 + 1);
+            CfmOps.FindVRValue2(channel, held);
+            Assert.Equal(held.VRegion1 + 1, held.VRegion2);
             press(put);
             int level = (int)Math.Round(learn.Data[image.RegionLocation] * 100f / learn.TargPeakRaw);
             ToolTip tips = TerminalValidationTests.Field<ToolTip>(df, "_tooltip");
