@@ -63,7 +63,7 @@ namespace CfmDeviceStandIn
         private readonly double[] _force;
         private readonly int[] _sweepStep;
         private readonly byte[][] _runCurve;
-        private readonly byte[][] _learnCurve;
+        private readonly ushort[][] _learnCurve;
         private readonly bool[] _waiting;
         private readonly string[] _partNames = new string[MaxParts];
         private readonly string[][] _partSettings = new string[MaxParts][];
@@ -99,7 +99,7 @@ namespace CfmDeviceStandIn
             _force = new double[channels + 1];
             _sweepStep = new int[channels + 1];
             _runCurve = new byte[channels + 1][];
-            _learnCurve = new byte[channels + 1][];
+            _learnCurve = new ushort[channels + 1][];
             _waiting = new bool[channels + 1];
             _currentPart = new int[channels + 1];
             PushInterval = 3000;
@@ -327,7 +327,8 @@ namespace CfmDeviceStandIn
                     int ch = int.Parse(body.Substring(2, 1));
                     if (ch < 1 || ch > _channels)
                         break;
-                    byte[] curve = body[1] == '5' ? _learnCurve[ch] : _runCurve[ch];
+                    // The learn curve read places its regions from the channel's current settings.
+                    byte[] curve = body[1] == '5' ? _learnCurve[ch] == null ? null : Curve(ch, '5', _learnCurve[ch], TestResult.None) : _runCurve[ch];
                     Send(curve ?? Curve(ch, body[1], Shape(_target[ch]), TestResult.None));
                     break;
                 case "P5":
@@ -624,7 +625,7 @@ namespace CfmDeviceStandIn
                         _target[ch] = peak;
                         cs.Mode = Mode.Run;
                         _channelSettings[ch] = cs.ToString();
-                        frame = _learnCurve[ch] = Curve(ch, '5', Shape(peak), TestResult.None);
+                        frame = Curve(ch, '5', _learnCurve[ch] = Shape(peak), TestResult.None);
                         Send(frame);
                         _waiting[ch] = true;
                         continue;
@@ -708,7 +709,8 @@ namespace CfmDeviceStandIn
             Put16(f, 9, peak);
             Put16(f, 11, _target[ch]);
             Put16(f, 13, _target[ch]);
-            Put16(f, 15, (int)(Math.Abs(peak - _target[ch]) * 1000.0 / Math.Max(1, (int)_target[ch])));
+            // The CDA, in 0.1 % steps of the target, is never 0.
+            Put16(f, 15, Math.Max(1, (int)(Math.Abs(peak - _target[ch]) * 1000.0 / Math.Max(1, (int)_target[ch]))));
             Put16(f, 17, (int)result);
             Put32(f, 21, _pass[ch]);
             Put32(f, 25, _failSigma[ch]);
