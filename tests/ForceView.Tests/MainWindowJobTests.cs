@@ -262,7 +262,8 @@ namespace ForceView.Tests
         [Fact]
         public void CpmCsvLogOpensWithEachCrimpAsARecordOfItsChannel()
         {
-            string row = "{0},1,12/14/2026 07:0{0}:00,c,P1,0,1,0,0,0,10.0,1.5,100,100,100,100,100,100,50,100,150,200,60,61,"
+            // rows of channel 2: the curves are built as channel 1's, and the log stands as a one-channel device
+            string row = "{0},1,12/14/2026 07:0{0}:00,c,P1,0,2,0,0,0,10.0,1.5,100,100,100,100,100,100,50,100,150,200,60,61,"
                 + "105,231,222,240,0,100,100,100,0,30,5,5,5,5,5,5,{2},5280,{1},0,10,2000,10";
             string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllLines(path, new[]
@@ -283,6 +284,7 @@ namespace ForceView.Tests
             using (LogViewForm viewer = Program.MdiParent.MdiChildren.OfType<LogViewForm>().Single())
             {
                 CfmChannel channel = FirstLogChannel(viewer).CfmChannel;
+                Assert.Equal(1, Find<TabControl>(viewer, "_tabChannels").TabCount);
                 Assert.EndsWith("CPM5000", Find<Label>(viewer, "_lblProdID").Text);
                 // forces are stored in newtons and shown in pounds (/4.4)
                 Assert.Equal(new[] { 1210, 1190 }, channel.LoggedEntries.Select(e => (int)e.RunCurve.ActPeak));

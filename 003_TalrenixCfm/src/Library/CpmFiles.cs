@@ -709,9 +709,9 @@ namespace Talrenix.Cfm.Library
 
                         entry.ChannelSettings = new Protocol.ChannelSettingsResponse(rawChanSettings).Settings;
 
-                        // The log names no device: it stands as one with as many hardware channels
-                        // as the entry's channel number (character 22 of the record).
-                        entry.DeviceSettings = new Protocol.DeviceSettings(null, new string('0', 22) + channelNum.ToString("X") + "0");
+                        // The log names no device: it stands as one with a single hardware channel
+                        // (character 22 of the record), the channel its curves are built for.
+                        entry.DeviceSettings = new Protocol.DeviceSettings(null, new string('0', 22) + "10");
 
 
                         entries.Add(entry);
