@@ -945,13 +945,20 @@ namespace ForceView
         }
 
         /// <summary>
-        /// Opens the user guide beside the program.
+        /// Opens the user guide beside the program; where no viewer takes it, the error goes to the events log.
         /// </summary>
         internal static void OpenHelpManual()
         {
             string path = Path.Combine(Application.StartupPath, "ForceView User Guide.pdf");
             if (File.Exists(path))
-                Process.Start(path);
+                try
+                {
+                    Process.Start(path);
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    EventLogWriter(ex.ToString());
+                }
             else
                 CfmMessages.FileNotFound(path);
         }
