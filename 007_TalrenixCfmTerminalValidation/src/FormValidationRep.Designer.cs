@@ -386,6 +386,7 @@ namespace Talrenix.Cfm.TerminalValidation
             // 
             // _lblCdaCPK
             // 
+            this._lblCdaCPK.AutoSize = true;
             this._lblCdaCPK.Font = new Font("Trebuchet MS", 14.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this._lblCdaCPK.Location = new Point(20, 199);
             this._lblCdaCPK.Name = "_lblCdaCPK";
@@ -483,6 +484,7 @@ namespace Talrenix.Cfm.TerminalValidation
             // 
             // _lblInsulCrimps
             // 
+            this._lblInsulCrimps.AutoSize = true;
             this._lblInsulCrimps.Font = new Font("Trebuchet MS", 14.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this._lblInsulCrimps.Location = new Point(20, 355);
             this._lblInsulCrimps.Name = "_lblInsulCrimps";
@@ -493,6 +495,7 @@ namespace Talrenix.Cfm.TerminalValidation
             // 
             // _lblMissStrands
             // 
+            this._lblMissStrands.AutoSize = true;
             this._lblMissStrands.Font = new Font("Trebuchet MS", 14.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this._lblMissStrands.Location = new Point(20, 277);
             this._lblMissStrands.Name = "_lblMissStrands";
@@ -503,6 +506,7 @@ namespace Talrenix.Cfm.TerminalValidation
             // 
             // _lblHeadroom
             // 
+            this._lblHeadroom.AutoSize = true;
             this._lblHeadroom.Font = new Font("Trebuchet MS", 14.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this._lblHeadroom.Location = new Point(20, 43);
             this._lblHeadroom.Name = "_lblHeadroom";
@@ -513,6 +517,7 @@ namespace Talrenix.Cfm.TerminalValidation
             // 
             // _lblPeakDist
             // 
+            this._lblPeakDist.AutoSize = true;
             this._lblPeakDist.Font = new Font("Trebuchet MS", 14.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this._lblPeakDist.Location = new Point(20, 121);
             this._lblPeakDist.Name = "_lblPeakDist";

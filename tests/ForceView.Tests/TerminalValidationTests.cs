@@ -281,6 +281,14 @@ namespace ForceView.Tests
                     verdict.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
                     Assert.True(Shows(shot, Color.FromArgb(192, 0, 0)), "FAILED is not drawn");
                 }
+                // The results summary's headings and the legends' averages show on one whole line.
+                foreach (string name in new[] { "_lblHeadroom", "_lblPeakDist", "_lblCdaCPK", "_lblMissStrands", "_lblInsulCrimps",
+                    "_lblMeanPeakGood", "_lblMeanPeakEmpty", "_lblMeanPeakInsul", "_lblMeanPeakMissing",
+                    "_lblMeanCDAGood", "_lblMeanCDAEmpty", "_lblMeanCDAInsul", "_lblMeanCDAMissing" })
+                {
+                    Label label = Field<Label>(rep, name);
+                    Assert.True(label.Width >= label.PreferredWidth && label.Height >= label.Font.Height, name);
+                }
             }
             finally
             {
