@@ -951,6 +951,7 @@ namespace ForceView
         {
             string path = Path.Combine(Application.StartupPath, "ForceView User Guide.pdf");
             if (File.Exists(path))
+            {
                 try
                 {
                     Process.Start(path);
@@ -959,6 +960,7 @@ namespace ForceView
                 {
                     EventLogWriter(ex.ToString());
                 }
+            }
             else
                 CfmMessages.FileNotFound(path);
         }
