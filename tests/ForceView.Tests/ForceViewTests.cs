@@ -115,6 +115,17 @@ namespace ForceView.Tests
         }
 
         /// <summary>
+        /// Shows the main window and waits until it is shown.
+        /// </summary>
+        private static void ShowMainWindow()
+        {
+            bool shown = false;
+            Program.MdiParent.Shown += (s, e) => shown = true;
+            Program.MdiParent.Show();
+            PumpUntil(() => shown);
+        }
+
+        /// <summary>
         /// Answers the next modal dialog: fills its text boxes and presses OK (or Cancel).
         /// </summary>
         private static void AnswerNextDialog(bool ok, params string[] texts)

@@ -126,10 +126,7 @@ namespace ForceView.Tests
         {
             StartInterop2();
             // the program's exit closes the windows it shows
-            bool shown = false;
-            Program.MdiParent.Shown += (s, e) => shown = true;
-            Program.MdiParent.Show();
-            PumpUntil(() => shown);
+            ShowMainWindow();
             DeviceForm df = ConnectDeviceWindow(1);
             IEventManager events = Interop2Tests.Client<IEventManager>(ProgIds.Event);
 

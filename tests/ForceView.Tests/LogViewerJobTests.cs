@@ -203,10 +203,7 @@ namespace ForceView.Tests
         public void AboutShowsTheActiveDevicesProductAndFirmwareAndTheProgramVersion()
         {
             // Mono has an active MDI child only in a shown main window; shown before any device is configured
-            bool shown = false;
-            Program.MdiParent.Shown += (s, e) => shown = true;
-            Program.MdiParent.Show();
-            PumpUntil(() => shown);
+            ShowMainWindow();
             DeviceForm df = ConnectDeviceWindow();
             IDeviceSettings ds = df.CurrentModel.Memory.DeviceSettings;
             string text = null;

@@ -125,10 +125,7 @@ namespace ForceView.Tests
         public void ServiceMenusShowForTheAccountsThatHoldThePasswordsTheyAreGiven()
         {
             // Mono has an active MDI child only in a shown main window
-            bool shown = false;
-            Program.MdiParent.Shown += (s, e) => shown = true;
-            Program.MdiParent.Show();
-            PumpUntil(() => shown);
+            ShowMainWindow();
             ConnectDeviceWindow(1, ProductId.PCM2020);
             ToolStripItem qpmLink = TerminalValidationTests.Field<ToolStripItem>(Program.MdiParent, "_tsQpmLinkDebugPanel");
             ToolStripItem calibrate = TerminalValidationTests.Field<ToolStripItem>(Program.MdiParent, "_tsCalibrate");
