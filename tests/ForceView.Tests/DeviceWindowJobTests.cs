@@ -81,18 +81,22 @@ namespace ForceView.Tests
             // the left button pressed over the learn curve halfway between VR2's and VR3's locations
             Action<int> press = at => typeof(Control).GetMethod("OnMouseDown", Private).Invoke(image, new object[] { new MouseEventArgs(MouseButtons.Left, 1,
                 ((CurveImageState)image.State).LearnData.Points[at].X, 10, 0) });
+            Func<int> levelPut = () => (int)Math.Round(learn.Data[image.RegionLocation] * 100f / learn.TargPeakRaw);
             int put = (learn.VrLoc2 + learn.VrLoc3) / 2;
             press(put);
             Assert.NotEqual(learn.VrLoc2, image.RegionLocation);
             RunHandler(df, "OnRegionReset");
-            Assert.Equal(learn.VrLoc2, image.RegionLocation);
-            // a region not moved keeps the channel's value, wherever the shown learn curve has it
+            Assert.Equal(-1, image.RegionLocation);
+            // a region not put keeps the channel's value, wherever the shown learn curve has it; one put on its shown start does not
             IChannelSettings held = channel.Memory.ChannelSettings.Clone();
             held.VRegion2 = (ushort)(held.VRegion1 + 1);
             CfmOps.FindVRValue2(channel, held);
             Assert.Equal(held.VRegion1 + 1, held.VRegion2);
+            press(learn.VrLoc2);
+            CfmOps.FindVRValue2(channel, held);
+            Assert.Equal(levelPut(), held.VRegion2);
             press(put);
-            int level = (int)Math.Round(learn.Data[image.RegionLocation] * 100f / learn.TargPeakRaw);
+            int level = levelPut();
             ToolTip tips = TerminalValidationTests.Field<ToolTip>(df, "_tooltip");
             Button accept = image.Controls.OfType<Button>().Single(b => tips.GetToolTip(b) == CfmOps.RM.GetString("DF_RegionsAccept"));
             // the button's own handler: a click would not reach the window off screen

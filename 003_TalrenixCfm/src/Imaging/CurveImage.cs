@@ -99,14 +99,14 @@ namespace Talrenix.Cfm.Imaging
         }
 
         /// <summary>
-        /// The learn curve sample where the region shown starts: where the user put it with the mouse, else the
-        /// learn curve's own location of it (VrLoc1 for VR1, and so on); -1 with no region shown.
+        /// The learn curve sample where the user put the start of the region shown with the mouse; -1 until the
+        /// user puts it (the region then starts at the learn curve's own location of it, VrLoc1 for VR1, and so on).
         /// </summary>
         public int RegionLocation
         {
             get
             {
-                return ShownRegion == 0 || _learnCurve == null ? -1 : _regionLocation >= 0 ? _regionLocation : Locations(_learnCurve)[ShownRegion - 1];
+                return ShownRegion == 0 || _learnCurve == null ? -1 : _regionLocation;
             }
         }
 
@@ -350,7 +350,7 @@ namespace Talrenix.Cfm.Imaging
         }
 
         /// <summary>
-        /// Shades the verification region being adjusted, from its start (RegionLocation) to the next location (VrLoc2 for VR1, and so on).
+        /// Shades the verification region being adjusted, from its start (RegionLocation, else its own location) to the next location (VrLoc2 for VR1, and so on).
         /// </summary>
         void DrawRegionOverlay()
         {
@@ -362,7 +362,7 @@ namespace Talrenix.Cfm.Imaging
             }
             int[] locations = Locations(learn.Curve);
             int last = learn.Points.Length - 1;
-            int x1 = learn.Points[Math.Min(last, RegionLocation)].X;
+            int x1 = learn.Points[Math.Min(last, RegionLocation >= 0 ? RegionLocation : locations[region - 1])].X;
             int x2 = learn.Points[Math.Min(last, locations[region])].X;
             using (Brush shade = new SolidBrush(Color.FromArgb(70, Color.White)))
             {

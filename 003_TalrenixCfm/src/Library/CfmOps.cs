@@ -260,15 +260,14 @@ namespace Talrenix.Cfm.Library
         /// <summary>
         /// The level of the shown learn curve where the user put the region (CurveImage.RegionLocation), in percent of
         /// its target peak, kept above the level of the region before it and below the next one's (1 to 98); a region
-        /// left at the learn curve's own location keeps the channel's value.
+        /// the user has not put keeps the channel's value.
         /// </summary>
         private static ushort FindVRValue(CfmChannel channel, IChannelSettings cs, int region)
         {
             ICurveResponse learn = channel.CurveImage.LearnCurve;
             int location = channel.CurveImage.RegionLocation;
             int[] levels = { 0, cs.VRegion1, cs.VRegion2, cs.VRegion3, 99 };
-            if (location < 0 || location == new[] { learn.VrLoc1, learn.VrLoc2, learn.VrLoc3 }[region]
-                || location >= learn.Data.Length || learn.TargPeakRaw == 0)
+            if (location < 0 || location >= learn.Data.Length || learn.TargPeakRaw == 0)
                 return (ushort)levels[region + 1];
             int level = (int)Math.Round(learn.Data[location] * 100f / learn.TargPeakRaw);
             return (ushort)Math.Max(levels[region] + 1, Math.Min(levels[region + 2] - 1, level));
