@@ -106,7 +106,7 @@ namespace Talrenix.Cfm.Imaging
         {
             get
             {
-                return ShownRegion == 0 || _learnCurve == null ? -1 : _regionLocation;
+                return ShownRegion == 0 ? -1 : _regionLocation;
             }
         }
 
@@ -350,7 +350,8 @@ namespace Talrenix.Cfm.Imaging
         }
 
         /// <summary>
-        /// Shades the verification region being adjusted, from its start (RegionLocation, else its own location) to the next location (VrLoc2 for VR1, and so on).
+        /// Shades the verification region being adjusted, from its start (RegionLocation, else its own location) to the
+        /// next location (VrLoc2 for VR1, and so on).
         /// </summary>
         void DrawRegionOverlay()
         {
