@@ -103,7 +103,7 @@ namespace ForceView
         internal void UpdateProgress(Boolean autoIncrement = false)
         {
             // Samples are counted only while a batch is active.
-            if (autoIncrement && MaxBatch > 0)
+            if (autoIncrement && MaxBatch > 0 && this._sampleNo - this._deleteCount < MaxBatch)
             {
                 this._sampleNo++;
             }
