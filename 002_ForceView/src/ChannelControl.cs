@@ -36,11 +36,10 @@ namespace ForceView
         private bool _mouseovertrend;
 
         /// <summary>
-        /// Static, so every ChannelControl in the process shares one offset. A new live curve or a
-        /// new hold on any channel resets it for all of them, and OnMemoryScroll on each channel
-        /// subtracts it.
+        /// Each ChannelControl keeps its own offset. A new live curve or a new hold on this channel
+        /// resets it, and OnMemoryScroll on this channel subtracts it.
         /// </summary>
-        private static int _thumbOffset;
+        private int _thumbOffset;
         private RealtimeForm _rf;
         private bool _logModeCurveFlag;
         private bool _newComment;
@@ -518,11 +517,15 @@ namespace ForceView
             if (_chkHold.Checked)
             {
                 // While holding, the index passed by the ATC control is replaced by the sample ID
-                // of the held thumb last clicked. The thumb comes from the held strip at the
-                // scroll position.
-                sampleIndex = ATCThumbSampleID;
+                // of the held thumb at the scroll position. The thumb comes from the held strip at
+                // the scroll position.
                 memoryIndex = _memScroll.Value - 1;
                 thumb = _thumbStripHeld.GetThumbCurveControl(memoryIndex);
+                if (thumb != null)
+                {
+                    this.ATCThumbSampleID = thumb.ATCSampleID;
+                }
+                sampleIndex = ATCThumbSampleID;
             }
             else
             {
@@ -1309,6 +1312,14 @@ namespace ForceView
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _channel != null)
+            {
+                this.ListenForPartNameUpdate(false);
+                _channel.CfmModel.PartNameStringUpdated -= OnPartNameStringUpdated;
+                _channel.ObjectParsedHappyFace -= OnObjectParsedHappyFace;
+                _channel.ObjectParsedInvoked -= OnObjectParsedInvoked;
+                _channel.ObjectParsed -= OnObjectParsed;
+            }
             if (PopupForm != null)
             {
                 PopupForm.Dispose();
