@@ -247,12 +247,12 @@ namespace ForceView
 
         private void OnDefaultsDark(object sender, EventArgs e)
         {
-            // _cancelColors is set only by Cancel, so a revert on cancel loads the preset without
-            // asking.
+            // _cancelColors is set only by Cancel, so once Cancel was pressed the preset loads
+            // without asking.
             if (this._cancelColors || CfmMessages.SureColorDefaults() == DialogResult.Yes)
             {
                 this.LoadColors("colors-dark.ini");
-                // Records which preset was loaded so Cancel knows to load the other one.
+                // Records which preset was loaded.
                 this._defaultChanged = true;
                 this._defaultDark = true;
             }
@@ -276,20 +276,16 @@ namespace ForceView
             this.UpdateFormColours();
         }
 
-        // Reverts a loaded default preset when the dialog is cancelled.
+        // Restores the saved colours when the dialog is cancelled.
         private void _btnCancel_Click(object sender, EventArgs e)
         {
-            // Must be set before the preset handlers run so they skip the confirmation. The form
-            // then closes through the button's DialogResult.Cancel.
+            // Set before reverting. The form then closes through the button's
+            // DialogResult.Cancel.
             this._cancelColors = true;
 
-            if (this._defaultChanged) // Default was changed ..
-            {
-                if (this._defaultDark) // Revert back to light.
-                    this.OnDefaultsLight(null, null);
-                else
-                    this.OnDefaultsDark(null, null); // Revert back to dark.
-            }
+            // Reloads the saved colours into the registry and pushes them to open device windows.
+            CfmColorRegistry.LoadColors();
+            this.UpdateCache();
         }
 
     }
