@@ -71,6 +71,7 @@ namespace ForceView
                         }
                         catch
                         {
+                            Paths.Remove(path);
                             CfmMessages.PathAlreadyInUse();
                             return;
                         }
@@ -100,6 +101,7 @@ namespace ForceView
                     }
                     else
                     {
+                        Paths.Remove(path);
                         _diskSpaceRemaining = freeMB;
                         IsDiskCritical = isCriticalDiskSpace;
                         IsDiskLow = isLowDiskSpace;
@@ -138,6 +140,7 @@ namespace ForceView
                     string firmVer;
                     if (!LogAppend(CurrentModel, path, out firmVer, out excp))
                     {
+                        Paths.Remove(path);
                         // A false result with a null exception means an incompatible log. firmVer
                         // then holds the firmware read from the file.
                         if (excp == null)
@@ -468,8 +471,9 @@ namespace ForceView
                                 string firmVer;
                                 Exception excp;
                                 // The last log is reopened silently. An incompatible or unreadable
-                                // file is skipped without a message.
-                                LogAppend(model, path, out firmVer, out excp, true); 
+                                // file is skipped without a message and released.
+                                if (!LogAppend(model, path, out firmVer, out excp, true))
+                                    Paths.Remove(path);
                             }
                         }
 
