@@ -217,10 +217,6 @@ namespace FileExplorer
             //Make the status bar print out the Number of Files found
             _statusBar.Text = _directories + " Folder(s)  " + _files + " File(s)";
             _listView.SelectedItems.Clear();
-
-            // SelectedPath is only updated below, so FileSelected handlers here still see the
-            // previous folder.
-            FileSelected?.Invoke(_listView, false);
             
             // drive roots come without a separator after the colon
             SelectedPath = e.Node.FullPath;
@@ -229,6 +225,8 @@ namespace FileExplorer
             {
                 SelectedPath = SelectedPath.Replace(":", @":\");
             }
+
+            FileSelected?.Invoke(_listView, false);
 
         }
 
