@@ -26,8 +26,8 @@ namespace ForceView
 		{
 			InitializeComponent();
 
-			// Grid row i-1 shows number i and profile i-1, so a row index is also a profile index,
-			// which OnCellClick relies on.
+			// Grid row i-1 shows number i and profile i-1; OnCellClick maps a row back to its
+			// profile through that number.
 			for (int i = 1; i <= 100; ++i)
 			{
 				var profile = Profiles.Instance[i - 1];
@@ -124,7 +124,7 @@ namespace ForceView
 						dlg.Filter = "Profile/Configuration File|*.profile;*.settings";
 						if (dlg.ShowDialog() == DialogResult.OK)
 						{
-							Profiles.Instance[e.RowIndex] = dlg.FileName;
+							Profiles.Instance[(int)_dgprofiles.Rows[e.RowIndex].Cells[0].Value - 1] = dlg.FileName;
 							_dgprofiles.Rows[e.RowIndex].Cells[1].Value = FilenameOf(dlg.FileName);
 							_dgprofiles.Rows[e.RowIndex].Cells[1].ToolTipText = dlg.FileName;
 						}
@@ -132,7 +132,7 @@ namespace ForceView
 					break;
 
 				case 3:
-					Profiles.Instance[e.RowIndex] = "";
+					Profiles.Instance[(int)_dgprofiles.Rows[e.RowIndex].Cells[0].Value - 1] = "";
 					_dgprofiles.Rows[e.RowIndex].Cells[1].Value = "";
 					_dgprofiles.Rows[e.RowIndex].Cells[1].ToolTipText = "";
 					break;
