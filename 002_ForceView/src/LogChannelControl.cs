@@ -181,6 +181,11 @@ namespace ForceView
             CfmOps.DisposeProgressForm();
             // On cancel, the loaded batch and the navigation buttons stay as they were.
             if (e.Cancelled) return;
+            if (e.Error != null)
+            {
+                CfmMessages.ExceptionError(e.Error, "OnWorker_RunWorkerCompleted");
+                return;
+            }
 
             List<CfmLogEntry> cfmLogEntries = e.Result as List<CfmLogEntry>;
 
@@ -188,7 +193,7 @@ namespace ForceView
 
             if (_logentries != null)
             {
-                SetNavigationCtrls(_logentries.Count);
+                SetNavigationCtrls(cfmLogEntries == null ? 0 : cfmLogEntries.Count);
             }
 
         }
@@ -632,9 +637,12 @@ namespace ForceView
                 CfmLogEntry entry = _logentries[_hScroll.Value - 1];
                 entry.Comment = _txtComment.Text;
 
-                entry.ClassID = _cboClass.SelectedIndex;
-                // The English class name is stored whatever the display language.
-                entry.ClassName = ((ClassObject)_cboClass.SelectedItem).ClassNameEnglish;
+                if (_cboClass.SelectedItem != null)
+                {
+                    entry.ClassID = _cboClass.SelectedIndex;
+                    // The English class name is stored whatever the display language.
+                    entry.ClassName = ((ClassObject)_cboClass.SelectedItem).ClassNameEnglish;
+                }
                 _commentslist.Add(entry);
 
                 if (_logHeader != null && _logHeader.ProductID != "CPM5000")
@@ -761,6 +769,8 @@ namespace ForceView
                         {
                             // greater with equalto makes the requested record the first one of the
                             // new batch.
+                            _isFwd = false;
+                            _isBak = false;
                             qry = BuildQueryByID(recID, limit, _channel.Number, true, true);
                         }
 
