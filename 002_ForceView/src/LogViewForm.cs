@@ -236,6 +236,7 @@ namespace ForceView
             // bullets follow the traffic through it.
             InitializeListeners(_model.Connection);
 
+            dm.ConnectionStateChanged -= OnConnectionStateChanged;
             dm.ConnectionStateChanged += OnConnectionStateChanged;
 
             // The drop-down is replaced by a single unbind item tagged with the same device.
@@ -303,6 +304,7 @@ namespace ForceView
                 if (dm != null)
                 {
                     ClearListeners(dm.Connection);
+                    dm.ConnectionStateChanged -= OnConnectionStateChanged;
                     // This is the value saved in OnAttachConnection.
                     dm.PollInterval = _pollInterval;
                     dm.IsLogViewConnected = false;
@@ -700,7 +702,7 @@ namespace ForceView
 
         /// <summary>
         /// Sending runs on the thread pool so the UI never waits on the device. Only run sends step
-        /// the log afterwards; learn sends leave the current entry where it is.
+        /// the log past the entry sent; learn sends leave the current entry where it is.
         /// </summary>
         private void SendCurve(LogChannelControl log, SendCurveParams param)
         {
@@ -710,6 +712,15 @@ namespace ForceView
             bool b = true;
 
             var curve = param.IsRun ? log.CfmChannel.Memory.RunCurve : log.CfmChannel.Memory.LearnCurve;
+
+            // Must Run to continuously increment
+            if (param.IsRun)
+            {
+                if (param.Increment)
+                    b = log.IncrementLog(_chkLoop.Checked);
+                else
+                    b = log.DecrementLog(_chkLoop.Checked);
+            }
 
             if (_chkAutoStep.Checked)
             {
@@ -733,6 +744,8 @@ namespace ForceView
                 }
                 else
                 {
+                    // The log's last entry is still sent, then auto stepping stops.
+                    ThreadPool.QueueUserWorkItem(a => _model.Send(curve, 1, ""));
                     OnAutoSendStop(null, null);
                 }
             }
@@ -744,15 +757,6 @@ namespace ForceView
                 {
                     _model.Send(curve, 1, "");
                 });
-            }
-
-            // Must Run to continuously increment
-            if (param.IsRun)
-            {
-                if (param.Increment)
-                    b = log.IncrementLog(_chkLoop.Checked);
-                else
-                    b = log.DecrementLog(_chkLoop.Checked);
             }
         }
 
@@ -881,6 +885,7 @@ namespace ForceView
             foreach (CfmDeviceModel dm in Program.GetAllDeviceModels())
             {
                 dm.ConnectionChanged -= instance_ConnectionChanged;
+                dm.ConnectionStateChanged -= OnConnectionStateChanged;
             }
 
             ClearListeners(_model.Connection);
