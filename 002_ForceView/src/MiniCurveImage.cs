@@ -123,12 +123,11 @@ namespace ForceView
         }
 
         /// <summary>
-        /// This requires _channel.Memory to be non-null whenever LearnCurve is null or the curve's
-        /// channel matches.
+        /// This requires _channel.Memory to be non-null whenever the curve's channel matches.
         /// </summary>
         internal void OnObjectParsed(object sender, object obj)
         {
-            if (LearnCurve == null)
+            if (LearnCurve == null && _channel.Memory != null)
             {
                 LearnCurve = _channel.Memory.LearnCurve;
             }
