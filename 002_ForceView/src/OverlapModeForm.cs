@@ -397,7 +397,10 @@ namespace ForceView
             foreach (CurveTypeControl ctc in _ctclist) ctc.Checked = true;
 
             if (!_isviewmode)
+            {
+                _ctcGood.Checked = true;
                 this.OnGroupListCheckedChanged(_ctcGood, null);
+            }
         }
 
         private void OnLoadLog(object sender, EventArgs e)
@@ -433,7 +436,7 @@ namespace ForceView
                             if (comment.Contains("ignore")) continue;
                             if (comment.Contains("<<"))
                             {
-                                comment = parentGood;
+                                comment = parentGood ?? comment;
                                 parentGood = null;
                             }
                             else if (comment.Contains(">>"))
