@@ -40,6 +40,7 @@ namespace ForceView.Settings
             if (InvokeRequired)
             {
                 BeginInvoke((MethodInvoker) (() => { ShowNetworkProgress(ips, show); }));
+                return;
             }
             else
             {
