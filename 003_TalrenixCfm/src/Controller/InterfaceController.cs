@@ -170,9 +170,11 @@ namespace Talrenix.Cfm.Controller
 
         void OnSelectedOutputChanged(object sender, EventArgs e)
         {
-            // Unlike the interface handler, there is no range check: a selection of -1, or a key
-            // missing from the dictionary, throws.
+            // A selection of -1 (nothing selected) is ignored; a key missing from the dictionary
+            // throws.
             int curIndex = _lstOutputs.SelectedIndex;
+            if (curIndex < 0)
+                return;
             _curOutputIndex = curIndex;
             Control cntrl = _outputs[curIndex].Control;
             cntrl.Parent = _pnlOutputs;
@@ -182,6 +184,8 @@ namespace Talrenix.Cfm.Controller
         void OnSelectedInputChanged(object sender, EventArgs e)
         {
             int curIndex = _lstInputs.SelectedIndex;
+            if (curIndex < 0)
+                return;
             _curInputIndex = curIndex;
             Control cntrl = _inputs[curIndex].Control;
             cntrl.Parent = _pnlInputs;
