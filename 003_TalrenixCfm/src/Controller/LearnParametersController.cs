@@ -219,6 +219,9 @@ namespace Talrenix.Cfm.Controller
                 // loading does not count as a user edit; finally reattaches them even after an
                 // error.
                 DisableEventHandlers(true);
+                // Min is first dropped to its lowest value so the max clamp cannot hold max at the
+                // previous channel's min.
+                _numMinCycles.Value = _numMinCycles.Minimum;
                 SetValue(_numMaxDev, cs.MaxProcDev / Factor);
                 SetValue(_numMaxCycles, cs.LearnCyclesMax);
                 // Max is loaded before min, so the min clamp compares against the new max rather
