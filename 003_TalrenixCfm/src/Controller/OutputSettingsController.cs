@@ -170,7 +170,7 @@ namespace Talrenix.Cfm.Controller
                 // In chopper mode a pulse duration of zero clears chop-in-learn and the chopper
                 // station and disables both. These are the same rules OnOutputModeChanged applies
                 // when the mode is switched to chopper.
-                if ((OutputMode)_cmbOutputMode.SelectedItem == OutputMode.Chopper && (String)op.Tag == "pulseduration")
+                if (_cmbOutputMode.SelectedItem != null && (OutputMode)_cmbOutputMode.SelectedItem == OutputMode.Chopper && (String)op.Tag == "pulseduration")
                 {
                     if (op.Value == Decimal.Zero)
                     {
