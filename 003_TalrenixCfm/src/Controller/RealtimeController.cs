@@ -514,7 +514,7 @@ namespace Talrenix.Cfm.Controller
             // Disabled until the write finishes, so a second click can't queue an overlapping
             // write.
             _btnSendtoMonitor.Enabled = false;
-            if (ParseValues(out triggerlevel, out pretrigger, out duration, out timeout))
+            if (index != -1 && ParseValues(out triggerlevel, out pretrigger, out duration, out timeout))
             {
                 learngain = (ushort)_cmbGain.SelectedItem;
                 ThreadPool.QueueUserWorkItem(state =>
