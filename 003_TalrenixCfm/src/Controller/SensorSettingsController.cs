@@ -317,10 +317,7 @@ namespace Talrenix.Cfm.Controller
                     cs.SensorRange = (uint)_numRange.Value;
 
                 if (_cbUnits.SelectedItem != null)
-                    if (cs is ChannelSettings)
-                        cs.SensorUnits = (SensorUnits)_cbUnits.SelectedItem;
-                    else
-                        cs.SensorMode = (SensorMode)_cbUnits.SelectedItem;
+                    cs.SensorUnits = (SensorUnits)_cbUnits.SelectedItem;
 
                 if (_cbUnits.SelectedItem != null)
                     RangeUnits = _cbUnits.SelectedItem.ToString();
