@@ -267,7 +267,7 @@ namespace Talrenix.Cfm.Controls
 			}
 
 			var curveResponse = obj as ICurveResponse;
-			if (curveResponse != null)
+			if (curveResponse != null && IsHandleCreated)
 			{
 				BeginInvoke(
 					new ThreadStart(
