@@ -155,6 +155,7 @@ namespace Talrenix.Cfm.Controls
                     txtPassword.Enabled = enabled;
                     break;
                 case CfmUser.Privilege.AdvConfig:
+                    chkAdvConfig.Enabled = enabled;
                     break;
 
             }
@@ -237,31 +238,31 @@ namespace Talrenix.Cfm.Controls
         public void Translate(Talrenix.Utilities.ResourceManager resources, System.Globalization.CultureInfo culture)
         {
             lblPassword.Text = resources.GetString("login_Password", culture);
-            lblUsername.Text = resources.GetString("login_Username");
-            grpFunction.Text = resources.GetString("UM_Functionality");
-            grpVisible.Text = resources.GetString("UM_Visibility");
-            chkAutogen.Text = resources.GetString("UM_Autogen");
-            chkConfig.Text = resources.GetString("UM_Configuration");
-            chkAdvConfig.Text = resources.GetString("UM_AdvConfig");
-            chkConnection.Text = resources.GetString("UM_Connection");
-            chkCounters.Text = resources.GetString("UM_ClearCounters");
-            chkLearn.Text = resources.GetString("IO_InputTypeLearn");
-            chkMovePopups.Text = resources.GetString("UM_MovePopups");
-            chkProfiler.Text = resources.GetString("UM_Profiler");
-            chkProgramOptions.Text = resources.GetString("UM_ProgramOptions");
-            chkRealtime.Text = resources.GetString("UM_Realtime");
-            chkResetDefaults.Text = resources.GetString("UM_ResetDefaults");
-            chkGrossChgLimit.Text = resources.GetString("UM_GrossChgLimit");
-            chkSystemTray.Text = resources.GetString("UM_RestoreSystemTray");
-            chkAdvCdaLZero.Text = resources.GetString("UM_AllowZeroCdaL");
-            chkShowLearnBtn.Text = resources.GetString("UM_ShowLearnBtn");
-            chkShowPartNoBtn.Text = resources.GetString("UM_ShowPartNoBtn");
-            chkShowAnalysisBtn.Text = resources.GetString("UM_ShowAnalysisBtn");
-            chkShowLogBtn.Text = resources.GetString("UM_ShowLogBtn");
-            chkShowCfmBtn.Text = resources.GetString("UM_ShowCfmBtn");
-            chkShowClearbtn.Text = resources.GetString("UM_ShowClearbtn");
-            chkShowMaintBtn.Text = resources.GetString("UM_ShowMaintBtn");
-            chkShowPopupBtn.Text = resources.GetString("UM_ShowPopupBtn");
+            lblUsername.Text = resources.GetString("login_Username", culture);
+            grpFunction.Text = resources.GetString("UM_Functionality", culture);
+            grpVisible.Text = resources.GetString("UM_Visibility", culture);
+            chkAutogen.Text = resources.GetString("UM_Autogen", culture);
+            chkConfig.Text = resources.GetString("UM_Configuration", culture);
+            chkAdvConfig.Text = resources.GetString("UM_AdvConfig", culture);
+            chkConnection.Text = resources.GetString("UM_Connection", culture);
+            chkCounters.Text = resources.GetString("UM_ClearCounters", culture);
+            chkLearn.Text = resources.GetString("IO_InputTypeLearn", culture);
+            chkMovePopups.Text = resources.GetString("UM_MovePopups", culture);
+            chkProfiler.Text = resources.GetString("UM_Profiler", culture);
+            chkProgramOptions.Text = resources.GetString("UM_ProgramOptions", culture);
+            chkRealtime.Text = resources.GetString("UM_Realtime", culture);
+            chkResetDefaults.Text = resources.GetString("UM_ResetDefaults", culture);
+            chkGrossChgLimit.Text = resources.GetString("UM_GrossChgLimit", culture);
+            chkSystemTray.Text = resources.GetString("UM_RestoreSystemTray", culture);
+            chkAdvCdaLZero.Text = resources.GetString("UM_AllowZeroCdaL", culture);
+            chkShowLearnBtn.Text = resources.GetString("UM_ShowLearnBtn", culture);
+            chkShowPartNoBtn.Text = resources.GetString("UM_ShowPartNoBtn", culture);
+            chkShowAnalysisBtn.Text = resources.GetString("UM_ShowAnalysisBtn", culture);
+            chkShowLogBtn.Text = resources.GetString("UM_ShowLogBtn", culture);
+            chkShowCfmBtn.Text = resources.GetString("UM_ShowCfmBtn", culture);
+            chkShowClearbtn.Text = resources.GetString("UM_ShowClearbtn", culture);
+            chkShowMaintBtn.Text = resources.GetString("UM_ShowMaintBtn", culture);
+            chkShowPopupBtn.Text = resources.GetString("UM_ShowPopupBtn", culture);
         }
         #endregion
     }
