@@ -96,9 +96,9 @@ namespace Talrenix.Cfm.Controls
 			//Populate fields using Field name == Control name
 			ReflectionCache.SetFields (this, parent);
 			_parent = parent;
-			// Closing the window any way at all routes through OnClose, so a running export can be
-			// cancelled before teardown.
-			_parent.Disposed += OnClose;
+			// Disposing the window any way at all cancels a running export, since the form can no
+			// longer be kept open at that point.
+			_parent.Disposed += (s, e) => { if (_exporter != null) _exporter.Cancel(); };
 
 			//init
 			_btnBrowseCsv.Click += OnBrowseCsv;
@@ -175,7 +175,6 @@ namespace Talrenix.Cfm.Controls
 				_exporter.Cancel();
 			}
 
-			_parent.Disposed -= OnClose;
 			_parent.Dispose();
 		}
 
@@ -184,6 +183,11 @@ namespace Talrenix.Cfm.Controls
 			// Disabled up front so a second click can't start a second exporter; every early
 			// return turns it back on.
 			_btnExport.Enabled = false;
+
+			if (!string.IsNullOrWhiteSpace(_csvPath))
+			{
+				_csvPath = Path.Combine(Path.GetDirectoryName(_csvPath), _txtCsvPath.Text);
+			}
 
 			if (string.IsNullOrEmpty(_logPath) || string.IsNullOrEmpty(_csvPath))
 			{
