@@ -224,32 +224,31 @@ namespace Talrenix.Cfm.Imaging
       float barWidth = (float)(s.Bitmap.Width - s.Positions.SeperatorPosition) / (float)(s.Parameters.ReadingCount);
       float height;
 
-      Point[] upper = new Point[s.Readings.Count],
-        lower = new Point[s.Readings.Count];
+      var upper = new System.Collections.Generic.List<Point>();
+      var lower = new System.Collections.Generic.List<Point>();
 
       float halfbar = s.Parameters.BarRatio / 2;
 
       for (int i = 0; i < s.Readings.Count; i++)
       {
-        // This checks the last reading only; every reading with i up to there must then have Other
-        // set, or indexing it throws.
-        if (s.Readings[s.Readings.Count - 1].Other != null)
+        // A reading without Other values is left out of the lines.
+        if (s.Readings[i].Other != null)
         {
           // The distance from target is scaled to the pixel count on its side. Example: target
           // 100, Other 110, upperDiff 20 and 80 px gives 40.5 px above TargetPosition.
           height = Math.Abs(target - s.Readings[i].Other[0]) / upperDiff * s.Positions.UpperPixelCount + .5f;
-          upper[i] = new Point((int)(s.Positions.SeperatorPosition + (barWidth * (i + halfbar) + .5f)), (int)(s.Positions.TargetPosition - height));
+          upper.Add(new Point((int)(s.Positions.SeperatorPosition + (barWidth * (i + halfbar) + .5f)), (int)(s.Positions.TargetPosition - height)));
 
           height = Math.Abs(target - s.Readings[i].Other[1]) / lowerDiff * s.Positions.LowerPixelCount + .5f;
-          lower[i] = new Point((int)(s.Positions.SeperatorPosition + (barWidth * (i + halfbar) + .5f)), (int)(s.Positions.TargetPosition + height));
+          lower.Add(new Point((int)(s.Positions.SeperatorPosition + (barWidth * (i + halfbar) + .5f)), (int)(s.Positions.TargetPosition + height)));
         }
       }
 
       Pen pen = (s.Pens as CfmTrendGraphPens).SigmaTolerance;
-      if (upper.Length > 1)
-        s.Graphics.DrawLines(pen, upper);
-      if (lower.Length > 1)
-        s.Graphics.DrawLines(pen, lower);
+      if (upper.Count > 1)
+        s.Graphics.DrawLines(pen, upper.ToArray());
+      if (lower.Count > 1)
+        s.Graphics.DrawLines(pen, lower.ToArray());
     }
 
     public static readonly EventHandler<DecoratorEventArgs> DrawSigmaFailLines = delegate(object sender, DecoratorEventArgs e)
