@@ -167,10 +167,12 @@ namespace Talrenix.Cfm.Imaging
 			_vSigma		= "0";
 			_vPercentPass	= "0";
 			_vPercentGross	= "0";
+			_vPercentSigma	= "0";
+			_vCpk	= "0";
 			_vPass	= "0";
             _vHI = "0";
 			_vGross = "0";
-
+			UpdateBitmap();
 		}
 		
 		#region ITranslatable Members
