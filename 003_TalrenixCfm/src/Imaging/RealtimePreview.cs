@@ -77,11 +77,13 @@ namespace Talrenix.Cfm.Imaging
             if (_b != null)
             {
                 _b.Dispose();
+                _b = null;
             }
 
             if (_g != null)
             {
                 _g.Dispose();
+                _g = null;
             }
 
             // A zero-sized Bitmap throws, so the buffer is left null and OnPaint only clears the
