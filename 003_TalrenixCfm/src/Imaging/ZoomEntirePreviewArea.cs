@@ -137,18 +137,18 @@ namespace Talrenix.Cfm.Imaging
             {
                 int pos = index + i;
                 // pos > 0 skips the sample at index 0, so it never counts toward a peak.
-                if (pos < data.Count && pos > 0 && data[pos] > value)
+                if (pos < data.Count && pos > 0 && (data[pos] & 0x3FFF) > value)
                 {
-                    value = data[pos];
+                    value = data[pos] & 0x3FFF;
                 }
             }
 
             for (int i = 0; i > -offset; i--)
             {
                 int pos = index + i;
-                if (pos < data.Count && pos > 0 && data[pos] > value)
+                if (pos < data.Count && pos > 0 && (data[pos] & 0x3FFF) > value)
                 {
-                    value = data[pos];
+                    value = data[pos] & 0x3FFF;
                 }
             }
             
