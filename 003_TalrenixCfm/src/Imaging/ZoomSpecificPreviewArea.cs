@@ -581,7 +581,7 @@ namespace Talrenix.Cfm.Imaging
       if (IsInRange(i.Pulse)) _x[0] = GetInRangeIndex(i.Pulse);
       if (IsInRange(i.Start)) _x[1] = GetInRangeIndex(i.Start);
       if (IsInRange(i.End)) _x[2] = GetInRangeIndex(i.End);
-      if (_data != null && IsInRange(i.Trigger))
+      if (_data != null && IsInRange(i.Trigger) && i.Trigger < _data.Count)
       {
         int val = (_data[i.Trigger] & 0x3FFF);
         _y = base.Height - (int)(((float)base.Height * (float)val) / (float)_maxHeight + .5f);
