@@ -669,9 +669,9 @@ public class CfmChannel : IDisposable, ITranslatable, INotifyPropertyChanged
 	{
 		int sl, ic;
 
-		// Scaled only when both slope is not 1 and intercept is not 0. Slope 1.2345 with intercept
+		// Scaled when slope is not 1 or intercept is not 0. Slope 1.2345 with intercept
 		// 12.6 sends 12345 and 13.
-		if ((slope != 1) && (intercept != 0))
+		if ((slope != 1) || (intercept != 0))
 		{
 			sl = (int) Math.Round(slope *= 10000, 0);
 			ic = (int) Math.Round(intercept, 0);
@@ -679,7 +679,7 @@ public class CfmChannel : IDisposable, ITranslatable, INotifyPropertyChanged
 		else
 		{
 			// Otherwise both values are cast directly, dropping any fraction. The clear call's 0
-			// and 0 pass through as 0 and 0.
+			// and 0 are sent as 0 and 0 either way.
 			sl = (int) slope;
 			ic = (int) intercept;
 		}
@@ -985,6 +985,7 @@ public class CfmChannel : IDisposable, ITranslatable, INotifyPropertyChanged
                     //calc mean, max, min values
                     
                     var cnt = AtcSampleCount;
+                    _meanPeakVal = 0;
                     foreach (var ccr in _listAtcCurveResp)
                     {
                         if (ccr.IsMarkedDelete)
@@ -1005,9 +1006,9 @@ public class CfmChannel : IDisposable, ITranslatable, INotifyPropertyChanged
 
                         if (cnt > 0)
                         {
-                            // _meanPeakVal collects a sum of TargPeakScaled here, and
+                            // _meanPeakVal collects a sum of ActPeak here, and
                             // MeanPeakValueATC later divides it by the sample count.
-                            _meanPeakVal += cr.TargPeakScaled;
+                            _meanPeakVal += cr.ActPeak;
                         } 
                     }
                 }
