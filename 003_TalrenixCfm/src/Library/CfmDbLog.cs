@@ -374,9 +374,8 @@ namespace Talrenix.Cfm.Library
         }
 
         /// <summary>
-        /// The insert command is reused for every row. Parameters skipped on a null field keep the
-        /// value from the previous row, so a null settings or curve field repeats the earlier
-        /// entry's data.
+        /// The insert command is reused for every row. A null settings, curve or class name field
+        /// is written as NULL.
         /// </summary>
         private bool SetInsertCommand(CfmLogEntry e, DbTransaction t)
         {
@@ -399,29 +398,45 @@ namespace Talrenix.Cfm.Library
 
                 if (e.ChannelSettings != null)
                     _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.ChanSet]].Value = e.ChannelSettings.Response.ToBytes();
+                else
+                    _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.ChanSet]].Value = DBNull.Value;
 
                 if (e.InterfaceSettings != null)
                     _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.ChanInfSet]].Value = e.InterfaceSettings.Response.ToBytes();
+                else
+                    _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.ChanInfSet]].Value = DBNull.Value;
 
                 if (e.InputSettings != null)
                     _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.InputSet]].Value = e.InputSettings.Response.ToBytes();
+                else
+                    _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.InputSet]].Value = DBNull.Value;
 
                 if (e.OutputSettings != null)
                     _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.OutputSet]].Value = e.OutputSettings.Response.ToBytes();
+                else
+                    _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.OutputSet]].Value = DBNull.Value;
 
                 if (e.DeviceSettings != null)
                     _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.DeviceSet]].Value = e.DeviceSettings.Response.ToBytes();
+                else
+                    _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.DeviceSet]].Value = DBNull.Value;
 
                 if (e.LearnCurve != null)
                     _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.LrnCrv]].Value = e.LearnCurve.ToBytes();
+                else
+                    _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.LrnCrv]].Value = DBNull.Value;
 
                 if (e.RunCurve != null)
                     _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.RunCrv]].Value = e.RunCurve.ToBytes();
+                else
+                    _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.RunCrv]].Value = DBNull.Value;
 
-                // ClassName keeps the previous row's value when null, while ClassID is always
+                // ClassName is written as NULL when null, while ClassID is always
                 // overwritten.
                 if (e.ClassName != null)
                     _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.ClassName]].Value = e.ClassName;
+                else
+                    _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.ClassName]].Value = DBNull.Value;
 
                 _cmdinsert.Parameters[ColNamesLog[(int)ColumnIDLog.ClassID]].Value = e.ClassID;
 
@@ -553,7 +568,10 @@ namespace Talrenix.Cfm.Library
                     {
                         // Queued commands are executed and disposed by DumpToDatabase on the
                         // writer thread.
-                        _commentqueue.Enqueue(command);
+                        lock (_queue)
+                        {
+                            _commentqueue.Enqueue(command);
+                        }
                     }
                     else
                     {
