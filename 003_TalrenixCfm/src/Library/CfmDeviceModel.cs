@@ -72,7 +72,7 @@ namespace Talrenix.Cfm.Library
         /// <summary>
         /// Shares another model's open connection and device settings with this model. It does
         /// nothing when that model has no connection. The protocol style is taken from the source
-        /// model's connection type, so Logger connections are treated as serial here.
+        /// model's connection type, so Logger connections are treated as network here.
         /// </summary>
         public void SetConnection (CfmDeviceModel model, bool isLogViewConnect = false)
         {
@@ -86,7 +86,7 @@ namespace Talrenix.Cfm.Library
             IsLogViewConnected = isLogViewConnect;
 
             this._prodID = _memory.DeviceSettings.ProductID;
-            ProtocolStyle = model.ConnectionArgs.ConnectionType == ConnectionType.NetWork ? ProtocolStyle.Network : ProtocolStyle.Serial;
+            ProtocolStyle = (model.ConnectionArgs.ConnectionType == ConnectionType.NetWork || model.ConnectionArgs.ConnectionType == ConnectionType.Logger) ? ProtocolStyle.Network : ProtocolStyle.Serial;
         }
 
         public bool UserDisconnected { get; set; }
@@ -342,6 +342,9 @@ namespace Talrenix.Cfm.Library
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            IdleTimer.Stop();
+            IdleTimer.Dispose();
+
             this.LogStateChanged = null;
             this.ChannelSettingsWritten = null;
 
@@ -1347,93 +1350,98 @@ namespace Talrenix.Cfm.Library
         public List<CfmLogEntry> LogOpen(string path, object sender, string query, int numRecs, bool isLogAnalysisMode, out int maxRecs, out CfmChannel[] channels,
                                          out LogHeader logHeader)
         {
-            // The channel list is held through Monitor for the whole load. Monitor.Exit is not in
-            // a finally block, so an exception here leaves _channels locked.
+            // The channel list is held through Monitor for the whole load. Monitor.Exit is in
+            // a finally block, so an exception here still releases _channels.
             Monitor.Enter(_channels);
-
-            maxRecs = 0;
-            logHeader = null;
-            List<CfmLogEntry> entries = new List<CfmLogEntry>();
-
-            // The CSV output folder is cleared before each open, so a previous log's folder is not
-            // reused.
-            CpmFiles.CSVLogPath = null; // initial CSV Folder for output
-
-            if (query == ".zip" || query == ".sez" ||
-                query == ".set" || query == ".csv")
+            try
             {
-                entries = CpmFiles.ProcessCPMLogfile(path, sender, query, numRecs, out maxRecs, out logHeader);
-            }
-            else
-                entries = CfmLogger.Read(path, true, out logHeader,  out maxRecs, query, sender, numRecs);
+                maxRecs = 0;
+                logHeader = null;
+                List<CfmLogEntry> entries = new List<CfmLogEntry>();
 
-            List<CfmChannel> newChannels = new List<CfmChannel>();
+                // The CSV output folder is cleared before each open, so a previous log's folder is not
+                // reused.
+                CpmFiles.CSVLogPath = null; // initial CSV Folder for output
 
-            if (entries != null && entries.Count > 0)
-            {
-                // Reset the entries to NULL...
-                foreach (CfmChannel c in _channels)
-                    c.LoggedEntries.Clear();
-
-                foreach (CfmLogEntry e in entries)
+                if (query == ".zip" || query == ".sez" ||
+                    query == ".set" || query == ".csv")
                 {
-                    ICurveResponse r = e.RunCurve;
+                    entries = CpmFiles.ProcessCPMLogfile(path, sender, query, numRecs, out maxRecs, out logHeader);
+                }
+                else
+                    entries = CfmLogger.Read(path, true, out logHeader,  out maxRecs, query, sender, numRecs);
 
-                    if (r != null && e.DeviceSettings != null && e.ChannelSettings != null)
+                List<CfmChannel> newChannels = new List<CfmChannel>();
+
+                if (entries != null && entries.Count > 0)
+                {
+                    // Reset the entries to NULL...
+                    foreach (CfmChannel c in _channels)
+                        c.LoggedEntries.Clear();
+
+                    foreach (CfmLogEntry e in entries)
                     {
-                        // The channel count an entry needs depends on the device. Multi-reference
-                        // devices use the channel's MultiRefChannels, and all others use
-                        // HardwareChannels. Channels are added only to grow the list, never to
-                        // shrink it.
-                        int howmany = (e.DeviceSettings.MultiRefSupport > 0) ? e.ChannelSettings.MultiRefChannels : e.DeviceSettings.HardwareChannels;
+                        ICurveResponse r = e.RunCurve;
 
-                        // Add what channels are needed...
-                        while (_channels.Count < howmany)
+                        if (r != null && e.DeviceSettings != null && e.ChannelSettings != null)
                         {
-                            CfmChannel chan = new CfmChannel((byte)(_channels.Count + 1), isLogAnalysisMode);
+                            // The channel count an entry needs depends on the device. Multi-reference
+                            // devices use the channel's MultiRefChannels, and all others use
+                            // HardwareChannels. Channels are added only to grow the list, never to
+                            // shrink it.
+                            int howmany = (e.DeviceSettings.MultiRefSupport > 0) ? e.ChannelSettings.MultiRefChannels : e.DeviceSettings.HardwareChannels;
 
-                            newChannels.Add(chan);
-                            AddChannel(chan);
+                            // Add what channels are needed...
+                            while (_channels.Count < howmany)
+                            {
+                                CfmChannel chan = new CfmChannel((byte)(_channels.Count + 1), isLogAnalysisMode);
+
+                                newChannels.Add(chan);
+                                AddChannel(chan);
+                            }
+                            // Curve channels start at 1. An entry whose channel is above the channel
+                            // count is dropped.
+                            if (_channels.Count >= r.Channel)
+                            {
+                                // This routes the CFM Curve response to the appropriate channel for analysis.
+                                _channels[r.Channel - 1].LoggedEntries.Add(e);
+                            }
                         }
-                        // Curve channels start at 1. An entry whose channel is above the channel
-                        // count is dropped.
-                        if (_channels.Count >= r.Channel)
-                        {
-                            // This routes the CFM Curve response to the appropriate channel for analysis.
-                            _channels[r.Channel - 1].LoggedEntries.Add(e);
-                        }
+                    }
+
+                    // Update the Device Model for CPM 2100 / 2103
+                    if (_channels.Count > 0 && entries.Count > 0)
+                    {
+                        // The device settings of the first entry become the model's device settings,
+                        // so the product ID read below comes from the log.
+                        if (entries[0].DeviceSettings != null)
+                            _channels[0].CfmModel.Memory.DeviceSettings = entries[0].DeviceSettings;
+                    }
+
+                    // Force redraw of decorators, markers, etc...
+                    foreach (CfmChannel c in _channels)
+                    {
+                        foreach (TrendGraph t in c.Trends)
+                            t.Decorators += TrendGraphDecorators.DrawLogLine;
+
+                        if (CfmOps.RM != null)
+                            c.Translate(CfmOps.RM, ResourceManager.CultureInfo);
                     }
                 }
 
-                // Update the Device Model for CPM 2100 / 2103
-                if (_channels.Count > 0 && entries.Count > 0)
-                {
-                    // The device settings of the first entry become the model's device settings,
-                    // so the product ID read below comes from the log.
-                    if (entries[0].DeviceSettings != null)
-                        _channels[0].CfmModel.Memory.DeviceSettings = entries[0].DeviceSettings;
-                }
+                if (_channels.Count > 0 && _channels[0].CfmModel.Memory.DeviceSettings != null)
+                    _prodID = _channels[0].CfmModel.Memory.DeviceSettings.ProductID;
 
-                // Force redraw of decorators, markers, etc...
-                foreach (CfmChannel c in _channels)
-                {
-                    foreach (TrendGraph t in c.Trends)
-                        t.Decorators += TrendGraphDecorators.DrawLogLine;
+                channels = newChannels.ToArray();
+                UpdateState(CfmLogState.Viewing);
+                _logger.Path = path;
 
-                    if (CfmOps.RM != null)
-                        c.Translate(CfmOps.RM, ResourceManager.CultureInfo);
-                }
+                return entries;
             }
-
-            if (_channels.Count > 0)
-                _prodID = _channels[0].CfmModel.ProductID;
-
-            channels = newChannels.ToArray();
-            UpdateState(CfmLogState.Viewing);
-            _logger.Path = path;
-
-            Monitor.Exit(_channels);
-            return entries;
+            finally
+            {
+                Monitor.Exit(_channels);
+            }
         }
 
         /// <summary>
