@@ -1227,7 +1227,7 @@ namespace Talrenix.Cfm.Library
                     WriteFriendlyFormat(writer, calib, out error);
 
                     // Only the first two interface entries are reported.
-                    if (infs != null)
+                    if (infs != null && infs.Length > 0)
                     {
                         WriteFriendlyFormat(writer, infs[0], out error);
                         if (infs.Length > 1)
