@@ -368,7 +368,10 @@ namespace Talrenix.Cfm.Library
                 return String.Format("{0}({1}).csv", front, (number + 1));
             }
             else
-                return path.Replace(".csv", "(1).csv");
+            {
+                string ext = Path.GetExtension(path);
+                return path.Substring(0, path.Length - ext.Length) + "(1)" + ext;
+            }
         }
     }
 }
