@@ -303,7 +303,9 @@ namespace Talrenix.Cfm.Library
                     list.AddRange(BitConverter.GetBytes(val2));
                 }
                 else if (field.PropertyType == typeof(string) ||
-                        field.PropertyType == typeof(char))
+                        field.PropertyType == typeof(char) ||
+                        field.PropertyType == typeof(int) ||
+                        field.PropertyType == typeof(bool))
                 {
                 }
                 else
