@@ -185,6 +185,8 @@ namespace Talrenix.Cfm.Library
                 ClassID = ClassID,
                 ClassName = ClassName,
                 ClassColor = ClassColor,
+                IsATCMode = IsATCMode,
+                IsATCDeleted = IsATCDeleted,
                 Id = Id
             };
         }
