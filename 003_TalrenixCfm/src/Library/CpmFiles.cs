@@ -491,11 +491,10 @@ namespace Talrenix.Cfm.Library
                     for (int i = firstRec; i < recs; i++)
                     {
                         _csvCpmRecords[i] = _csvCpmRecords[i].TrimEnd('\r', '\n');
-                        // Empty fields are dropped here, so a blank comment or part number moves
-                        // every later value one column left. The fixed CpmColHdrs indexes then
-                        // point at the wrong data.
+                        // Empty fields are kept here, so a blank comment or part number keeps its
+                        // column and the fixed CpmColHdrs indexes still point at the right data.
                         string[] result = _csvCpmRecords[i].Split(new string[] { "," },
-                            StringSplitOptions.RemoveEmptyEntries);
+                            StringSplitOptions.None);
 
                         int totCols = result.Length;
 
@@ -695,7 +694,7 @@ namespace Talrenix.Cfm.Library
                         chanSetting.VRegion3 = (ushort) 
                             ushort.Parse(dr[(int)CpmColHdrs.VR3].ToString());
 
-                        chanSetting.VRegion3 = (ushort) 
+                        chanSetting.VRegion4 = (ushort) 
                             ushort.Parse(dr[(int)CpmColHdrs.VR4].ToString());
 
 
@@ -880,14 +879,14 @@ namespace Talrenix.Cfm.Library
                             string newString = null;
 
                             var cols = _csvCpmRecords[i].Split(new string[] { "," },
-                                StringSplitOptions.RemoveEmptyEntries);
+                                StringSplitOptions.None);
 
                             // A data line with a non-numeric first field throws and aborts the
                             // update before anything is written.
                             if (int.Parse(cols[0]) == entry.Id)
                             {
-                                // Rejoining with commas loses any empty fields removed by the
-                                // split. A comment containing a comma adds a column to the line.
+                                // The split keeps empty fields, so rejoining with commas keeps
+                                // every column. A comment containing a comma adds a column to the line.
                                 cols[(int) CpmColHdrs.Comment] = entry.Comment;
                                 cols[(int) CpmColHdrs.ErrorClass] = entry.ClassID.ToString();
 
