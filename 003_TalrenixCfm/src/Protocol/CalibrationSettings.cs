@@ -5,11 +5,11 @@ using System.Xml;
 namespace Talrenix.Cfm.Protocol
 {
     /// <summary>
-    /// Per-channel calibration record, 29 characters of hex text.
+    /// Per-channel calibration record, 31 characters of hex text.
     /// </summary>
     public class CalibrationSettings : Settings, ICalibrationSettings
     {
-        private static int dataLen = 29;
+        private static int dataLen = 31;
 
         /// <summary>
         /// Defaults to channel 1 when there is no header or reading it throws.
@@ -27,8 +27,7 @@ namespace Talrenix.Cfm.Protocol
         /// </summary>
         public string DateStamp { get { return data.ToString(17, 10); } set { Set(value, 17, 10); } }
         /// <summary>
-        /// The field starts at 27 and is four characters wide, reaching to 31, which is past the
-        /// 29-character length.
+        /// The field starts at 27 and is four characters wide, ending the 31-character record.
         /// </summary>
         public int DaysToExpire { get { return Int32.Parse(data.ToString(27, 4), System.Globalization.NumberStyles.HexNumber); } set { Set(value.ToString("X"), 27, 4); } }
 
