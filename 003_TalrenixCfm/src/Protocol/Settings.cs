@@ -100,6 +100,7 @@ namespace Talrenix.Cfm.Protocol
 					if(my != null && o2 != null && !my.Equals(o2))
 						return false;
 				}
+				catch ( TargetException ) { return false; }
 				catch {}
 			}
 			return true;
