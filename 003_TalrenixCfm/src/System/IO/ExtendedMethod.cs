@@ -21,7 +21,9 @@ namespace System.IO
             // because FileInfo.MoveTo throws when the destination already exists. If a directory
             // has that name, nothing is deleted and the move fails.
             if (!Directory.Exists(newPath))
-            if (File.Exists(newPath))
+            if (File.Exists(newPath) && !string.Equals(newPath, fileInfo.FullName, StringComparison.Ordinal)
+                && (!string.Equals(newPath, fileInfo.FullName, StringComparison.OrdinalIgnoreCase)
+                    || Array.Exists(fileInfo.Directory.GetFiles(), f => string.Equals(f.FullName, newPath, StringComparison.Ordinal))))
                 File.Delete(newPath);   // 文件名可重写
 
             // 移动文件
