@@ -225,6 +225,9 @@ namespace Talrenix.Cfm.Calibration
 					float peak;
 					if (float.TryParse(txt.Text, out peak))
 					{
+						var units = (SensorUnits)_cboUnits.SelectedItem;
+						if (units != SensorUnits.Lbs && units != SensorUnits.N && units != SensorUnits.kN)
+							peak *= (float)ReportWrapper.GetConvFactor(GetWrapperConversionFactor(units));
 						((Calibrate.Information.CalibrationData)txt.Tag).DevPeak = peak;
 					}
 				}
@@ -405,10 +408,10 @@ namespace Talrenix.Cfm.Calibration
 			_currentCalibCount = _calibrate.GetDataCount(_cfmChannel.Number);
 
 			// Enable burn, if there are enough reset item data.
-			_cmdCalibrate.Enabled = _currentCalibCount >= ENABLE_CAL;
-			// Both buttons follow the refreshed count, so removing a sample can disable them
-			// again.
-			_cmdReport.Enabled = _currentCalibCount >= ENABLE_REPORT;
+			_cmdCalibrate.Enabled = !_is2ndPass && _currentCalibCount >= ENABLE_CAL;
+			// Both buttons follow the refreshed count and the current pass, so removing a sample
+			// can disable them again.
+			_cmdReport.Enabled = _is2ndPass && _currentCalibCount >= ENABLE_REPORT;
 
 			_listPeakForce[index].Text = "";
 			_listCalibValue[index].Text = "";
