@@ -70,7 +70,7 @@ namespace Talrenix.Cfm.Interface
                 if (Type.GetType("Mono.Runtime") != null) new Thread(Poll) { IsBackground = true }.Start(_port);
                 return true;
             }
-            catch { }
+            catch { Stop(); }
             return false;
         }
 
