@@ -115,7 +115,7 @@ public class FormProgress : Form
                 {
                     OptimumWeights = optWeights;
                     // A value above Maximum leaves the bar where it was.
-                    if (progressValue <= _progress.Maximum)
+                    if (progressValue >= _progress.Minimum && progressValue <= _progress.Maximum)
                         _progress.Value = progressValue;
                     _lblStatus.BackColor = Color.Orange;
                     _lblPercent.Visible = true;
