@@ -258,7 +258,8 @@ namespace Talrenix.Cfm.TerminalValidation
             }
 
             // Distribution
-            Distribution = (float)_statsPeak.Distribution;
+            if (_statsPeak != null)
+                Distribution = (float)_statsPeak.Distribution;
 
           
             return _statsCda;
