@@ -91,7 +91,6 @@ namespace Talrenix.Cfm.TerminalValidation.UserCtrls
             // A null target is ignored and nothing is written.
             if (validInfo != null)
             {
-                validInfo.CFM_FirmwareVer = _txtCfmFirmware.Text;
                 validInfo.CFM_Manufacturer = _txtCfmManuf.Text;
                 validInfo.CFM_Type = _txtCfmType.Text;
 
@@ -99,10 +98,12 @@ namespace Talrenix.Cfm.TerminalValidation.UserCtrls
                 // its value there.
                 if (validInfo.IsCPM5000)
                 {
+                    validInfo.CFM_LogExportVer = _txtCfmFirmware.Text;
                     validInfo.CFM_CPM5000Ver = _txtCfmSoftware.Text;
                 }
                 else
                 {
+                    validInfo.CFM_FirmwareVer = _txtCfmFirmware.Text;
                     validInfo.CFM_SoftwareVer = _txtCfmSoftware.Text;
                 }
             }
