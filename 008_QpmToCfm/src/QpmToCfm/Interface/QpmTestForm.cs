@@ -42,14 +42,18 @@ namespace QpmToCfm.Interface {
       if (settings != null) {
         // Until the first read sets this, Apply and the setup buttons do nothing.
         _linkSettings = settings;
-        BeginInvoke((MethodInvoker) (() => {
-          _cboQpmMode.SelectedItem = settings.Mode;
-          _cboQpmState.SelectedItem = settings.State;
-          _cboFailReset.SelectedItem = settings.FailReset;
-          _cboResetMethod.SelectedItem = settings.ResetMethod;
-          _txtProdCntTarget.Text = settings.ProdCountTarget.ToString();
-          _chkIncludeLearnCycles.Checked = settings.IncludeLearnCycles;
-        }));
+        try {
+          BeginInvoke((MethodInvoker) (() => {
+            _cboQpmMode.SelectedItem = settings.Mode;
+            _cboQpmState.SelectedItem = settings.State;
+            _cboFailReset.SelectedItem = settings.FailReset;
+            _cboResetMethod.SelectedItem = settings.ResetMethod;
+            _txtProdCntTarget.Text = settings.ProdCountTarget.ToString();
+            _chkIncludeLearnCycles.Checked = settings.IncludeLearnCycles;
+          }));
+        } catch (InvalidOperationException) {
+          // The form is closed or its window is gone, so there is nothing to show.
+        }
       }
     }
 
