@@ -2035,7 +2035,7 @@ namespace ForceView
     }
 
     /// <summary>
-    /// Handles the firendly settings file outlined in issue ARTOSREQ-232
+    /// Handles the firendly settings file
     /// Firendly Settings File should have the format:
     /// Version Information   Version Information
     /// Model Part Number   Signature Analysis

@@ -130,12 +130,12 @@ namespace Talrenix.Cfm.Imaging
       if (s == null) return;
       if (g != null && g.IsDragging)
       {
-        DrawYAxis(s, 0, 0, s.Values.UpperLimit); // case 29803
+        DrawYAxis(s, 0, 0, s.Values.UpperLimit);
         return;
       }
       if (g != null && !g.IsDragging && !g.IsDraggingCommitted)
       {
-        DrawYAxis(s, 0, 0, s.Values.UpperLimit); // case 40514
+        DrawYAxis(s, 0, 0, s.Values.UpperLimit);
         return;
       }
       // hack to get the uppper limit.

@@ -502,7 +502,6 @@ namespace Talrenix.Cfm.Imaging
           }
         }
 
-        // case 31687 (& 35232?)
         // There are situations where the Trigger Level line will go below the waveform.
         // We could not find any reason for the cause, so we must compensate for it here.
         // For safety, rather than an absolute min, we take the local min between points.
@@ -572,7 +571,7 @@ namespace Talrenix.Cfm.Imaging
         Load(indices);
         if (_x[1] != 0) return;
       }
-      ResetLines(); // case 29501. 
+      ResetLines();
     }
 
     public void Load(RealtimeIndices i)
