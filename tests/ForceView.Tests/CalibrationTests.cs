@@ -209,6 +209,11 @@ namespace ForceView.Tests
                 Assert.True(Field<Button>(form, "_cmdReport").Enabled);
                 Assert.False(Field<Button>(form, "_cmdCalibrate").Enabled);
             }
+
+            // a slope with a zero intercept is scaled as well
+            Assert.True(_model.Channels[0].SetCalibration(1.25, 0, "2026-01-02", 365, out string written));
+            Assert.True(_model.Channels[0].ReadCalibration(out int scaled, out int zero, out int _, out string _));
+            Assert.Equal(12500, scaled);
         }
 
         [Fact]

@@ -261,6 +261,8 @@ namespace ForceView.Tests
                 c.ReadChannelSettings();
             CfmChannel channel = model.Channels[0];
             string log = Path.Combine(_dir, "run" + CfmLogger.LogExtension);
+            // only channel 1's learn curve is read, so the other channels' rows carry none
+            Assert.True(channel.ReadCurve(Mode.Learn));
 
             model.LogStart(log);
             Assert.Equal(CfmLogState.Logging, model.State.LogState);
@@ -282,6 +284,8 @@ namespace ForceView.Tests
             Assert.Equal(ProductId.CFM4103.ToString(), header.ProductID);
             Assert.Equal("3.0.0", header.FirmwareVersion.Trim());
             Assert.NotNull(channel1[0].ChannelSettings);
+            Assert.All(channel1, e => Assert.Equal(1, e.LearnCurve.Channel));
+            Assert.All(entries.Where(e => e.RunCurve.Channel != 1), e => Assert.Null(e.LearnCurve));
 
             // The validation window opens it in the background; the log viewer gets it when asked for.
             var opened = new ManualResetEventSlim();
@@ -342,7 +346,7 @@ namespace ForceView.Tests
             };
             string samples = string.Join(",", Enumerable.Range(0, 40).Select(i => (i * 110).ToString()));
             for (int id = 1; id <= 3; id++)
-                lines.Add(string.Join(",", id, 7, "3/5/2024 10:0" + id + ":00 AM", "c" + id, "P-17", 0, 1, 10 + id, 1, 0, "12.5", "3.5",
+                lines.Add(string.Join(",", id, 7, "3/5/2024 10:0" + id + ":00 AM", id == 2 ? "" : "c" + id, "P-17", 0, 1, 10 + id, 1, 0, "12.5", "3.5",
                     1, 1, 1, 10, 10, 10, 20, 40, 60, 80, 5, 10, 15, 20, 25, 35, 0, 1, 1, 1, 0, 30, "1.5", "1.5", "2.5", "2.5", "3.5",
                     "3.5", 4400 + id * 44, 4400, 0, 5) + "," + samples);
             File.WriteAllLines(path, lines);
@@ -355,6 +359,9 @@ namespace ForceView.Tests
 
             Assert.Equal(new[] { 1, 2, 3 }, entries.Select(e => e.Id));
             Assert.Equal("P-17", entries[0].PartNumber);
+            // a blank comment keeps its column, and the fourth region is read into its own setting
+            Assert.Equal("P-17", entries[1].PartNumber);
+            Assert.Equal(80, entries[1].ChannelSettings.VRegion4);
             Assert.Equal(CpmFiles.CPM5000, header.ProductID);
             Assert.Equal("2.1", header.CPM5000Version);
             // Forces are stored in newtons and read in pounds (/4.4).

@@ -196,6 +196,17 @@ namespace ForceView.Tests
 
                 string[] rows = File.ReadAllLines(csv).Where(l => l.StartsWith("\"") && !l.StartsWith("\"Record ID\"")).ToArray();
                 Assert.Equal(logged.Select(e => "\"" + e.Id + "\""), rows.Select(r => r.Split(',')[0]));
+
+                // a name typed over the suggested one is the file written
+                string typed = Path.Combine(Path.GetDirectoryName(csv), "typed.csv");
+                AnswerWhenShown<ExportCsvForm>(f =>
+                {
+                    Find<TextBox>(f, "_txtCsvPath").Text = Path.GetFileName(typed);
+                    Find<Button>(f, "_btnExport").PerformClick();
+                });
+                using (AnswerMessageBoxes(DialogResult.OK))
+                    RunHandler(viewer, "OnExportLog");
+                Assert.Equal(File.ReadAllLines(csv).Skip(3), File.ReadAllLines(typed).Skip(3));
             }
         }
 

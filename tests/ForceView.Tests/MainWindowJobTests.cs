@@ -377,6 +377,16 @@ namespace ForceView.Tests
                 RunHandler(viewer, "OnAutoSendStop");
                 Assert.Equal(Enumerable.Range(0, 5), back().Take(5));
 
+                // started again without looping, auto stepping sends the rest up to the log's last entry once and stops there
+                Find<CheckBox>(viewer, "_chkLoop").Checked = false;
+                var step = (System.Windows.Forms.Timer)typeof(LogViewForm).GetField("_timerStep", Private).GetValue(viewer);
+                ((NumericUpDown)typeof(LogViewForm).GetField("_numTimer", Private).GetValue(viewer)).Value = 500;
+                RunHandler(viewer, "OnAutoSendStart");
+                PumpUntil(() => back().Length >= logged.Count && !step.Enabled, 20000);
+                DateTime settled = DateTime.Now.AddSeconds(1.5);
+                PumpUntil(() => DateTime.Now > settled);
+                Assert.Equal(Enumerable.Range(0, logged.Count), back());
+
                 bind.DropDownItems[0].PerformClick();
                 Assert.DoesNotContain(model.Connection.ToString(), viewer.Text);
                 int pushed = received.Count;
