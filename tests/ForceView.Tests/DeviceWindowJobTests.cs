@@ -13,7 +13,7 @@ using Xunit;
 namespace ForceView.Tests
 {
     /// <summary>
-    /// The device window's menu jobs (JOBS.md §2), each through the window's own handler on a connected stand-in.
+    /// The device window's menu jobs, each through the window's own handler on a connected stand-in.
     /// </summary>
     public partial class ForceViewTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace ForceView.Tests
 {
     /// <summary>
-    /// The learn jobs, the log viewer's jobs (JOBS.md §3) and Help ▸ About, one test each, through the handlers
+    /// The learn jobs, the log viewer's jobs and Help ▸ About, one test each, through the handlers
     /// ForceView runs for them.
     /// </summary>
     public partial class ForceViewTests
