@@ -1296,12 +1296,16 @@ namespace ForceView
 
                 while (MdiChildren.Length > 0)
                 {
-                    DeviceForm child = (DeviceForm)MdiChildren[0];
-                    child.AutoGenRequestClose = true;
-                    verList.Add(child.CurrentModel.FirmwareVersion);
-                    MdiChildren[0].Close();
+                    Form child = MdiChildren[0];
+                    DeviceForm deviceForm = child as DeviceForm;
+                    if (deviceForm != null)
+                    {
+                        deviceForm.AutoGenRequestClose = true;
+                        verList.Add(deviceForm.CurrentModel.FirmwareVersion);
+                    }
+                    child.Close();
 
-                    if (MdiChildren.Length > 0 && ((DeviceForm)MdiChildren[0]).AutoGenRequestClose == false)
+                    if (MdiChildren.Length > 0 && MdiChildren[0] == child)
                     {
                         MessageBox.Show("Failed to close connections. Please try manually.", "ForceView3", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;

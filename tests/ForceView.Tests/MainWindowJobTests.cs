@@ -247,6 +247,31 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void AutogenOpensOnceTheDeviceAndLogWindowsAreClosed()
+        {
+            Assert.True(Program.SignInHandler("admin", CfmUser.AdminPassword));
+            DeviceForm df = ConnectDeviceWindow();
+            string path = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".fvdb");
+            int free;
+            bool low, critical;
+            Assert.True(df.CurrentModel.LogStart(path, df.CurrentModel.Channels[0], out free, out low, out critical));
+            PumpUntil(() => File.Exists(path) && CfmDbLog.Count(path) >= 1);
+            df.CurrentModel.LogStop(true);
+            LogViewForm viewer = Program.ShowLogViewer(path, null, null, FormWindowState.Normal);
+            CfmDeviceStandIn.Device first = _device;
+            DeviceForm second = ConnectDeviceWindow();
+            bool opened = false;
+            AnswerWhenShown<AutogenNET.AutogenForm>(f => { opened = true; f.Close(); });
+
+            using (AnswerMessageBoxes(DialogResult.OK))
+                RunHandler(Program.MdiParent, "OnRunAutogen");
+
+            first.Dispose();
+            Assert.True(opened);
+            Assert.True(df.IsDisposed && second.IsDisposed && viewer.IsDisposed);
+        }
+
+        [Fact]
         public void UserGuideIsShippedBesideTheProgram()
         {
             // Help opens it beside the program (Application.StartupPath, which in the test host is the SDK's host folder)
