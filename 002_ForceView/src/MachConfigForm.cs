@@ -1074,6 +1074,7 @@ namespace ForceView
                     // The 100 ms timer is created once. Its Tick handler detaches itself and stops
                     // the timer, so each attachment yields at most one refresh.
                     _ipRefreshTimer.Tick += OnRefreshIPTimer_Tick;
+                    _ipRefreshTimer.Start();
                 }
             }
         }

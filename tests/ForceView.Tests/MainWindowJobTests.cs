@@ -340,7 +340,14 @@ namespace ForceView.Tests
                     AnswerFileDialog(Program.SaveFileDialog, csv);
                     RunHandler(f, "OnSaveFriendlyFormat");
                 }
-                RunHandler(f, "OnRefreshIP", Find<Button>(f, "_btnRefreshIP"));
+                // the IP tab reads the device's network settings on its own
+                TabControl tabs = Find<TabControl>(f, "_tabChannels");
+                tabs.SelectedIndex = tabs.TabCount - 1;
+                for (int i = 0; i < 50 && Find<TextBox>(f, "_txtGateway").Text != "127.0.0.254"; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
                 gateway = Find<TextBox>(f, "_txtGateway").Text;
                 Find<Button>(f, "_btnApply").PerformClick();
             });
