@@ -327,7 +327,10 @@ namespace ForceView.Tests
             infs[1].TrigExtTimeout = 123;
             string preset;
             Program.GetDefaultFilePath(model.ProductID, ".machine", out preset);
-            Assert.True(CfmFiles.SaveSettings(preset, model.ProductID, model.Memory.DeviceSettings, infs, model.ReadInputSettings(), model.ReadOutputSettings(), null, new VersionInfo()));
+            Assert.True(CfmFiles.SaveSettings(preset, model.ProductID, model.Memory.DeviceSettings, infs, model.ReadInputSettings(), model.ReadOutputSettings(), model.ReadCfmIPSettings(null), new VersionInfo()));
+            // the file gives back the network settings saved in it
+            CfmFiles.LoadSettings(preset, 0, out IDeviceSettings _, out IInterfaceSettings[] _, out IInputSettings _, out IOutputSettings _, out ICfmIPSettings savedIps);
+            Assert.Equal(254, savedIps.GatewayOctet4);
             infs[1].TrigExtTimeout = 250;
             Assert.True(model.Write(infs[1]));
             string csv = Path.Combine(StartupDir, Guid.NewGuid().ToString("N") + ".csv");

@@ -482,7 +482,8 @@ namespace Talrenix.Cfm.Library
                             || name.ToLower() == XmlNodeName[(int)XmlNodeID.Device].ToLower()
                             || name.ToLower() == XmlNodeName[(int)XmlNodeID.Inputs].ToLower()
                             || name.ToLower() == XmlNodeName[(int)XmlNodeID.Interface].ToLower()
-                            || name.ToLower() == XmlNodeName[(int)XmlNodeID.Outputs].ToLower())
+                            || name.ToLower() == XmlNodeName[(int)XmlNodeID.Outputs].ToLower()
+                            || name.ToLower() == XmlNodeName[(int)XmlNodeID.CfmIP].ToLower())
                         {
                             // Moves forward to the element's text node, because the BinHex content
                             // lives there and not on the start tag.
@@ -532,6 +533,10 @@ namespace Talrenix.Cfm.Library
                         else if (name.ToLower() == XmlNodeName[(int)XmlNodeID.Outputs].ToLower())
                         {
                             outputs = new OutputSettings(CommOps.GetString(buf));
+                        }
+                        else if (name.ToLower() == XmlNodeName[(int)XmlNodeID.CfmIP].ToLower())
+                        {
+                            ips = new CfmIPSettings(CommOps.GetString(buf));
                         }
                         else if (name.ToLower() == XmlVerNodeName[(int)XmlVerNodeID.Firmware].ToLower())
                         {
