@@ -244,14 +244,18 @@ namespace ForceView
             }
             else  // Single Channel Multi-Reference
             {
-              // Single hardware channel: all channels are marked only when multi-reference is on;
-              // otherwise none are, but the method still returns true.
+              // Single hardware channel: all channels are marked when multi-reference is on;
+              // otherwise only this channel is.
               if (_model.Channels[0].Memory.ChannelSettings.MultiRefMode != MultiReferenceMode.MultiRefDisabled)
               {
                 foreach (CfmChannel chan in _model.Channels)
                 {
                   chan.IsCalibrated = false;
                 }
+              }
+              else
+              {
+                _model.Channels[Channel].IsCalibrated = false;
               }
             }
 

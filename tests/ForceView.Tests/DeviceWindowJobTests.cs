@@ -67,6 +67,20 @@ namespace ForceView.Tests
         }
 
         [Fact]
+        public void ClearedCalibrationLeavesTheOneChannelUncalibrated()
+        {
+            DeviceForm df = ConnectDeviceWindow(1);
+            df.CurrentChannel.IsCalibrated = true;
+            Assert.True(Program.SignInHandler("calibrate", CfmUser.CalibPassword));
+            typeof(SettingsForm).GetMethod("InitShowDialog", Private).Invoke(Program.SettingsForm, new object[] { df.CurrentModel, 0 });
+
+            using (AnswerMessageBoxes(DialogResult.Yes))
+                Assert.True((bool)typeof(SettingsForm).GetMethod("OnLoginToClearCalibration", Private).Invoke(Program.SettingsForm, null));
+
+            Assert.False(df.CurrentChannel.IsCalibrated);
+        }
+
+        [Fact]
         public void VerificationRegionMovedOnTheCurveIsWrittenAsItsLevel()
         {
             DeviceForm df = ConnectDeviceWindow();
