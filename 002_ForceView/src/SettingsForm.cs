@@ -1185,9 +1185,8 @@ namespace ForceView
                         //Writing setting file
                         IChannelSettings[] chanSet = new IChannelSettings[] { chanSettings };
                         ICurveResponse[] curRes = new ICurveResponse[] { curve };
-                        // result is cleared by any failed device write, but each file save assigns
-                        // it afresh.
-                        result = CfmFiles.SaveSettings(_chanProfPath[chanIndex], _model.ProductID, curRes, chanSet, _ds, new VersionInfo());
+                        // A failed device write or file save leaves result false.
+                        result &= CfmFiles.SaveSettings(_chanProfPath[chanIndex], _model.ProductID, curRes, chanSet, _ds, new VersionInfo());
                       }
                     }
                   }
@@ -1210,7 +1209,6 @@ namespace ForceView
             // refChanIndex counts every list position so each curve matches its channel.
             if (!String.IsNullOrEmpty(_chanProfPath[refChanIndex1]) && _chanProfPath[refChanIndex1].ToLower().Contains(".settings") && refModeDisabled == false && Talrenix.Cfm.Library.ForceViewRegistry.IsUserCaltavik())
             {
-              result = true;
               List<IChannelSettings> listChan = new List<IChannelSettings>();
               List<ICurveResponse> listCurve = new List<ICurveResponse>();
               IChannelSettings[] chanSet1 = null;
@@ -1240,7 +1238,7 @@ namespace ForceView
               }
               chanSet1 = listChan.ToArray();
               curRes1 = listCurve.ToArray();
-              result = CfmFiles.SaveSettings(_chanProfPath[refChanIndex1], _model.ProductID, curRes1, chanSet1, _ds, new VersionInfo());
+              result &= CfmFiles.SaveSettings(_chanProfPath[refChanIndex1], _model.ProductID, curRes1, chanSet1, _ds, new VersionInfo());
 
               if (_model.IsCfmPartManagerSupported)
               {
