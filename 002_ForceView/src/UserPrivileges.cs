@@ -70,6 +70,8 @@ namespace ForceView
             // Shown as checked whenever Configuration is granted, even if SPCGrossAdj itself is
             // false.
             chkGrossChgLimit.Checked  = u.SPCGrossAdj || u.Configuration;
+            // What the box only shows is not granted by its change handler.
+            _user.SPCGrossAdj         = u.SPCGrossAdj;
             chkAdvCdaLZero.Checked    = u.AllowZeroCdaL;
             chkShowLearnBtn.Checked   = u.ShowLearnBtn;
             chkShowPartNoBtn.Checked  = u.ShowPartNoBtn;
